@@ -147,4 +147,12 @@ namespace System
             ClearToWriteSemaphore.Release();
         }
     }
+
+    public enum DebugLogLocation
+    {
+        LOCAL,
+        P_DRIVE_ERIC,
+        P_DRIVE_NOBLE,
+        APP_DATA
+    }
 }

@@ -357,7 +357,7 @@ namespace System
             }
         }
 
-        public static void RunFunctionFromGUIThread(Control GUIControl, Action Function)
+        public static void RunFunctionFromGUIThread(this Control GUIControl, Action Function)
         {
             if (GUIControl.InvokeRequired)
             {
@@ -493,7 +493,7 @@ namespace System
             }
         }
 
-        public static void SetControlTextFromGUIThread(Control tb, string buf)
+        public static void SetControlTextFromGUIThread(this Control tb, string buf)
         {
             if (tb.InvokeRequired)
             {
@@ -603,7 +603,7 @@ namespace System
             }
         }
 
-        public static void SetControlVisibleFromGUIThread(Control ctl, bool Visible)
+        public static void SetControlVisibleFromGUIThread(this Control ctl, bool Visible)
         {
             if (ctl.InvokeRequired)
             {
@@ -765,6 +765,14 @@ namespace System
                 handle.Free();
             }
             return rawData;
+        }
+
+        public static int CountNonZerosInByteArray(byte[] bytes)
+        {
+            int count = 0;
+            foreach (byte b in bytes)
+                if (b != 0) count++;
+            return count;
         }
 
         public static bool ByteArraysEqual(byte[] b1, byte[] b2)

@@ -16,6 +16,16 @@ namespace ValvoVan
 		TEC_LIGHT_TEC = 5, 
 	};
 
+    // layout of the heartbeat and status words a device reports
+    public enum HEARTBEAT_VERSION
+    {
+        HEARTBEAT_NONE,
+        AseUnKnown,
+        VERSION_1,
+        VERSION_2,
+        _DAQ_HEARTBEAT_V1
+    };
+
     
     // structure that PIM returns to description of PIM's current state
     public class PIMStateClass

@@ -4,6 +4,11 @@ using System.Windows.Forms;
 
 namespace ValvoVan
 {
+    // identifies one USB device; a VID_PID_SET_CLASS keeps its default when none is given
+    public struct USB_DEVICE_ID
+    {
+    }
+
     /// <summary>
     /// Pairs a USB vendor and product ID with a description, an interface GUID and a device ID, so
     /// that a connected device can be matched against a known entry and given a label.
