@@ -651,6 +651,7 @@ public class STATUS_COMMAND_INDEXES_V1
         ///Data aquisition board that connects to handpiece and PC
         ///</summary> 
         public const uint SYSTEM_TYPE_OCT_DAQ = 42;
+        public const uint SYSTEM_TYPE_OCT_ENGINE_GEN_2 = 43;
 
     };
     /// <summary>
