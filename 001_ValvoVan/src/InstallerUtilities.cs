@@ -187,9 +187,9 @@ namespace ValvoVan
         public InstallerUtilities()
         {
             DiFxLogCallbackFunction = Callback1;
-            // The callback delegate is only a local here, so DIFxAPI keeps a pointer the collector
-            // does not see; each later call repeats this registration before using DIFxAPI.
-            DIFLOGCALLBACK CloggerCallback = new DIFLOGCALLBACK(DiFxLogCallbackFunction.Invoke);
+            // The field keeps the delegate alive while DIFxAPI holds its pointer; each later call
+            // repeats this registration before using DIFxAPI.
+            DIFLOGCALLBACK CloggerCallback = DiFxLogCallbackFunction;
             // Set static callback function
             SetDifxLogCallback(CloggerCallback, IntPtr.Zero);
         }
@@ -449,7 +449,7 @@ namespace ValvoVan
             int Flags = DRIVER_PACKAGE_DELETE_FILES;
             bool RebootNeeded;
             DiFxLogCallbackFunction = Callback1;
-            DIFLOGCALLBACK CloggerCallback = new DIFLOGCALLBACK(DiFxLogCallbackFunction.Invoke);
+            DIFLOGCALLBACK CloggerCallback = DiFxLogCallbackFunction;
             // Set static callback function
             SetDifxLogCallback(CloggerCallback, IntPtr.Zero);
             OnTextOutput("Uninstalling: " + InfFileName);
@@ -476,7 +476,7 @@ namespace ValvoVan
             int Flags = 0;
             bool RebootNeeded = false;
             DiFxLogCallbackFunction = Callback1;
-            DIFLOGCALLBACK CloggerCallback = new DIFLOGCALLBACK(DiFxLogCallbackFunction.Invoke);
+            DIFLOGCALLBACK CloggerCallback = DiFxLogCallbackFunction;
             // Set static callback function
             SetDifxLogCallback(CloggerCallback, IntPtr.Zero);
             OnTextOutput("Uninstalling Previous Beldevio Driver:");
@@ -499,7 +499,7 @@ namespace ValvoVan
         public bool PreInstallINF(string INFPath)
         {
             DiFxLogCallbackFunction = Callback1;
-            DIFLOGCALLBACK CloggerCallback = new DIFLOGCALLBACK(DiFxLogCallbackFunction.Invoke);
+            DIFLOGCALLBACK CloggerCallback = DiFxLogCallbackFunction;
             // Set static callback function
             SetDifxLogCallback(CloggerCallback, IntPtr.Zero);
             // Doubled backslashes are collapsed, so paths built with escaped separators reach
@@ -589,7 +589,7 @@ namespace ValvoVan
             string InfFileName;
 
             DiFxLogCallbackFunction = Callback1;
-            DIFLOGCALLBACK CloggerCallback = new DIFLOGCALLBACK(DiFxLogCallbackFunction.Invoke);
+            DIFLOGCALLBACK CloggerCallback = DiFxLogCallbackFunction;
             // Set static callback function
             SetDifxLogCallback(CloggerCallback, IntPtr.Zero);
 
@@ -620,7 +620,7 @@ namespace ValvoVan
             string InfFileName;
 
             DiFxLogCallbackFunction = Callback1;
-            DIFLOGCALLBACK CloggerCallback = new DIFLOGCALLBACK(DiFxLogCallbackFunction.Invoke);
+            DIFLOGCALLBACK CloggerCallback = DiFxLogCallbackFunction;
             // Set static callback function
             SetDifxLogCallback(CloggerCallback, IntPtr.Zero);
 
@@ -645,7 +645,7 @@ namespace ValvoVan
             List<string> InfList = GetINFList(str1, str2);
 
             DiFxLogCallbackFunction = Callback1;
-            DIFLOGCALLBACK CloggerCallback = new DIFLOGCALLBACK(DiFxLogCallbackFunction.Invoke);
+            DIFLOGCALLBACK CloggerCallback = DiFxLogCallbackFunction;
             // Set static callback function
             SetDifxLogCallback(CloggerCallback, IntPtr.Zero);
 
@@ -754,7 +754,7 @@ namespace ValvoVan
             int Result = 0;
             OnTextOutput("Inffile: " + InfFileName);
             DiFxLogCallbackFunction = Callback1;
-            DIFLOGCALLBACK CloggerCallback = new DIFLOGCALLBACK(DiFxLogCallbackFunction.Invoke);
+            DIFLOGCALLBACK CloggerCallback = DiFxLogCallbackFunction;
             // Set static callback function
             SetDifxLogCallback(CloggerCallback, IntPtr.Zero);
 
@@ -900,7 +900,7 @@ namespace ValvoVan
         public void GetPath(string PathIn)
         {
             DiFxLogCallbackFunction = Callback1;
-            DIFLOGCALLBACK CloggerCallback = new DIFLOGCALLBACK(DiFxLogCallbackFunction.Invoke);
+            DIFLOGCALLBACK CloggerCallback = DiFxLogCallbackFunction;
             // Set static callback function
             SetDifxLogCallback(CloggerCallback, IntPtr.Zero);
 
