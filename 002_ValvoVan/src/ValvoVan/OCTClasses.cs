@@ -565,6 +565,19 @@ namespace ValvoVan
         public const uint RESET_LIVE_TIMER = 369;
         public const uint REBOOT_ALL = 373;
         public const uint STOP_VDL = 376;
+
+       ///DAC tables, DAC chip registers and module settings (library part 2a)
+        public const uint LOAD_GEN2_DAC = 450;
+        public const uint RETURN_GEN2_DAC = 451;
+        public const uint SET_HV_ON_DURING_DAC_DOWNLOAD = 452;
+        public const uint GET_HV_ON_DURING_DAC_DOWNLOAD = 453;
+        public const uint WRITE_ENGINE_DAC_REGISTER = 454;
+        public const uint READ_ENGINE_DAC_REGISTER = 455;
+        public const uint READ_ENGINE_DAC_REGISTERS = 456;
+        public const uint SET_DAC_REGISTER_SETUP_TABLE = 457;
+        public const uint GET_DAC_REGISTER_SETUP_TABLE = 458;
+        public const uint SET_MODULE_SETTINGS = 459;
+        public const uint GET_MODULE_SETTINGS = 460;
     }
 
     /// <summary>
