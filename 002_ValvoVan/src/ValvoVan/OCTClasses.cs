@@ -549,6 +549,18 @@ namespace ValvoVan
         public const uint GET_FPGA_CONFIG_TABLE = 221;
         public const uint RESET_SYSTEM_ERROR_STATE = 233;
         public const uint GET_SYSTEM_ERROR_STATES = 234;
+        ///Gen 2 firmware download (DFU), Gen 2 FPGA configuration slots, DAQ register bits and PHY
+        public const uint ENTER_DFU = 480;
+        public const uint LEAVE_DFU = 481;
+        public const uint ERASE_GEN2_FPGA_SLOT = 482;
+        public const uint WRITE_GEN2_FPGA = 483;
+        public const uint READ_GEN2_FPGA = 484;
+        public const uint GET_GEN2_FPGA_TOC = 485;
+        public const uint SWITCH_FPGA_PROGRAM = 486;
+        public const uint WRITE_DAQ_REGISTER_BIT = 487;
+        public const uint READ_DAQ_REGISTER_BIT = 488;
+        public const uint WRITE_DAQ_PHY_REGISTER = 489;
+        public const uint READ_DAQ_PHY_REGISTER = 490;
 
        ///Handpiece specific commands
         public const uint DAQ_HEARTBEAT = 300;
