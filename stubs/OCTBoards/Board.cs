@@ -232,7 +232,7 @@ namespace OCTBoards
         }
 
         /// <summary>
-        /// A host opened the command channel; a DAQ reports it on its event channel.
+        /// A host opened its command and event channels; a DAQ reports it on its event channel.
         /// </summary>
         public void CommandChannelConnected()
         {

@@ -56,12 +56,16 @@ namespace OCTBoards
                     TcpClient Client = Commands.AcceptTcpClient();
                     Client.NoDelay = true;
                     StartThread(() => TheBoard.Serve(Client.GetStream()));
-                    TheBoard.CommandChannelConnected();
                 }
             });
             StartThread(() =>
             {
-                while (true) TheBoard.AddEventClient(Events.AcceptTcpClient());
+                while (true)
+                {
+                    TheBoard.AddEventClient(Events.AcceptTcpClient());
+                    // a host opens its event channel after its command channel
+                    TheBoard.CommandChannelConnected();
+                }
             });
             StartThread(TheBoard.HeartbeatTask);
         }

@@ -527,6 +527,31 @@ namespace ValvoVan
         public const uint GET_LASER_ON_TIME = 190;
         public const uint RESET_LASER_TIMER = 191;
         public const uint GET_WAVELENGTH_AT_SWEEP_TRIGGER = 192;
+        ///Status, engine, named data and debug commands of the library (400-449)
+        public const uint GET_SYSTEM_STATUS_GEN_2 = 400;
+        public const uint GET_SYSTEM_ON_TIME = 401;
+        public const uint SET_SYSTEM_ON_TIME = 402;
+        public const uint RESET_SYSTEM_ON_TIME = 403;
+        public const uint SET_LASER_ON_TIME = 404;
+        public const uint GET_SYSTEM_INFO = 405;
+        public const uint GET_LOW_SPEED_AD_STD_DEV = 406;
+        public const uint GET_DEBUG_DATA = 407;
+        public const uint SET_POINTING_LASER = 408;
+        public const uint SET_CLOCK_DELAY = 409;
+        public const uint GET_CLOCK_DELAY = 410;
+        public const uint GET_WAVELENGTH_AT_END_TRIGGER = 411;
+        public const uint GET_K_CLOCK_FSR = 412;
+        public const uint SWITCH_CONFIGURATION = 413;
+        public const uint GET_CONFIGURATION = 414;
+        public const uint GET_LOADED_CONFIGURATIONS = 415;
+        public const uint BYPASS_INTERLOCK = 416;
+        public const uint GET_NAMED_DATA = 417;
+        public const uint SET_NAMED_DATA = 418;
+        public const uint CLEAR_NAMED_DATA_ENTRY = 419;
+        public const uint CLEAR_ALL_NAMED_DATA = 420;
+        public const uint GET_ALL_NAMED_DATA = 421;
+        public const uint DEBUG_COMMAND = 422;
+        public const uint PING = 423;
 
        ///Engine specific commands
         public const uint LOAD_FPGA = 201;
