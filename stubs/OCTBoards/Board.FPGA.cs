@@ -13,8 +13,6 @@ namespace OCTBoards
         const int PHYS = 2, PHY_REGISTERS = 32;
         const uint VALUE_OUT_OF_RANGE = 3, REGISTER_NOT_FOUND = 50, PHY_DID_NOT_ANSWER = 51;
 
-        // declared by part 1 in Board.Status.cs
-        public uint ADCMode = OCT_FPGA_AQUIRE_MODES.FPGA_ADC_DISABLED;
         public uint[] Registers = new uint[FPGA_REGISTERS];
         /// <summary>
         /// Register, value pairs
