@@ -523,11 +523,11 @@ namespace OCTHost
                         {
                             switch (StatusArray[LIFETIME_TEST_ENGINE])
                             {
-                                case AOCT.ADC_STATUS_IS_AQUIRING:
+                                case ValvoVan.ValvoVan.ADC_STATUS_IS_AQUIRING:
                                     panelAquiring.BackColor = System.Drawing.Color.Green;
                                     System.Utilities.SetControlTextFromGUIThread(labelAquiring, "Acquiring");
                                     break;
-                                case AOCT.ADC_STATUS_IS_WAITING:
+                                case ValvoVan.ValvoVan.ADC_STATUS_IS_WAITING:
                                     panelAquiring.BackColor = System.Drawing.Color.Orange;
                                     System.Utilities.SetControlTextFromGUIThread(labelAquiring, "Standby");
                                     break;

@@ -7,7 +7,6 @@ using System.Threading;
 using Microsoft.Win32;
 using System.Security.Permissions;
 using System.Text.RegularExpressions;
-using Tiff;
 
 namespace OCTHost
 {

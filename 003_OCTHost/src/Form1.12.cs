@@ -2,15 +2,12 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using Axsun.OCT;
 using System.Xml.Xsl;
 
 using System.Diagnostics;
 
-using DataCloningLib;
 using System.Security.Cryptography;
 
-using DVOctMarkersLib;
 
 using System.Security.Principal;
 using System.Security.AccessControl;

@@ -4,7 +4,6 @@ using System.IO.Ports;
 using System.Text;
 using System.Windows.Forms;
 using System.Security.Permissions;
-using Utilities;
 using System.Threading;
 using System.Net.Sockets;
 using System.Linq;
@@ -30,7 +29,7 @@ namespace OCTHost
             UInt32 NewClockDelayVal = 0;
             UInt32 errorcode = 0;
 
-            if (Utilities.Utilities.IsInteger(NewClockDelayString))
+            if (Utilities.IsInteger(NewClockDelayString))
             {
                 NewClockDelayVal = Convert.ToUInt32(NewClockDelayString);
                 // NewClockDelayVal is unsigned, so the lower bound always holds; only the 255
@@ -193,11 +192,11 @@ namespace OCTHost
                         }
 
                         // ad read don't show on this page for gen2, so there update them from the AD read
-                        Utilities.Utilities.SetControlTextFromGUIThread(this.labelFilterVoltage, this.SingleVals[18].ToString("0.00"));
-                        Utilities.Utilities.SetControlTextFromGUIThread(this.labelPullInVoltage, this.SingleVals[19].ToString("0.00"));
-                        Utilities.Utilities.SetControlTextFromGUIThread(this.labelSOAVoltage, this.SingleVals[22].ToString("0.00"));
-                        Utilities.Utilities.SetControlTextFromGUIThread(this.labelPumpVoltage, this.SingleVals[20].ToString("0.00"));
-                        Utilities.Utilities.SetControlTextFromGUIThread(this.labelPointerCurrent, this.SingleVals[17].ToString("0.00"));
+                        Utilities.SetControlTextFromGUIThread(this.labelFilterVoltage, this.SingleVals[18].ToString("0.00"));
+                        Utilities.SetControlTextFromGUIThread(this.labelPullInVoltage, this.SingleVals[19].ToString("0.00"));
+                        Utilities.SetControlTextFromGUIThread(this.labelSOAVoltage, this.SingleVals[22].ToString("0.00"));
+                        Utilities.SetControlTextFromGUIThread(this.labelPumpVoltage, this.SingleVals[20].ToString("0.00"));
+                        Utilities.SetControlTextFromGUIThread(this.labelPointerCurrent, this.SingleVals[17].ToString("0.00"));
 
                     }
 
@@ -273,7 +272,7 @@ namespace OCTHost
         {
             AOCT.TestCommand();
             TestCount++;
-            Utilities.Utilities.SetControlTextFromGUIThread(this.label110, this.TestCount.ToString());
+            Utilities.SetControlTextFromGUIThread(this.label110, this.TestCount.ToString());
 
         }
 
@@ -332,7 +331,7 @@ namespace OCTHost
             // periodially check if a VDL motor has stalled - it can stall for any reason, but this info is useful for
             // each move the motor again will try to reset same flag, then be re-set even though the motor is recovered
             //so we can't rely on continuous status poll
-            if (this.CheckMotorStatusWhenMoving && this.WhichMotorisMoving == ActiveMotorAxis.AXIS_X)
+            if (this.CheckMotorStatusWhenMoving && this.WhichMotorisMoving == OCT_DEVICE_TYPES.OCT_ENGINE)
             {
                 // A failed status read clears the flag, but the switch below can set it again from
                 // LastVDLMotorState.
@@ -342,21 +341,17 @@ namespace OCTHost
                 }
                 switch (LastVDLMotorState)
                 {
-                    case VDL_MOTOR_STATE.VDL_MOTOR_STATE_FWD:
-                    case VDL_MOTOR_STATE.VDL_MOTOR_STATE_FWD_SLOW:
-                    case VDL_MOTOR_STATE.VDL_MOTOR_STATE_CWW:
-                    case VDL_MOTOR_STATE.VDL_MOTOR_STATE_CW:
+                    case OCT_STEPPER_MOTOR_STATES.STEPPER_MOTOR_STATE_MOVING:
+                    case OCT_STEPPER_MOTOR_STATES.STEPPER_MOTOR_STATE_HOMING_1:
+                    case OCT_STEPPER_MOTOR_STATES.STEPPER_MOTOR_STATE_HOMING_2:
                         // if were still checking CheckMotorStatusWhenMoving, we are still moving
                         this.CheckMotorStatusWhenMoving = true;
                         break;
-                    case VDL_MOTOR_STATE.VDL_MOTOR_STATE_FB_ERROR:
-                    case VDL_MOTOR_STATE.VDL_MOTOR_STATE_STEP_ERROR:
-                    case VDL_MOTOR_STATE.VDL_MOTOR_STATE_STOPPED:
+                    case OCT_STEPPER_MOTOR_STATES.STEPPER_MOTOR_STATE_IDLE:
+                    case OCT_STEPPER_MOTOR_STATES.STEPPER_MOTOR_STATE_IS_HOME:
+                    case OCT_STEPPER_MOTOR_STATES.STEPPER_MOTOR_STATE_ERROR:
                         this.CheckMotorStatusWhenMoving = false;
                         break;
-                    // Limit errors leave the flag unchanged, so polling continues.
-                    case VDL_MOTOR_STATE.VDL_MOTOR_STATE_CW_LIMIT_ERROR:
-                    case VDL_MOTOR_STATE.VDL_MOTOR_STATE_CWW_LIMIT_ERROR:   // these still need to be checked because they can occur mid-cal
                     default:
                         break;
 
@@ -378,7 +373,7 @@ namespace OCTHost
         private void ProcessConnectEvent()
         {
             // Service controls disabled so make sure not displaying what's going on cause it confuses the user.
-            Utilities.Utilities.RunFunctionFromGUIThread(this.statusStrip1, EraseScanSettings);
+            Utilities.RunFunctionFromGUIThread(this.statusStrip1, EraseScanSettings);
             // If the device lists cannot be read, the engine list shows a "Reading..." placeholder
             // and the rest of the sequence is skipped.
             if (!UpdateDeviceLists())
@@ -390,7 +385,7 @@ namespace OCTHost
                     "", "", "");
                 return;
             }
-            Utilities.Utilities.SetToolStripProgressBarFromGUIThread(this.statusStrip1, this.toolStripProgressBar1, 20);
+            Utilities.SetToolStripProgressBarFromGUIThread(this.statusStrip1, this.toolStripProgressBar1, 20);
             // Closing is checked between steps so that a shutdown during the connect sequence
             // stops before further device or GUI work.
             if (Closing)
@@ -403,13 +398,13 @@ namespace OCTHost
 
             ConnectToFirstDevices();
 
-            Utilities.Utilities.SetToolStripProgressBarFromGUIThread(this.statusStrip1, this.toolStripProgressBar1, 40);
+            Utilities.SetToolStripProgressBarFromGUIThread(this.statusStrip1, this.toolStripProgressBar1, 40);
             if (Closing)
             {
                 return;
             }
 
-            Utilities.Utilities.RunFunctionFromGUIThread(this.statusStrip1, EnableControls);
+            Utilities.RunFunctionFromGUIThread(this.statusStrip1, EnableControls);
 
             if (Closing)
             {
@@ -418,7 +413,7 @@ namespace OCTHost
 
             ShowOCTConnectStatus();
 
-            Utilities.Utilities.SetToolStripProgressBarFromGUIThread(this.statusStrip1, this.toolStripProgressBar1, 60);
+            Utilities.SetToolStripProgressBarFromGUIThread(this.statusStrip1, this.toolStripProgressBar1, 60);
             if (Closing)
             {
                 return;
@@ -431,14 +426,14 @@ namespace OCTHost
 
             UpdateScanSettingsGrids();
             // done with GUI sequence, turn off progress bar
-            Utilities.Utilities.SetToolStripProgressBarFromGUIThread(this.statusStrip1, this.toolStripProgressBar1, 0);
+            Utilities.SetToolStripProgressBarFromGUIThread(this.statusStrip1, this.toolStripProgressBar1, 0);
             // Errors from refreshing the About form are swallowed so they cannot stop the connect
             // sequence before SetTabs runs.
             try
             {
                 if (this.HostAboutForm.Visible)
                 {
-                    Utilities.Utilities.RunFunctionFromGUIThread(this.statusStrip1, this.HostAboutForm.UpdateAboutData);
+                    Utilities.RunFunctionFromGUIThread(this.statusStrip1, this.HostAboutForm.UpdateAboutData);
                 }
             }
             catch
@@ -555,15 +550,15 @@ namespace OCTHost
             ContinuousCheckStatus = !ContinuousCheckStatus;
             if (ContinuousCheckStatus)
             {
-                Utilities.Utilities.SetControlTextFromGUIThread(this.buttonEngineContinuous, "Stop Continuous");
-                Utilities.Utilities.SetControlTextFromGUIThread(this.buttonVoltagesContinuous, "Stop Continuous");
-                Utilities.Utilities.SetControlTextFromGUIThread(this.buttonIOContinuous, "Stop Continuous");
+                Utilities.SetControlTextFromGUIThread(this.buttonEngineContinuous, "Stop Continuous");
+                Utilities.SetControlTextFromGUIThread(this.buttonVoltagesContinuous, "Stop Continuous");
+                Utilities.SetControlTextFromGUIThread(this.buttonIOContinuous, "Stop Continuous");
             }
             else
             {
-                Utilities.Utilities.SetControlTextFromGUIThread(this.buttonEngineContinuous, "Continuous");
-                Utilities.Utilities.SetControlTextFromGUIThread(this.buttonVoltagesContinuous, "Continuous");
-                Utilities.Utilities.SetControlTextFromGUIThread(this.buttonIOContinuous, "Continuous");
+                Utilities.SetControlTextFromGUIThread(this.buttonEngineContinuous, "Continuous");
+                Utilities.SetControlTextFromGUIThread(this.buttonVoltagesContinuous, "Continuous");
+                Utilities.SetControlTextFromGUIThread(this.buttonIOContinuous, "Continuous");
             }
         }
 
@@ -630,7 +625,7 @@ namespace OCTHost
             Application.DoEvents();
             // Commas become tabs so the text can be pasted into a spreadsheet as columns.
             string ReportString = GenerateMFGReport(ref bResult).Replace(',', '\t');
-            Utilities.Utilities.SetControlTextFromGUIThread(textBoxMFGReport, ReportString);
+            Utilities.SetControlTextFromGUIThread(textBoxMFGReport, ReportString);
         }
 
 
@@ -679,9 +674,9 @@ namespace OCTHost
         private void ClearMFGMessages()
         {
             panelMFGBoardCheck.BackColor = Color.Transparent;
-            Utilities.Utilities.SetControlTextFromGUIThread(labelMFGBoardCheck, "");
-            Utilities.Utilities.SetControlTextFromGUIThread(textBoxMFGReport, "");
-            Utilities.Utilities.SetControlTextFromGUIThread(textBoxSerialNumber2, "");
+            Utilities.SetControlTextFromGUIThread(labelMFGBoardCheck, "");
+            Utilities.SetControlTextFromGUIThread(textBoxMFGReport, "");
+            Utilities.SetControlTextFromGUIThread(textBoxSerialNumber2, "");
         }
 
 
@@ -703,7 +698,7 @@ namespace OCTHost
             // Firmware and serial strings are trimmed of NUL padding before going into the report.
             string FirmwareRev = GetFirmwareVersion(false).Trim((char)0);
             string SerialNumberString = UserGetSerialNum(false).Trim((char)0); 
-            Utilities.Utilities.SetControlTextFromGUIThread(textBoxSerialNumber2, SerialNumberString);
+            Utilities.SetControlTextFromGUIThread(textBoxSerialNumber2, SerialNumberString);
 
 
             TempString.AppendLine(string.Format("{0:yyyy/MM/dd hh:mm:ss}", DateTime.Now));
@@ -739,14 +734,14 @@ namespace OCTHost
             if(bresult)
             {
                 panelMFGBoardCheck.BackColor = Color.Green;
-                Utilities.Utilities.SetControlTextFromGUIThread(labelMFGBoardCheck, "Pass");
+                Utilities.SetControlTextFromGUIThread(labelMFGBoardCheck, "Pass");
             }
             else
             {
                 panelMFGBoardCheck.BackColor = Color.Red;
-                Utilities.Utilities.SetControlTextFromGUIThread(labelMFGBoardCheck, "Fail");
+                Utilities.SetControlTextFromGUIThread(labelMFGBoardCheck, "Fail");
             }
-            Utilities.Utilities.SetControlTextFromGUIThread(textBoxMFGReport, TempString.ToString().Replace(',', '\t')); // real tabs for MFG to paste to Excel
+            Utilities.SetControlTextFromGUIThread(textBoxMFGReport, TempString.ToString().Replace(',', '\t')); // real tabs for MFG to paste to Excel
             return TempString.ToString();
 
 
@@ -776,7 +771,7 @@ namespace OCTHost
 
         private void ShowMFGError(string ErrorString)
         {
-            Utilities.Utilities.SetControlTextFromGUIThread(labelMFGBoardCheck, ErrorString);
+            Utilities.SetControlTextFromGUIThread(labelMFGBoardCheck, ErrorString);
         }
 
         /// <summary>
@@ -804,7 +799,7 @@ namespace OCTHost
                 SaveGUISettings();
 
                 SetMFGReportFileName(true);
-                Utilities.Utilities.SetControlTextFromGUIThread(textBoxMFGReportFolder, FolderDialog.SelectedPath);
+                Utilities.SetControlTextFromGUIThread(textBoxMFGReportFolder, FolderDialog.SelectedPath);
             }
         }
 
@@ -840,7 +835,7 @@ namespace OCTHost
 
                 ReportFile.Write(ReportString);
                 ReportFile.Close();
-                Utilities.Utilities.SetControlTextFromGUIThread(this.textBoxMFGReport, ReportString.Replace(',', '\t')); 
+                Utilities.SetControlTextFromGUIThread(this.textBoxMFGReport, ReportString.Replace(',', '\t')); 
             }
             catch (Exception Ex)
             {
@@ -860,7 +855,7 @@ namespace OCTHost
             {
                 ControlData.MFGReportFile = ControlData.MFGReportFolder + "\\" + "F " + textBoxSerialNumber2.Text + "-" + string.Format("{0:yyMMddhhmmss}", DateTime.Now) + ".csv";
             }
-            Utilities.Utilities.SetControlTextFromGUIThread(labelMFGReportFilename, ControlData.MFGReportFile);
+            Utilities.SetControlTextFromGUIThread(labelMFGReportFilename, ControlData.MFGReportFile);
             SaveGUISettings();
 
         }
@@ -942,7 +937,7 @@ namespace OCTHost
             errorcode = AOCT.ManualRS232Connect(comboBoxRS232Select.SelectedItem.ToString(), ref ErrString, ref Devnum);
             if (errorcode != 0)
             {
-                Utilities.Utilities.ShowError(AOCT.GetErrorString(errorcode) + "  " + ErrString + "  Port " + comboBoxRS232Select.SelectedItem.ToString(), DebugLog);
+                Utilities.ShowError(AOCT.GetErrorString(errorcode) + "  " + ErrString + "  Port " + comboBoxRS232Select.SelectedItem.ToString(), DebugLog);
 
             }
             // update engine board type in case newly connected
@@ -1072,7 +1067,7 @@ namespace OCTHost
             }
             catch (Exception Ex)
             {
-                Utilities.Utilities.ShowError(Ex.Message, DebugLog);
+                Utilities.ShowError(Ex.Message, DebugLog);
             }
         }
 
@@ -1091,7 +1086,7 @@ namespace OCTHost
             }
             catch (Exception Ex)
             {
-                Utilities.Utilities.ShowError(Ex.Message, DebugLog);
+                Utilities.ShowError(Ex.Message, DebugLog);
             }
         }
 
@@ -1110,7 +1105,7 @@ namespace OCTHost
             }
             catch (Exception Ex)
             {
-                Utilities.Utilities.ShowError(Ex.Message, DebugLog);
+                Utilities.ShowError(Ex.Message, DebugLog);
             }
 
         }
@@ -1132,7 +1127,7 @@ namespace OCTHost
             }
             catch (Exception Ex)
             {
-                Utilities.Utilities.ShowError(Ex.Message, DebugLog);
+                Utilities.ShowError(Ex.Message, DebugLog);
             }
 
         }
@@ -1158,7 +1153,7 @@ namespace OCTHost
             }
             catch (Exception Ex)
             {
-                Utilities.Utilities.ShowError(Ex.Message, DebugLog);
+                Utilities.ShowError(Ex.Message, DebugLog);
             }
         }
         #endregion

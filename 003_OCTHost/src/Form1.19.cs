@@ -9,7 +9,6 @@ using System.IO;
 using System.Reflection;
 using System.Reflection.Emit;
 
-using OCTControl;
 using Microsoft.Win32;
 
 namespace OCTHost

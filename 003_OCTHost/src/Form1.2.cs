@@ -763,7 +763,7 @@ namespace OCTHost
        
             // The table that is sent is chosen by the connected device type, not by UsingGen2DAC.
             // The file table of the matching generation is sent whatever was last loaded.
-            if (UIData.ConnectedDevice == OCT_DEVICE_TYPES.OCT_ENGINE_GEN_1)
+            if (UIData.ConnectedDevice == OCT_DEVICE_TYPES.OCT_ENGINE)
             {
                 // DoEvents lets the wait cursor appear before the blocking transfer starts.
                 Application.DoEvents();

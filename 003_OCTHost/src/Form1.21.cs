@@ -13,7 +13,6 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using ValvoVan;
 using Microsoft.Win32;
-using System.Windows;
 using System.Reflection;
 
 using System.Net.NetworkInformation;
@@ -119,7 +118,6 @@ namespace OCTHost
 
         public partial class UIDataClass
         {
-            public List<OneLowSpeedADData> LowSpeedADData;
             public uint StatusWordsReturned;
             public int ClockDelay;
 

@@ -19,7 +19,7 @@ namespace OCTHost
         /// Holds the information displayed in the Low Speed information section of the
         /// device control tab.
         /// </summary>
-        public class UIDataClass
+        public partial class UIDataClass
         {
 
             /// <summary>

@@ -6,35 +6,11 @@ using System.Threading;
 using System.ComponentModel;
 using System.IO;
 using System.Security.Permissions;
-using OCT_Matrix;
 using System.Collections.Generic;
 
 
 namespace OCTHost
 {
-    public class ClosingForm : Form
-    {
-        private void InitializeComponent()
-        {
-            this.SuspendLayout();
-            // 
-            // Form2
-            // 
-            this.ClientSize = new System.Drawing.Size(205, 70);
-            this.ControlBox = false;
-            this.Name = "Form2";
-            this.Text = "Form2";
-            this.StartPosition = FormStartPosition.CenterScreen;
-            this.ResumeLayout(false);
-
-        }
-
-        public void SetText(String DisplayString)
-        {
-            this.Text = DisplayString;
-        }
-    }
-
     [PermissionSet (SecurityAction.Demand, Name = "FullTrust")] 
     public partial class Form1 : Form
     {
@@ -154,7 +130,7 @@ namespace OCTHost
         public UInt16[] FPGADataFile = new UInt16[20000];
         TabPage[] Tabs = new TabPage[30];
         StatusMonitorClass StatusMonitor = new StatusMonitorClass();
-        LifetimeTestClass LifetimeTest = new LifetimeTestClass();
+        internal LifetimeTestClass LifetimeTest = new LifetimeTestClass();
         System.Timers.Timer timerRS232Scan = new System.Timers.Timer();
         public DebugLog_Class DebugLog = new DebugLog_Class("OCTHost ", DebugLogLocation.APP_DATA);
         TAB_PAGES SelectedTab = TAB_PAGES.NO_TAB;
@@ -378,8 +354,6 @@ namespace OCTHost
             FillTree((TreeNode)e.Argument);
         }
 
-        public delegate void AddToDeviceListTreeView(TreeNode TN);
-
         /// <summary>
         /// May be called from the background worker thread. Invoke marshals the node add onto the
         /// thread that owns the tree view. Exceptions, such as those raised when the form is
@@ -493,7 +467,10 @@ namespace OCTHost
                 TabMode = TAB_MODE_USER;
             }
             // Insertion order below sets the visible order. TabNumber is the next position to fill
-            // and must be advanced after each insert.
+            // and must be advanced after each insert. The focus goes to the tab control first:
+            // under Mono, removing the page that holds the focused control moves the focus into
+            // the half cleared tab control, which throws.
+            ActiveControl = tabControl1;
             tabControl1.TabPages.Clear();
 
             switch (TabMode)

@@ -3,9 +3,7 @@ namespace OCTHost
     using System.ComponentModel;
     using System.Threading;
     using System.Windows.Forms;
-    using System.Windows.Threading;
     using System.Net.Sockets;
-    using OCTComms;
 
 
     public partial class Form1 : System.Windows.Forms.Form

@@ -191,7 +191,7 @@ namespace OCTHost
         /// <summary>
         /// Keep track of device that we sent the move command to. Use to test valid mvoing after moving started
         /// </summary>
-        internal OCT_DEVICE_TYPES WhichMotorisMoving = OCT_DEVICE_TYPES.DEVICES_NONE;
+        internal OCT_DEVICE_TYPES WhichMotorisMoving = OCT_DEVICE_TYPES.NO_DEVICE_CONNECTED;
 
         /// <summary>
         /// Once we in status poll after continuous check, check one more time so we can be

@@ -40,7 +40,7 @@ namespace OCTHost
         /// <summary>
         /// Counts failed attaches that led to a power cycle; reset at each start.
         /// </summary>
-        private int USBAttachErrors = 0;
+        internal int USBAttachErrors = 0;
         /// <summary>
         /// TEC setpoint for the next module-settings write, cycling within 25 to 45.
         /// </summary>
