@@ -263,8 +263,9 @@ namespace ValvoVan
         {
             if (NetworkInterfaceRunning) return NO_ERROR;
             NetworkInterfaceRunning = true;
-            // the first pass is made at once, so the devices are listed when this returns
-            ConnectNetworkDevices();
+            // the first pass is made at once, so the devices are listed when this returns; the
+            // caller lists them itself, so no connect event is raised for them
+            ConnectNetworkDevices(false);
             NetworkThread = new Thread(NetworkMonitorTask) { IsBackground = true, Name = "Network Control Interface" };
             NetworkThread.Start();
             return NO_ERROR;
@@ -293,14 +294,14 @@ namespace ValvoVan
             while (NetworkInterfaceRunning)
             {
                 Thread.Sleep(1000);
-                if (NetworkInterfaceRunning) ConnectNetworkDevices();
+                if (NetworkInterfaceRunning) ConnectNetworkDevices(true);
             }
         }
 
         /// <summary>
         /// Connects to every configured network device that is not connected yet.
         /// </summary>
-        private void ConnectNetworkDevices()
+        private void ConnectNetworkDevices(bool RaiseEvents)
         {
             bool Found = false;
             string Setting = ConfigurationManager.AppSettings[NETWORK_DEVICES_SETTING] ?? "";
@@ -317,7 +318,7 @@ namespace ValvoVan
             if (Found)
             {
                 RaiseSocketConnect();
-                RaiseDeviceConnectOrDisconnect();
+                if (RaiseEvents) RaiseDeviceConnectOrDisconnect();
             }
         }
 

@@ -116,7 +116,7 @@ namespace ValvoVan
             {
                 if (IdentifyDevice(Device, OCT_DEVICE_DEFINES.READ_TIMEOUT) != NO_ERROR) DropDevice(Device, false);
             }
-            if (NetworkInterfaceRunning) ConnectNetworkDevices();
+            if (NetworkInterfaceRunning) ConnectNetworkDevices(false);
             RaiseDeviceConnectOrDisconnect();
             return NO_ERROR;
         }
