@@ -1,0 +1,43 @@
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace OCT.Tests
+{
+    [Collection("Boards")]
+    public class HostStartTests
+    {
+        [Fact]
+        public void HostConnectsToTheBoardsAtStartAndClosesCleanly()
+        {
+            var Host = new HostFixture();
+            Thread StatusMonitor, LifetimeTest;
+            try
+            {
+                // Devices tab: one tree node per board of the stand-in, both engines in the engine list
+                string[] Serials = Host.OnGui(f => Host.Get<TreeView>("treeViewDeviceList").Nodes[0].Nodes.Cast<TreeNode>()
+                    .Select(n => n.Nodes[2].Text).ToArray());
+                Assert.Equal(new[] { "Serial Number: SN40-1000", "Serial Number: SN41-1001", "Serial Number: SN42-1002", "Serial Number: SN43-1003" }, Serials);
+                Assert.Equal(2, Host.OnGui(f => Host.Get<ListView>("listViewEngineDevices").Items.Count));
+                // Engine Control: the connect sequence ends on the first engine, whose status is polled
+                Assert.Equal("SN40-1000", Host.Text("LabelSerialNumber"));
+                Assert.Equal("Stopped", Host.Text("labelSweeping"));
+                Assert.NotEqual("00", Host.Text("labelUptime"));
+                StatusMonitor = Host.Get<Thread>("StatusMonitorThread");
+                LifetimeTest = Host.Get<Thread>("LifetimeTestThread");
+                Assert.True(StatusMonitor.IsAlive);
+            }
+            finally
+            {
+                Host.Dispose();
+            }
+            Assert.True(Host.Host.IsDisposed);
+            Assert.False(StatusMonitor.IsAlive);
+            Assert.False(LifetimeTest.IsAlive);
+            Assert.Empty(Host.Host.AOCT.ConnectedDevices);
+            Assert.Empty(Host.Errors);
+            Assert.Empty(Host.Dialogs);
+        }
+    }
+}
