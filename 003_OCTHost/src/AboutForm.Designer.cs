@@ -43,10 +43,10 @@ namespace OCTHost
             // 
             // listViewBoards
             // 
-            this.listViewBoards.Columns.Add("System", 110);
+            this.listViewBoards.Columns.Add("System", 100);
             this.listViewBoards.Columns.Add("Serial", 80);
             this.listViewBoards.Columns.Add("Firmware", 90);
-            this.listViewBoards.Columns.Add("Link", 60);
+            this.listViewBoards.Columns.Add("Link", 70);
             this.listViewBoards.Location = new System.Drawing.Point(12, 50);
             this.listViewBoards.Name = "listViewBoards";
             this.listViewBoards.Size = new System.Drawing.Size(344, 120);
