@@ -46,6 +46,17 @@ namespace OCT.Tests
             Application.ThreadException += OnThreadException;
             GuiThread = new Thread(() =>
             {
+                // Mono's WindowsFormsSynchronizationContext posts through one static control,
+                // made on the first thread of the process that made a control; this host's GUI
+                // thread is not that one, so the control is made anew here (BackgroundWorker
+                // completions and the like reach this thread then).
+                FieldInfo Poster = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static);
+                if (Poster != null)
+                {
+                    var Control = new Control();
+                    Control.CreateControl();
+                    Poster.SetValue(null, Control);
+                }
                 try { typeof(Form1).Assembly.EntryPoint.Invoke(null, null); }
                 catch (Exception e) { lock (Errors) Errors.Add(e); }
             }) { Name = "Host GUI", IsBackground = true };

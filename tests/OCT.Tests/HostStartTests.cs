@@ -8,6 +8,13 @@ namespace OCT.Tests
     [Collection("Boards")]
     public class HostStartTests
     {
+        readonly BoardStandIn Boards;
+
+        public HostStartTests(BoardStandIn Boards)
+        {
+            this.Boards = Boards;
+        }
+
         [Fact]
         public void HostConnectsToTheBoardsAtStartAndClosesCleanly()
         {
@@ -15,11 +22,15 @@ namespace OCT.Tests
             Thread StatusMonitor, LifetimeTest;
             try
             {
-                // Devices tab: one tree node per board of the stand-in, both engines in the engine list
-                string[] Serials = Host.OnGui(f => Host.Get<TreeView>("treeViewDeviceList").Nodes[0].Nodes.Cast<TreeNode>()
-                    .Select(n => n.Nodes[2].Text).ToArray());
-                Assert.Equal(new[] { "Serial Number: SN40-1000", "Serial Number: SN41-1001", "Serial Number: SN42-1002", "Serial Number: SN43-1003" }, Serials);
-                Assert.Equal(2, Host.OnGui(f => Host.Get<ListView>("listViewEngineDevices").Items.Count));
+                // Devices tab: one tree node per board of the stand-in (the RS232 board once the
+                // RS232 scan has found it), the engines in the engine list
+                var Expected = new[] { "SN40-1000", "SN41-1001", "SN42-1002", "SN43-1003", "SN40-1004" }
+                    .Take(Boards.SerialPortListed ? 5 : 4).Select(s => "Serial Number: " + s).ToArray();
+                string[] Serials = null;
+                Host.WaitFor(() => (Serials = Host.OnGui(f => Host.Get<TreeView>("treeViewDeviceList").Nodes[0].Nodes.Cast<TreeNode>()
+                    .Select(n => n.Nodes[2].Text).ToArray())).Length == Expected.Length, "the device tree");
+                Assert.Equal(Expected, Serials);
+                Assert.Equal(Expected.Length - 2, Host.OnGui(f => Host.Get<ListView>("listViewEngineDevices").Items.Count));
                 // Engine Control: the connect sequence ends on the first engine, whose status is polled
                 Assert.Equal("SN40-1000", Host.Text("LabelSerialNumber"));
                 Assert.Equal("Stopped", Host.Text("labelSweeping"));

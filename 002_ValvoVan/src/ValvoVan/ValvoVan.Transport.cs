@@ -263,9 +263,8 @@ namespace ValvoVan
         {
             if (NetworkInterfaceRunning) return NO_ERROR;
             NetworkInterfaceRunning = true;
-            // the first pass is made at once, so the devices are listed when this returns; the
-            // caller lists them itself, so no connect event is raised for them
-            ConnectNetworkDevices(false);
+            // the first pass is made at once, so the devices are listed when this returns
+            ConnectNetworkDevices();
             NetworkThread = new Thread(NetworkMonitorTask) { IsBackground = true, Name = "Network Control Interface" };
             NetworkThread.Start();
             return NO_ERROR;
@@ -294,14 +293,14 @@ namespace ValvoVan
             while (NetworkInterfaceRunning)
             {
                 Thread.Sleep(1000);
-                if (NetworkInterfaceRunning) ConnectNetworkDevices(true);
+                if (NetworkInterfaceRunning) ConnectNetworkDevices();
             }
         }
 
         /// <summary>
         /// Connects to every configured network device that is not connected yet.
         /// </summary>
-        private void ConnectNetworkDevices(bool RaiseEvents)
+        private void ConnectNetworkDevices()
         {
             bool Found = false;
             string Setting = ConfigurationManager.AppSettings[NETWORK_DEVICES_SETTING] ?? "";
@@ -318,7 +317,7 @@ namespace ValvoVan
             if (Found)
             {
                 RaiseSocketConnect();
-                if (RaiseEvents) RaiseDeviceConnectOrDisconnect();
+                RaiseDeviceConnectOrDisconnect();
             }
         }
 
@@ -406,7 +405,7 @@ namespace ValvoVan
         /// </summary>
         public uint StartRS232Scan()
         {
-            if (Interlocked.CompareExchange(ref RS232ScanRunning, 1, 0) != 0) return NO_ERROR;
+            if (ShutDown || Interlocked.CompareExchange(ref RS232ScanRunning, 1, 0) != 0) return NO_ERROR;
             new Thread(RS232ScanTask) { IsBackground = true, Name = "RS232 Scan" }.Start();
             return NO_ERROR;
         }

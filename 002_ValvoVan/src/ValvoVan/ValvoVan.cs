@@ -70,6 +70,9 @@ namespace ValvoVan
         private int LastConnectedDeviceIndex = 0;
         private int OnlyOneInstanceRunning = 0;
 
+        private readonly int GUIThread = Thread.CurrentThread.ManagedThreadId;
+        private volatile bool ShutDown = false;
+
         public ValvoVan()
         {
             Visible = false;
@@ -116,7 +119,7 @@ namespace ValvoVan
             {
                 if (IdentifyDevice(Device, OCT_DEVICE_DEFINES.READ_TIMEOUT) != NO_ERROR) DropDevice(Device, false);
             }
-            if (NetworkInterfaceRunning) ConnectNetworkDevices(false);
+            if (NetworkInterfaceRunning) ConnectNetworkDevices();
             RaiseDeviceConnectOrDisconnect();
             return NO_ERROR;
         }
@@ -255,6 +258,12 @@ namespace ValvoVan
 
         #region Library state
 
+        /// <summary>
+        /// Takes (true) or gives up (false) the flag that keeps other callers away from the
+        /// devices. The thread that holds it may take it again; giving it up frees it at once.
+        /// While another thread holds it, a worker thread waits for it up to READ_TIMEOUT; the
+        /// GUI thread never waits (the holder may be waiting for the GUI thread).
+        /// </summary>
         public bool SetAsOnlyOneInstanceRunning(bool OnlyOneInstance)
         {
             if (!OnlyOneInstance)
@@ -262,7 +271,16 @@ namespace ValvoVan
                 OnlyOneInstanceRunning = 0;
                 return true;
             }
-            return Interlocked.CompareExchange(ref OnlyOneInstanceRunning, 1, 0) == 0;
+            int Thread = System.Threading.Thread.CurrentThread.ManagedThreadId;
+            bool Wait = Thread != GUIThread;
+            var Waited = System.Diagnostics.Stopwatch.StartNew();
+            while (true)
+            {
+                int Holder = Interlocked.CompareExchange(ref OnlyOneInstanceRunning, Thread, 0);
+                if (Holder == 0 || Holder == Thread) return true;
+                if (!Wait || Waited.ElapsedMilliseconds > OCT_DEVICE_DEFINES.READ_TIMEOUT) return false;
+                System.Threading.Thread.Sleep(10);
+            }
         }
 
         public bool GetOnlyOneInstanceRunning()
@@ -313,8 +331,12 @@ namespace ValvoVan
             return "";
         }
 
+        /// <summary>
+        /// Closes every link; no more events or scans after it.
+        /// </summary>
         public uint ShutdownOCTControl()
         {
+            ShutDown = true;
             StopNetworkControlInterface();
             CloseAllRS232Ports();
             foreach (OCTDeviceClass Device in AllDevices()) DropDevice(Device, false);
@@ -326,18 +348,19 @@ namespace ValvoVan
         #region Events
 
         /// <summary>
-        /// Reaches the host on its GUI thread once the control has a window, like a device
-        /// notification would.
+        /// Reaches the host on the GUI thread of the form that holds this control, like a device
+        /// notification would; without a form, on the calling thread. None after shutdown.
         /// </summary>
         internal void RaiseDeviceConnectOrDisconnect()
         {
             OCTDeviceConnectOrDisconnectHandler Handler = OCTDeviceConnectOrDisconnectEvent;
-            if (Handler == null) return;
-            if (IsHandleCreated && !IsDisposed)
+            if (Handler == null || ShutDown) return;
+            Form HostForm = FindForm();
+            if (HostForm != null && HostForm.IsHandleCreated)
             {
                 try
                 {
-                    BeginInvoke(Handler);
+                    HostForm.BeginInvoke((Action)(() => { if (!ShutDown) Handler(); }));
                     return;
                 }
                 catch (InvalidOperationException)
