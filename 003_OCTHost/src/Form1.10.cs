@@ -83,9 +83,9 @@ namespace OCTHost
         uint UserGetSystemStatus()
         {
             uint result = 0;
-            // Returns 0 when the connected device is neither engine type, so callers treat a
-            // missing or non-engine device as success.
-            if (UIData.ConnectedDevice == OCT_DEVICE_TYPES.OCT_ENGINE){ result = AOCT.GetSystemStatus(ref UIData.StatusArray, ref UIData.StatusWordsReturned);}
+            // Returns 0 when the connected device is neither an engine nor the Cameralink ADC,
+            // so callers treat a missing device or a DAQ as success.
+            if (UIData.ConnectedDevice == OCT_DEVICE_TYPES.OCT_ENGINE || UIData.ConnectedDevice == OCT_DEVICE_TYPES.OCT_ADC){ result = AOCT.GetSystemStatus(ref UIData.StatusArray, ref UIData.StatusWordsReturned);}
             if (UIData.ConnectedDevice == OCT_DEVICE_TYPES.OCT_ENGINE_GEN_2) 
             {
                 // For Gen 2 both arrays are filled. Only the Gen 2 call's result is returned, and

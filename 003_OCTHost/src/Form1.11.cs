@@ -296,17 +296,12 @@ namespace OCTHost
                         break;
                 }
 
-                // This uses the console combo's count for all six combos. A combo that got no
-                // entry for this device type may still be empty when its index is set to 0.
-                if (comboBoxConsoleDevice.Items.Count > 0)
-                {
-                    Utilities.SetComboBoxIndexGUIThread(comboBoxConsoleDevice, 0);
-                    Utilities.SetComboBoxIndexGUIThread(comboBoxErrorDevice, 0);
-                    Utilities.SetComboBoxIndexGUIThread(comboBoxFirmwareDownloadSystemSelect, 0);
-                    Utilities.SetComboBoxIndexGUIThread(comboBoxSystemSettingsSystemSelect, 0);
-                    Utilities.SetComboBoxIndexGUIThread(comboBoxNamedDataSystemSelect, 0);
-                    Utilities.SetComboBoxIndexGUIThread(comboBoxFPGARegistersSystemSelect, 0);
-                }
+                SetComboBoxToFirstItem(comboBoxConsoleDevice);
+                SetComboBoxToFirstItem(comboBoxErrorDevice);
+                SetComboBoxToFirstItem(comboBoxFirmwareDownloadSystemSelect);
+                SetComboBoxToFirstItem(comboBoxSystemSettingsSystemSelect);
+                SetComboBoxToFirstItem(comboBoxNamedDataSystemSelect);
+                SetComboBoxToFirstItem(comboBoxFPGARegistersSystemSelect);
 
             }
             if (listViewBoardConfigDevices.Items.Count != 0)
@@ -319,9 +314,9 @@ namespace OCTHost
         }
 
         /// <summary>
-        /// A list row's index is taken as the device index in the library, which holds only while
-        /// the list is filled in device order. Type 40 marks the engine as connected and type 43
-        /// marks Gen 2. Other types set neither flag but still enable the controls.
+        /// A list row's first column holds the device index in the library. Type 40 marks the
+        /// engine as connected and type 43 marks Gen 2. Other types set neither flag but still
+        /// enable the controls.
         /// </summary>
         private void buttonConnectToEngineDevice_Click(System.Object sender, System.EventArgs e)
         {
@@ -335,7 +330,7 @@ namespace OCTHost
                 {
                     if (Item.Selected)
                     {
-                        EngineDeviceNum = Item.Index;
+                        EngineDeviceNum = Convert.ToInt32(Item.Text);
                         AOCT.ConnectToOCTDevice(EngineDeviceNum);
                         // ret is used to receive the system type here, not an error code.
                         AOCT.GetSystemTypeAndBoardVersion(ref ret, ref UIData.OCTEngineBoardType, ref serial, ref portname);
@@ -343,7 +338,7 @@ namespace OCTHost
                             OCTEngineConnected = true;
                         if (ret == 43)
                             OCTGen2Connected = true;
-                        UIData.ConnectedDeviceIndex = Item.Index;
+                        UIData.ConnectedDeviceIndex = EngineDeviceNum;
                         EnableControls();
                         ShowOCTConnectStatus();
                     }

@@ -178,7 +178,7 @@ namespace OCTHost
             {
                 checkBoxScanForNetworkDevices.Checked = true;
             }
-            InitialTab = ControlData.LastTab;
+            InitialTab = Utilities.ReadRegistryKeyInt("LastTab");
             Utilities.SetControlTextFromGUIThread(textBoxMFGReportFolder, ControlData.MFGReportFolder);
             SetMFGReportFileName(true);            
             InitRS232ComboBox();

@@ -500,6 +500,7 @@ namespace OCTHost
             }
 
             ErrorCode = AOCT.GetClockDelay(ref value);
+            UIData.ClockDelay = (int)value;
             if (ErrorCode != 0)
             {
                 DebugLog.WriteToDebugLog(ErrorCode.ToString());

@@ -40,6 +40,7 @@ namespace OCTHost
                 // still refreshes the displayed state.
                 ShowOCTError(status);
                 CheckWhatConfigurationsAreAvailable(true);
+                DrawConfigurationsAvailable(true);
                 // DAC readings are re-read because a configuration switch can change them.
                 UserRequestDAC(true, true);//read latest dac readings
         

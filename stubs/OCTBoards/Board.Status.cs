@@ -176,8 +176,9 @@ namespace OCTBoards
 
         /// <summary>
         /// Gen 2 status words: 0 uptime, 1 sweeping, 2/3 TEC states, 4 image source, 5 pointing
-        /// laser, 6 interlock active, 11 frames per second, 14 configuration, 15 interlock
-        /// bypassed; 12 FPGA version, 13 FPGA clock divider and 16 FPGA program belong to the FPGA.
+        /// laser, 6 interlock active, 11 frames per second, 13 FPGA clock divider (the clock
+        /// divisor of the DAC table, header word 1), 14 configuration, 15 interlock bypassed, 16
+        /// FPGA program running; 12 FPGA version stays 0, as the FPGA images here carry none.
         /// </summary>
         uint[] Gen2StatusWords()
         {
@@ -191,8 +192,10 @@ namespace OCTBoards
             W[5] = Bit(PointingOn);
             W[6] = Bit(!InterlockBypassed);
             W[11] = Sweeping ? FRAMES_PER_SECOND : 0;
+            W[13] = KeptDACTable == null ? 0 : BitConverter.ToUInt32(KeptDACTable, 4);
             W[14] = Configuration;
             W[15] = Bit(InterlockBypassed);
+            W[16] = (uint)FPGAProgram;
             return W;
         }
 

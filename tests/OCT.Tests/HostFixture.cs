@@ -40,9 +40,17 @@ namespace OCT.Tests
         readonly Thread DialogWatcher;
         volatile bool Stopping;
 
-        public HostFixture()
+        public HostFixture() : this(false)
         {
-            using (RegistryKey Settings = Registry.CurrentUser.CreateSubKey(@"Software\Beldevio\OCTHost\")) ClearKey(Settings);
+        }
+
+        /// <summary>
+        /// KeepSettings: starts on the settings the host before saved, as a restart does.
+        /// </summary>
+        protected HostFixture(bool KeepSettings)
+        {
+            if (!KeepSettings)
+                using (RegistryKey Settings = Registry.CurrentUser.CreateSubKey(@"Software\Beldevio\OCTHost\")) ClearKey(Settings);
             Application.ThreadException += OnThreadException;
             GuiThread = new Thread(() =>
             {
@@ -149,13 +157,14 @@ namespace OCT.Tests
         }
 
         /// <summary>
-        /// The open form of a type (a dialog or window the host opened), or null.
+        /// The shown form of a type (a dialog or window the host opened), or null; hidden ones
+        /// (an earlier host's too) are left out.
         /// </summary>
         public T OpenForm<T>() where T : Form
         {
             try
             {
-                return Application.OpenForms.OfType<T>().FirstOrDefault(f => !f.IsDisposed);
+                return Application.OpenForms.OfType<T>().FirstOrDefault(f => !f.IsDisposed && f.Visible);
             }
             catch (InvalidOperationException)
             {
