@@ -900,6 +900,7 @@ namespace OCTHost
             {
                 UserSetPartNum(textBoxPartNumber.Text);
                 GetPartNumber(true);
+                DrawPartNumber();
             }
             AOCT.ConnectToOCTDevice(DeviceIndex);   //	re-connect to the original device...ConnectToSystemSettingsSystem might have switched to another device
         }

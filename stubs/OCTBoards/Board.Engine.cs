@@ -108,6 +108,10 @@ namespace OCTBoards
                     Log("NVRAM erased");
                     break;
                 case COMMAND_IDs.ERASE_FLASH:
+                    // what the board keeps in flash: DAC tables, settings, FPGA images
+                    KeptDACTable = FlashFPGA = null;
+                    KeptSettings.Clear();
+                    for (int i = 0; i < Slots.Length; i++) Slots[i] = new FPGASlot();
                     FlashErased = true;
                     Log("Flash erased");
                     break;

@@ -1,6 +1,8 @@
-// Stand-in for the stepper motor of an engine or DAQ (the DAQ drives the handpiece VDL): it moves
-// over time toward its target at its speed, homes to 0 and stops at the ends of its travel.
+// Stand-in for the stepper motor of an engine or DAQ: it moves over time toward its target at its
+// speed, homes to 0 and stops at the ends of its travel. A DAQ's VDL commands move the VDL of the
+// engine it is linked to (the first engine 40), whose status the host reads from that engine.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using ValvoVan;
 
@@ -13,6 +15,10 @@ namespace OCTBoards
         float MotorPosition, MotorFrom, MotorTarget, MotorSpeed;
         uint MotorState = OCT_STEPPER_MOTOR_STATES.STEPPER_MOTOR_STATE_IDLE, LastMoveMs;
         long MoveStartMs;
+        /// <summary>
+        /// Every board of the stand-in
+        /// </summary>
+        static readonly List<Board> All = new List<Board>();
 
         bool HasMotor { get { return IsEngine || SystemType == OCT_SYSTEM_TYPES.SYSTEM_TYPE_OCT_DAQ; } }
         bool MotorMoving
@@ -31,7 +37,9 @@ namespace OCTBoards
             float Value = Utilities.U32ToSingle(H.u32_Data1), Speed = Utilities.U32ToSingle(H.u32_Data2);
             Handled = HasMotor;
             if (!HasMotor) return;
-            switch (H.u32_Command)
+            bool VDL = DAQ && (H.u32_Command == COMMAND_IDs.MOVE_ABS_VDL || H.u32_Command == COMMAND_IDs.MOVE_REL_VDL || H.u32_Command == COMMAND_IDs.STOP_VDL);
+            Board Motor = VDL ? All.Find(b => b.SystemType == OCT_SYSTEM_TYPES.SYSTEM_TYPE_OCT_SOURCE) ?? this : this;
+            lock (Motor) switch (H.u32_Command)
             {
                 case COMMAND_IDs.GET_STEPPER_STATUS:
                     bool Moving = MotorMoving;
@@ -45,16 +53,16 @@ namespace OCTBoards
                     break;
                 case COMMAND_IDs.MOVE_ABS_STEPPER_MOTOR:
                 case COMMAND_IDs.MOVE_ABS_VDL when DAQ:
-                    Req.Error = MoveMotor(Value, Speed, OCT_STEPPER_MOTOR_STATES.STEPPER_MOTOR_STATE_MOVING);
+                    Req.Error = Motor.MoveMotor(Value, Speed, OCT_STEPPER_MOTOR_STATES.STEPPER_MOTOR_STATE_MOVING);
                     break;
                 case COMMAND_IDs.MOVE_REL_STEPPER_MOTOR:
                 case COMMAND_IDs.MOVE_REL_VDL when DAQ:
-                    UpdateMotor();
-                    Req.Error = MoveMotor(MotorPosition + Value, Speed, OCT_STEPPER_MOTOR_STATES.STEPPER_MOTOR_STATE_MOVING);
+                    Motor.UpdateMotor();
+                    Req.Error = Motor.MoveMotor(Motor.MotorPosition + Value, Speed, OCT_STEPPER_MOTOR_STATES.STEPPER_MOTOR_STATE_MOVING);
                     break;
                 case COMMAND_IDs.STOP_STEPPER:
                 case COMMAND_IDs.STOP_VDL when DAQ:
-                    StopMotor();
+                    Motor.StopMotor();
                     break;
                 default: Handled = false; break;
             }

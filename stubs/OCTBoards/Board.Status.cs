@@ -50,7 +50,7 @@ namespace OCTBoards
         /// </summary>
         static readonly Dictionary<uint, uint[]> IOLines = new Dictionary<uint, uint[]>
         {
-            { 40, new uint[] { 30, 31, 32, 33, 34, 39, 40, 41, 42, 43, 44, 71, 72, 73 } },
+            { 40, new uint[] { 30, 31, 32, 33, 34, 39, 40, 41, 42, 43, 44, 72, 73 } },
             { 43, new uint[] { 2, 4, 5, 30, 31, 32, 33, 40, 41, 42, 43, 120, 121, 123, 124, 125, 202, 203, 204, 205 } }
         };
         const uint DIAG_IO_LINE = 11, DIAG_IO_PORT = 14, LINE_NOT_AVAILABLE = 12;

@@ -149,13 +149,14 @@ namespace OCT.Tests
         }
 
         /// <summary>
-        /// The open form of a type (a dialog or window the host opened), or null.
+        /// The shown form of a type (a dialog or window the host opened), or null. Forms a host
+        /// before this one hid and left open are not shown.
         /// </summary>
         public T OpenForm<T>() where T : Form
         {
             try
             {
-                return Application.OpenForms.OfType<T>().FirstOrDefault(f => !f.IsDisposed);
+                return Application.OpenForms.OfType<T>().FirstOrDefault(f => !f.IsDisposed && f.Visible);
             }
             catch (InvalidOperationException)
             {
