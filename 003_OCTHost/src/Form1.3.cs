@@ -19,7 +19,7 @@ namespace OCTHost
         {
             uint CallStatus = 0;
 
-            if (UIData.ConnectedDevice == OCT_DEVICE_TYPES.OCT_DAQ)
+            if (UIData.ConnectedDevice == OCT_DEVICE_TYPES.OCT_ENGINE)
             {
                 if (SetAsOnlyInstance)
                 {

@@ -53,7 +53,7 @@ namespace OCT.Tests
             return new[] { Table.WhichDAC, Table.Register, Table.Value };
         }
 
-        static object[] Values<T>(List<AOCTClass.OneSettingClass<T>> Settings)
+        static object[] Values<T>(IList<AOCTClass.OneSettingClass<T>> Settings)
         {
             return Settings.Select(s => (object)(s.name + "=" + s.val)).ToArray();
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Linq;
 
 namespace ValvoVan
@@ -17,7 +18,8 @@ namespace ValvoVan
 
         /// <summary>
         /// One named setting. The host binds lists of these to grids: column 0 the name, column 1
-        /// the value.
+        /// the value. The lists are BindingLists: Mono's grids leave the cells of a bound List
+        /// read-only.
         /// </summary>
         public class OneSettingClass<T>
         {
@@ -37,34 +39,34 @@ namespace ValvoVan
 
         public class AllScanSettingsClass
         {
-            public List<OneSettingClass<float>> FloatScanSettings = new List<OneSettingClass<float>>();
-            public List<OneSettingClass<int>> IntScanSettings = new List<OneSettingClass<int>>();
-            public List<OneSettingClass<bool>> BoolScanSettings = new List<OneSettingClass<bool>>();
+            public BindingList<OneSettingClass<float>> FloatScanSettings = new BindingList<OneSettingClass<float>>();
+            public BindingList<OneSettingClass<int>> IntScanSettings = new BindingList<OneSettingClass<int>>();
+            public BindingList<OneSettingClass<bool>> BoolScanSettings = new BindingList<OneSettingClass<bool>>();
         }
 
         public class ModuleSettingsClass
         {
-            public List<OneSettingClass<float>> ModuleSettingsFloat = new List<OneSettingClass<float>>();
-            public List<OneSettingClass<int>> ModuleSettingsInt = new List<OneSettingClass<int>>();
+            public BindingList<OneSettingClass<float>> ModuleSettingsFloat = new BindingList<OneSettingClass<float>>();
+            public BindingList<OneSettingClass<int>> ModuleSettingsInt = new BindingList<OneSettingClass<int>>();
         }
 
         public class FPGASettingsClass
         {
-            public List<OneSettingClass<int>> IntScanSettings = new List<OneSettingClass<int>>();
+            public BindingList<OneSettingClass<int>> IntScanSettings = new BindingList<OneSettingClass<int>>();
         }
 
         public class DAQSettingsClass
         {
-            public List<OneSettingClass<int>> IntScanSettings = new List<OneSettingClass<int>>();
-            public List<OneSettingClass<float>> FloatScanSettings = new List<OneSettingClass<float>>();
-            public List<OneSettingClass<bool>> BoolScanSettings = new List<OneSettingClass<bool>>();
+            public BindingList<OneSettingClass<int>> IntScanSettings = new BindingList<OneSettingClass<int>>();
+            public BindingList<OneSettingClass<float>> FloatScanSettings = new BindingList<OneSettingClass<float>>();
+            public BindingList<OneSettingClass<bool>> BoolScanSettings = new BindingList<OneSettingClass<bool>>();
         }
 
         #region Defaults
 
-        private static List<OneSettingClass<T>> NamedSettings<T>(string[] Names, params T[] Values)
+        private static BindingList<OneSettingClass<T>> NamedSettings<T>(string[] Names, params T[] Values)
         {
-            return Names.Select((Name, i) => new OneSettingClass<T>(Name, Values[i])).ToList();
+            return new BindingList<OneSettingClass<T>>(Names.Select((Name, i) => new OneSettingClass<T>(Name, Values[i])).ToList());
         }
 
         public AllScanSettingsClass CreateInitialScanSettings()
@@ -184,7 +186,7 @@ namespace ValvoVan
         /// <summary>
         /// Sends the values (the device keeps them in flash); EmptyError when there are none.
         /// </summary>
-        private uint SendSettings(uint Command, uint EmptyError, List<OneSettingClass<float>> Floats, List<OneSettingClass<int>> Ints, List<OneSettingClass<bool>> Bools)
+        private uint SendSettings(uint Command, uint EmptyError, IList<OneSettingClass<float>> Floats, IList<OneSettingClass<int>> Ints, IList<OneSettingClass<bool>> Bools)
         {
             if (Floats.Count + Ints.Count + Bools.Count == 0) return EmptyError;
             uint[] Words = Floats.Select(s => Utilities.SingleToUInt32(s.val))
@@ -199,7 +201,7 @@ namespace ValvoVan
         /// <summary>
         /// Gives the named lists the device's values; the device's count decides the length.
         /// </summary>
-        private uint GetSettings(uint Command, List<OneSettingClass<float>> Floats, List<OneSettingClass<int>> Ints, List<OneSettingClass<bool>> Bools)
+        private uint GetSettings(uint Command, IList<OneSettingClass<float>> Floats, IList<OneSettingClass<int>> Ints, IList<OneSettingClass<bool>> Bools)
         {
             CommandHeaderType Answer;
             byte[] Data;
@@ -217,9 +219,9 @@ namespace ValvoVan
         /// <summary>
         /// Settings past the named ones are named by their number.
         /// </summary>
-        private static void FillSettings<T>(List<OneSettingClass<T>> Settings, uint[] Words, ref int Next, int Count, Func<uint, T> Convert)
+        private static void FillSettings<T>(IList<OneSettingClass<T>> Settings, uint[] Words, ref int Next, int Count, Func<uint, T> Convert)
         {
-            if (Settings.Count > Count) Settings.RemoveRange(Count, Settings.Count - Count);
+            while (Settings.Count > Count) Settings.RemoveAt(Count);
             for (int i = 0; i < Count; i++)
             {
                 if (i == Settings.Count) Settings.Add(new OneSettingClass<T>("Setting " + i, default(T)));
