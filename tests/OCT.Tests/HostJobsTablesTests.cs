@@ -366,7 +366,7 @@ namespace OCT.Tests
         }
 
         [Fact]
-        public void TypedMistakesAreRefusedBeforeAnythingIsSent()
+        public void TypedMistakesAndValuesOutOfRangeAreRefused()
         {
             Choose("Engine Gen 2");
             Host.OnGui(f => Host.Get<CheckBox>("checkBoxGen2DACRegisterHex").Checked = true);
@@ -377,7 +377,10 @@ namespace OCT.Tests
             Host.Click("buttonOCTGen2SetLaserDACRegister");
             Type("textBoxSerDACData", "zz");
             Host.Click("buttonSerDACDataSet");
-            Assert.Equal(new[] { "Register value not Hex", "Register Number not Numeric", "DAC Value not Numeric" }, Messages());
+            Type("textBoxGen2DACRegisterNumber", "40"); // past the chip's 32 registers: the board refuses it
+            Type("textBoxGen2DACRegisterValue", "1F");
+            Host.Click("buttonOCTGen2SetFilterDACRegister");
+            Assert.Equal(new[] { "Register value not Hex", "Register Number not Numeric", "DAC Value not Numeric", "Register not found (50)" }, Messages());
             Assert.Equal(new uint[] { 0, 0 }, OnBoard(3, A => { uint F = 1, L = 1; Assert.Equal(0u, A.ReadEngineDACRegister(7, ref F, ref L)); return new[] { F, L }; }));
             // the float grid takes no text that is not a number
             var AOCT = new AOCTClass();
@@ -386,6 +389,10 @@ namespace OCT.Tests
             ClickWithFile("ButtonLoadScanParams", Loaded);
             Edit("dGScanSettingsFloat", 1, "abc");
             Assert.Equal("Filter Drive Start (V)=0.5", Grid("dGScanSettingsFloat")[1]);
+            // nor an integer out of range
+            string Divisor = Grid("dGScanSettingsInt")[1];
+            Edit("dGScanSettingsInt", 1, "99999999999");
+            Assert.Equal(Divisor, Grid("dGScanSettingsInt")[1]);
             Assert.Empty(Host.Errors);
         }
     }
