@@ -733,6 +733,7 @@ namespace OCTHost
         #region "FPGA REGISTERS"
         private void buttonGetFPGARegisters_Click(System.Object sender, System.EventArgs e)
         {
+            if (!ConnectToDeviceType(OCT_DEVICE_TYPES.OCT_ADC)) return;
             UserReadFPGARegisters(OCT_DEVICE_TYPES.OCT_ADC, true);
             DrawFPGARegisters(OCT_DEVICE_TYPES.OCT_ADC);
         }

@@ -891,10 +891,7 @@ public partial class Form1 : System.Windows.Forms.Form
             // subtract 1 because the first is a num plus every line has a CR at the end
             FPGADataFileLength = tableWords.GetLength(0) - 1;
 
-            // The loop stops one short of FPGADataFileLength, so the final parsed entry is never
-            // copied into FPGADataFile. The table still reports the full length, so that slot
-            // keeps whatever it held before.
-            for (i = 0; i < FPGADataFileLength - 1; i++)
+            for (i = 0; i < FPGADataFileLength; i++)
             {
                 ushort temp;
 

@@ -847,13 +847,13 @@ namespace OCTHost
         {
             if (Result)
             {
-                // Yields e.g. "<folder>\P 1234-250101031500.csv"; the hour is 12-hour with no
+                // Yields e.g. "<folder>/P 1234-250101031500.csv"; the hour is 12-hour with no
                 // AM/PM, so reports made 12 hours apart in the same second would share a name.
-                ControlData.MFGReportFile = ControlData.MFGReportFolder + "\\" + "P " + textBoxSerialNumber2.Text + "-" + string.Format("{0:yyMMddhhmmss}", DateTime.Now) + ".csv";
+                ControlData.MFGReportFile = ControlData.MFGReportFolder + Path.DirectorySeparatorChar + "P " + textBoxSerialNumber2.Text + "-" + string.Format("{0:yyMMddhhmmss}", DateTime.Now) + ".csv";
             }
             else
             {
-                ControlData.MFGReportFile = ControlData.MFGReportFolder + "\\" + "F " + textBoxSerialNumber2.Text + "-" + string.Format("{0:yyMMddhhmmss}", DateTime.Now) + ".csv";
+                ControlData.MFGReportFile = ControlData.MFGReportFolder + Path.DirectorySeparatorChar + "F " + textBoxSerialNumber2.Text + "-" + string.Format("{0:yyMMddhhmmss}", DateTime.Now) + ".csv";
             }
             Utilities.SetControlTextFromGUIThread(labelMFGReportFilename, ControlData.MFGReportFile);
             SaveGUISettings();

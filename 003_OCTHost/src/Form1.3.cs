@@ -421,17 +421,22 @@ namespace OCTHost
 
         /// <summary>
         /// Always returns 0. The status from UpdateLowSpeedADDataFromCurrentDevice is discarded,
-        /// and all three device types take the same non-Gen2 path.
+        /// and all four device types take the same non-Gen2 path.
         /// </summary>
         internal uint UserReadLowSpeedAD(bool ShowError)
         {
             UIData.LowSpeedADData.Clear();
 
             if (UIData.ConnectedDevice != OCT_DEVICE_TYPES.OCT_DAQ &&
+                UIData.ConnectedDevice != OCT_DEVICE_TYPES.OCT_ENGINE &&
                 UIData.ConnectedDevice != OCT_DEVICE_TYPES.OCT_ENGINE_GEN_2 &&
                 UIData.ConnectedDevice != OCT_DEVICE_TYPES.OCT_ADC)
             {
                 return 0;
+            }
+            if (UIData.ConnectedDevice == OCT_DEVICE_TYPES.OCT_ENGINE)
+            {
+                UpdateLowSpeedADDataFromCurrentDevice(ShowError, false);
             }
             if (UIData.ConnectedDevice == OCT_DEVICE_TYPES.OCT_DAQ)
             {

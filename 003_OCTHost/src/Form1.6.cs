@@ -570,7 +570,6 @@ namespace OCTHost
 		public string GetFirmwareVersion(bool ShowError)
 		{
 			uint FirmwareResult;
-			string Firmware = "";
 
 			FirmwareResult = AOCT.GetFirmwareVersion(ref UIData.Firmware);
 			if (ShowError)
@@ -595,7 +594,7 @@ namespace OCTHost
 			// Collapses every run of whitespace, including newlines, into one space before the
 			// string is stored for display.
 			UIData.Firmware = Regex.Replace(UIData.Firmware, @"\s+", " ");
-			return Firmware;
+			return UIData.Firmware;
 		}
 
 		public void DrawFirmwareVersion()

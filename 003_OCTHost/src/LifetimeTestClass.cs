@@ -1187,11 +1187,11 @@ namespace OCTHost
             // save a log file if it is turned on
             if (Options.LogPath.Length > 3)
             {
-                // Paths longer than three characters get a trailing backslash so the file name can
+                // Paths longer than three characters get a trailing separator so the file name can
                 // be appended directly. They are also passed back to the parent.
-                if (Options.LogPath.Substring(Options.LogPath.Length - 1, 1) != "\\")
+                if (Options.LogPath.Substring(Options.LogPath.Length - 1, 1) != Path.DirectorySeparatorChar.ToString())
                 {
-                    Options.LogPath += "\\";
+                    Options.LogPath += Path.DirectorySeparatorChar;
                 }
                 ParentControl.SetLifetimeTestPath(Options.LogPath);
             }
@@ -1211,7 +1211,7 @@ namespace OCTHost
                 // The configuration count is loaded only when switching is enabled, and
                 // SwitchConfigurations relies on it.
                 ParentControl.AOCT.GetLoadedConfiguration(ref NumAvailableConfigurations);
-                WriteToTextBox("Configurations   " + temp + Environment.NewLine);
+                WriteToTextBox("Configurations   " + NumAvailableConfigurations + Environment.NewLine);
             }
             ValvoVan.CONNECTION_TYPE type = new ValvoVan.CONNECTION_TYPE();
             uint port = 0;

@@ -34,11 +34,13 @@ namespace OCTBoards
         readonly List<uint> BootErrors = new List<uint>();
         uint Boots;
         /// <summary>
-        /// Low-speed A/D channels of each system type: name=nominal value (0 when left out)
+        /// Low-speed A/D channels of each system type: name=nominal value (0 when left out); Gen 1's
+        /// 11-15 are the supplies the host's manufacturing check reads
         /// </summary>
         static readonly Dictionary<uint, string> ADChannels = new Dictionary<uint, string>
         {
-            { 40, "3.3V=3.3,5V=5,12V=12,-5V=-5,TEC Current=0.8,TEC Temp,Laser Current=150,Filter Voltage=12.5,Baseplate Temp=31.5,185V=185" },
+            { 40, "3.3V=3.3,5V=5,12V=12,-5V=-5,TEC Current=0.8,TEC Temp,Laser Current=150,Filter Voltage=12.5,Baseplate Temp=31.5,185V=185," +
+                  "Photodiode=1.2,3.3V Ref=3.3,-5V Supply=-5,+5V Supply=5.15,15V=15.2,185V Supply=190" },
             { 41, "3.3V=3.3,5V=5,12V=12,FPGA Temp=45,Board Temp=38" },
             { 42, "3.3V=3.3,5V=5,12V=12,24V=24,Board Temp=36,Motor Current=0.4" },
             { 43, "3.3V=3.3,5V=5,12V=12,-5V=-5,1.8V=1.8,2.5V=2.5,6V=6,15V=15,-15V=-15,TEC Current=0.8,TEC Temp,Heater Temp,Board Temp=35," +
@@ -177,7 +179,7 @@ namespace OCTBoards
         /// <summary>
         /// Gen 2 status words: 0 uptime, 1 sweeping, 2/3 TEC states, 4 image source, 5 pointing
         /// laser, 6 interlock active, 11 frames per second, 14 configuration, 15 interlock
-        /// bypassed; 12 FPGA version, 13 FPGA clock divider and 16 FPGA program belong to the FPGA.
+        /// bypassed, 16 FPGA program running; 12 FPGA version and 13 FPGA clock divider belong to the FPGA.
         /// </summary>
         uint[] Gen2StatusWords()
         {
@@ -193,6 +195,7 @@ namespace OCTBoards
             W[11] = Sweeping ? FRAMES_PER_SECOND : 0;
             W[14] = Configuration;
             W[15] = Bit(InterlockBypassed);
+            W[16] = (uint)FPGAProgram;
             return W;
         }
 

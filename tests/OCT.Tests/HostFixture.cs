@@ -149,13 +149,14 @@ namespace OCT.Tests
         }
 
         /// <summary>
-        /// The open form of a type (a dialog or window the host opened), or null.
+        /// The newest open form of a type (a dialog or window the host opened; those of hosts before
+        /// stay listed), or null.
         /// </summary>
         public T OpenForm<T>() where T : Form
         {
             try
             {
-                return Application.OpenForms.OfType<T>().FirstOrDefault(f => !f.IsDisposed);
+                return Application.OpenForms.OfType<T>().LastOrDefault(f => !f.IsDisposed);
             }
             catch (InvalidOperationException)
             {

@@ -767,10 +767,13 @@ namespace System
             return rawData;
         }
 
+        /// <summary>
+        /// Non-zero bytes of an array; none for null (nothing loaded)
+        /// </summary>
         public static int CountNonZerosInByteArray(byte[] bytes)
         {
             int count = 0;
-            foreach (byte b in bytes)
+            foreach (byte b in bytes ?? new byte[0])
                 if (b != 0) count++;
             return count;
         }
