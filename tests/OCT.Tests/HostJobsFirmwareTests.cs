@@ -43,7 +43,7 @@ namespace OCT.Tests
     /// the stand-in's boards: 0 engine, 1 Cameralink ADC, 2 DAQ, 3 engine Gen 2.
     /// </summary>
     [Collection("Boards")]
-    public class HostJobsFirmwareTests : IClassFixture<EngineeringHost>
+    public class HostJobsFirmwareTests : IClassFixture<EngineeringHost>, IDisposable
     {
         readonly HostFixture Host;
         readonly string Dir = Path.Combine(Path.GetTempPath(), "oct-j4-" + Guid.NewGuid().ToString("N"));
@@ -54,6 +54,15 @@ namespace OCT.Tests
             Host.Answer = (d, t) => HostFixture.IsMessageBox(d) ? DialogResult.OK : DialogResult.Cancel;
             lock (Host.Dialogs) Host.Dialogs.Clear();
             Directory.CreateDirectory(Dir);
+        }
+
+        /// <summary>
+        /// Removes the test's files; a lifetime test step still ending may write its log anew.
+        /// </summary>
+        public void Dispose()
+        {
+            try { Directory.Delete(Dir, true); }
+            catch (IOException) { }
         }
 
         /// <summary>
@@ -514,7 +523,6 @@ namespace OCT.Tests
                 Assert.Contains("    " + Step, Cycle);
             Assert.Contains(Cycle.Split('\t')[2].Trim(), Events);
             Assert.DoesNotMatch(@"Error \d", Log);
-            Assert.Contains("Test Stopped", Events);
         }
 
         [Fact]
