@@ -34,11 +34,13 @@ namespace OCTBoards
         readonly List<uint> BootErrors = new List<uint>();
         uint Boots;
         /// <summary>
-        /// Low-speed A/D channels of each system type: name=nominal value (0 when left out)
+        /// Low-speed A/D channels of each system type: name=nominal value (0 when left out); Gen 1's
+        /// 11-15 are the supplies the host's manufacturing check reads
         /// </summary>
         static readonly Dictionary<uint, string> ADChannels = new Dictionary<uint, string>
         {
-            { 40, "3.3V=3.3,5V=5,12V=12,-5V=-5,TEC Current=0.8,TEC Temp,Laser Current=150,Filter Voltage=12.5,Baseplate Temp=31.5,185V=185" },
+            { 40, "3.3V=3.3,5V=5,12V=12,-5V=-5,TEC Current=0.8,TEC Temp,Laser Current=150,Filter Voltage=12.5,Baseplate Temp=31.5,185V=185," +
+                  "Photodiode=1.2,3.3V Ref=3.3,-5V Supply=-5,+5V Supply=5.15,15V=15.2,185V Supply=190" },
             { 41, "3.3V=3.3,5V=5,12V=12,FPGA Temp=45,Board Temp=38" },
             { 42, "3.3V=3.3,5V=5,12V=12,24V=24,Board Temp=36,Motor Current=0.4" },
             { 43, "3.3V=3.3,5V=5,12V=12,-5V=-5,1.8V=1.8,2.5V=2.5,6V=6,15V=15,-15V=-15,TEC Current=0.8,TEC Temp,Heater Temp,Board Temp=35," +

@@ -157,14 +157,14 @@ namespace OCT.Tests
         }
 
         /// <summary>
-        /// The shown form of a type (a dialog or window the host opened), or null; hidden ones
+        /// The newest shown form of a type (a dialog or window the host opened), or null; hidden ones
         /// (an earlier host's too) are left out.
         /// </summary>
         public T OpenForm<T>() where T : Form
         {
             try
             {
-                return Application.OpenForms.OfType<T>().FirstOrDefault(f => !f.IsDisposed && f.Visible);
+                return Application.OpenForms.OfType<T>().LastOrDefault(f => !f.IsDisposed && f.Visible);
             }
             catch (InvalidOperationException)
             {
