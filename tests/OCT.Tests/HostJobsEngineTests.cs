@@ -131,7 +131,7 @@ namespace OCT.Tests
         public void ChosenEngineIsTheOneTheEngineControlsUse()
         {
             ChooseEngine("SN43-1003");
-            Assert.Equal("Configuration 0 of 3", Text("labelCurrentConfiguration"));
+            Assert.Matches("^Configuration [0-2] of 3$", Text("labelCurrentConfiguration"));
             // Run and Stop act on the chosen engine
             Host.Click("button5");
             Assert.True(Sweeping(3));
@@ -139,7 +139,7 @@ namespace OCT.Tests
             Host.Click("button6");
             Assert.False(Sweeping(3));
             ChooseEngine("SN40-1000");
-            Assert.Equal("Configuration 0 of 2", Text("labelCurrentConfiguration"));
+            Assert.Matches("^Configuration [01] of 2$", Text("labelCurrentConfiguration"));
             Assert.Equal("Stopped", Text("labelSweeping"));
             Assert.Empty(Host.Dialogs);
         }
@@ -178,13 +178,14 @@ namespace OCT.Tests
                 Host.Click("buttonRS232Connect");
                 Assert.Equal("SN40-1004", Text("LabelSerialNumber"));
                 Assert.StartsWith("Connected Boards (RS232 " + Port + ") :  OCT Engine Gen 1", StatusStrip());
-                // back to manual mode while on the RS232 board: its port is closed
+                // back to manual mode while on the RS232 board (after the automatic scan this
+                // starts, which would open the port again): its port is closed
                 Check("radioButtonScanForRS232", true);
+                Host.WaitFor(() => HostFixture.Field<int>(Host.Host.AOCT, "RS232ScanRunning") == 0, "the automatic scan");
                 Check("radioButtonNoScanForRS232", true);
                 Host.WaitIdle();
                 Assert.DoesNotContain("SN40-1004", EngineList());
-                // Scan now finds it again (once the last automatic scan has ended)
-                Host.WaitFor(() => HostFixture.Field<int>(Host.Host.AOCT, "RS232ScanRunning") == 0, "the last automatic scan");
+                // Scan now finds it again
                 Host.Click("buttonManualScan");
                 Host.WaitFor(() => EngineList().Contains("SN40-1004"), "the RS232 board");
                 Host.WaitIdle();

@@ -288,7 +288,7 @@ namespace OCT.Tests
             Host.Click("buttonVoltagesRead");
             string[][] Channels = Rows("ListViewLowSpeedAD");
             Assert.Equal(new[] { "3.3V", "3.30", "330", "14A" }, Channels[0].Take(4));
-            Assert.Equal(new[] { "185V", "Transaction Time (ms)", "Counter" }, Channels.Skip(9).Select(c => c[0]));
+            Assert.Equal(new[] { "185V Supply", "Transaction Time (ms)", "Counter" }, Channels.Skip(Channels.Length - 3).Select(c => c[0]));
 
             Host.Click("buttonCopyADToClipboard");
             string Copied = Host.OnGui(f => Clipboard.GetText());
