@@ -299,9 +299,9 @@ namespace OCT.Tests
             Assert.Equal(Copied, File.ReadAllText(Single));
 
             // continuous: the status monitor's PollDevices appends a line per poll
-            Host.Click("buttonVoltagesContinuous");
             AnswerWith(Log);
             Host.Click("buttonSaveContinuousToFile");
+            Host.Click("buttonVoltagesContinuous");
             Host.WaitFor(() => File.ReadAllLines(Log).Length > 3, "the continuous log");
             Host.Click("buttonSaveContinuousToFile");
             Host.Click("buttonVoltagesContinuous");
