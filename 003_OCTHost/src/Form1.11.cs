@@ -296,12 +296,15 @@ namespace OCTHost
                         break;
                 }
 
+                // as in UpdateDeviceLists: the selection-changed handlers leave the devices alone
+                UpdatingControls = true;
                 SetComboBoxToFirstItem(comboBoxConsoleDevice);
                 SetComboBoxToFirstItem(comboBoxErrorDevice);
                 SetComboBoxToFirstItem(comboBoxFirmwareDownloadSystemSelect);
                 SetComboBoxToFirstItem(comboBoxSystemSettingsSystemSelect);
                 SetComboBoxToFirstItem(comboBoxNamedDataSystemSelect);
                 SetComboBoxToFirstItem(comboBoxFPGARegistersSystemSelect);
+                UpdatingControls = false;
 
             }
             if (listViewBoardConfigDevices.Items.Count != 0)
@@ -338,6 +341,8 @@ namespace OCTHost
                             OCTEngineConnected = true;
                         if (ret == 43)
                             OCTGen2Connected = true;
+                        // the engine list holds engines only: ShowOCTConnectStatus shows the chosen one
+                        UIData.ConnectedDevice = ret == 43 ? OCT_DEVICE_TYPES.OCT_ENGINE_GEN_2 : OCT_DEVICE_TYPES.OCT_ENGINE;
                         UIData.ConnectedDeviceIndex = EngineDeviceNum;
                         EnableControls();
                         ShowOCTConnectStatus();

@@ -38,21 +38,22 @@ namespace OCTHost
 
             uint status;
             string x;
-            // A failed read is logged but not fatal; whatever the UIData fields already hold is
-            // still shown.
-            status = AOCT.GetFirmwareVersion(ref UIData.Firmware);
+            // Read into locals: UIData holds what the Engine Control tab shows of its own device.
+            // A failed read is logged but not fatal.
+            string Firmware = "", SerialNumber = "";
+            status = AOCT.GetFirmwareVersion(ref Firmware);
             if (status != (uint)USB_ERROR_CODE.NONE)
             {
                 DebugLog.WriteToDebugLog(status.ToString());
             }
-            status = AOCT.GetSerialNum(ref UIData.SerialNumber);
+            status = AOCT.GetSerialNum(ref SerialNumber);
             if (status != (uint)USB_ERROR_CODE.NONE)
             {
                 DebugLog.WriteToDebugLog(status.ToString());
             }
             // The firmware string can carry embedded NUL padding from the device, so it is
             // stripped before display.
-            x = UIData.Firmware.Replace("\0", "") + "\n" + "SN: " + UIData.SerialNumber;
+            x = Firmware.Replace("\0", "") + "\n" + "SN: " + SerialNumber;
             Utilities.SetControlTextFromGUIThread(labelFirmwareDownload4, x);
 
         }

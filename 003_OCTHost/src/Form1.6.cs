@@ -704,6 +704,12 @@ namespace OCTHost
 
 		private void AOCT_OCTDeviceConnectOrDisconnectEvent()
 		{
+			if (InitFormDataAfterWindowCreation)
+			{
+				ConnectEventDuringStartup = true;
+				return;
+			}
+
 			Connects++;
 			SetStatusBarText("Devices Connecting...");
 			Utilities.SetToolStripProgressBarFromGUIThread(statusStrip1, toolStripProgressBar1, 10);

@@ -164,6 +164,8 @@ namespace OCTHost
                 } // Error
 				
                 DrawSystemType();
+                // as for Gen 1: what DrawConfigurationsAvailable shows at the end is this engine's
+                CheckWhatConfigurationsAreAvailable(true);
 
 
 
@@ -465,7 +467,10 @@ namespace OCTHost
 
 
 
+            // The firmware tab connects to its own system; the device shown here is connected again after it
+            OCT_DEVICE_TYPES ShownDevice = UIData.ConnectedDevice;
             UpdateFirmareDownloadFirmwareVersion(false);
+            ConnectToDeviceType(ShownDevice);
 
 
             Utilities.SetToolStripProgressBarFromGUIThread(statusStrip1, toolStripProgressBar1, 90);      
@@ -983,6 +988,12 @@ namespace OCTHost
                 InitFormDataAfterWindowCreation = false;
 
                 InitFormDataAfterWindowCreation = false;
+
+                if (ConnectEventDuringStartup)
+                {
+                    ConnectEventDuringStartup = false;
+                    AOCT_OCTDeviceConnectOrDisconnectEvent();
+                }
             }//if init form
 
             //this part is repeated every timer tick in timer1

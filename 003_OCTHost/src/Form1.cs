@@ -167,6 +167,12 @@ namespace OCTHost
         internal bool InitFormDataAfterWindowCreation;
 
         /// <summary>
+        /// A connect event came while the first timer tick's start-up block was listing the
+        /// devices; it is handled once that block has ended.
+        /// </summary>
+        bool ConnectEventDuringStartup;
+
+        /// <summary>
         /// USB event polling is off by default.
         /// </summary>
         internal bool PollForEventsOverUSB;

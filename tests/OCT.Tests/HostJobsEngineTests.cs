@@ -131,6 +131,7 @@ namespace OCT.Tests
         public void ChosenEngineIsTheOneTheEngineControlsUse()
         {
             ChooseEngine("SN43-1003");
+            Assert.Equal("OCT Engine Gen 2", Text("labelSystemType"));
             Assert.Matches("^Configuration [0-2] of 3$", Text("labelCurrentConfiguration"));
             // Run and Stop act on the chosen engine
             Host.Click("button5");

@@ -47,7 +47,7 @@ namespace OCT.Tests
         /// Sets the library's network devices setting in the configuration Mono keeps for the
         /// process (its AppSettings are made from it anew at each read); gives the old value.
         /// </summary>
-        static string SetNetworkDevices(string Value)
+        internal static string SetNetworkDevices(string Value)
         {
             const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance;
             Type Manager = Type.GetType("System.Configuration.ConfigurationManager, System.Configuration, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a");
