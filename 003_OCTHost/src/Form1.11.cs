@@ -748,6 +748,7 @@ namespace OCTHost
 
         private void FPGAADCRun_Click(System.Object sender, System.EventArgs e)
         {
+            if (!ConnectToDeviceType(OCT_DEVICE_TYPES.OCT_ADC)) return;
             UserFPGAADCEnable(true);
             UserReadFPGARegisters(OCT_DEVICE_TYPES.OCT_ADC, true);
             DrawFPGARegisters(OCT_DEVICE_TYPES.OCT_ADC);
@@ -758,6 +759,7 @@ namespace OCTHost
         /// </summary>
         private void FPGAADCPowerOff_Click(System.Object sender, System.EventArgs e)
         {
+            if (!ConnectToDeviceType(OCT_DEVICE_TYPES.OCT_ADC)) return;
             UserFPGAADCEnable(false);
             UserReadFPGARegisters(OCT_DEVICE_TYPES.OCT_ADC, true);
         }

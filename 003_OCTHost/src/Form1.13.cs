@@ -749,9 +749,13 @@ namespace OCTHost
         internal void SetTextBoxLifetimeTestEvents(string buf)
         {
             Utilities.SetControlTextFromGUIThread(textBoxLifetimeTestEvents, buf);
-            // The caret is moved to the end so that ScrollToCaret keeps the newest event in view.
-            textBoxLifetimeTestEvents.SelectionStart = textBoxLifetimeTestEvents.Text.Length;
-            textBoxLifetimeTestEvents.ScrollToCaret();
+            // The caret is moved to the end so that ScrollToCaret keeps the newest event in view;
+            // on the GUI thread, as the lifetime test thread calls this.
+            Utilities.RunFunctionFromGUIThread(textBoxLifetimeTestEvents, delegate
+            {
+                textBoxLifetimeTestEvents.SelectionStart = textBoxLifetimeTestEvents.Text.Length;
+                textBoxLifetimeTestEvents.ScrollToCaret();
+            });
         }
 
         internal void SetTextBoxLifetimeTestEventsFromGUI(string buf)

@@ -621,6 +621,8 @@ namespace OCTHost
             // setting this to false allows service controls to be used in power supply mode
             CheckStatusOnPowerup = false;
             ClearMFGMessages();
+            // the Manufacturing tab is the Gen 1 engine's
+            if (!ConnectToDeviceType(OCT_DEVICE_TYPES.OCT_ENGINE)) return;
             // Pumps messages so the cleared fields repaint before the report's device reads.
             Application.DoEvents();
             // Commas become tabs so the text can be pasted into a spreadsheet as columns.
@@ -814,6 +816,7 @@ namespace OCTHost
             string ReportString;
             bool bResult = true;
 
+            if (!ConnectToDeviceType(OCT_DEVICE_TYPES.OCT_ENGINE)) return;
             // The serial number is written to the device before the report is generated, so the
             // report reads back the new value.
             UserSetSerialNum(this.textBoxSerialNumber2.Text);

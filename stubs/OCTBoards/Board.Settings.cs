@@ -1,9 +1,11 @@
 // Stand-in for the boards' settings in flash: scan settings of the engines, module settings of the
 // Gen 2 engine, FPGA settings of the Cameralink ADC and DAQ settings of the DAQ. A board keeps the
 // values it is sent (words 1-3: counts of floats, integers, booleans; data: the values) and
-// returns them on the matching get.
+// returns them on the matching get. An engine starts with what a shipped one holds in flash.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using ValvoVan;
 
 namespace OCTBoards
@@ -25,6 +27,43 @@ namespace OCTBoards
         /// The set command last received for each kind, by its get command
         /// </summary>
         readonly Dictionary<uint, Request> KeptSettings = new Dictionary<uint, Request>();
+
+        /// <summary>
+        /// What a shipped engine holds in flash: the library's initial scan settings (and module
+        /// settings on Gen 2) and a DAC table of its generation (8 points)
+        /// </summary>
+        void LoadFactoryFlash()
+        {
+            KeptSettings[COMMAND_IDs.GET_SCAN_SETTINGS] = FactorySettings(new[] { 100f, 0.5f, 9.5f, 150f, 150f, 25f, 1260f, 1360f },
+                new uint[] { 1, 1, 0, 10, 1 }, new uint[] { 0, 0, 0, 0, 1 });
+            if (IsGen2) KeptSettings[COMMAND_IDs.GET_MODULE_SETTINGS] = FactorySettings(new[] { 100f, 300f, 400f, 5f, 1f, 1310f, 100f, 100f, 25f, 0.5f },
+                new uint[] { 1, 0, 0, 0, 0 }, new uint[0]);
+            var Table = new MemoryStream();
+            var W = new BinaryWriter(Table);
+            // header words (points first), then each column's points
+            foreach (uint Value in IsGen2 ? new uint[] { 8, 1, 0 } : new uint[] { 8, 1, 0, 10, 0, 0 }) W.Write(Value);
+            for (int Column = 0; Column < (IsGen2 ? 6 : 2); Column++)
+            {
+                for (int Point = 0; Point < 8; Point++) W.Write((ushort)(Point * 100));
+            }
+            KeptDACTable = Table.ToArray();
+        }
+
+        /// <summary>
+        /// Settings as their set command brings them
+        /// </summary>
+        static Request FactorySettings(float[] Floats, uint[] Integers, uint[] Booleans)
+        {
+            var Data = new MemoryStream();
+            var W = new BinaryWriter(Data);
+            foreach (float Value in Floats) W.Write(Value);
+            foreach (uint Value in Integers.Concat(Booleans)) W.Write(Value);
+            return new Request
+            {
+                Header = new CommandHeaderType { u32_Data1 = (uint)Floats.Length, u32_Data2 = (uint)Integers.Length, u32_Data3 = (uint)Booleans.Length },
+                Data = Data.ToArray()
+            };
+        }
 
         partial void HandleSettings(Request Req, ref bool Handled)
         {

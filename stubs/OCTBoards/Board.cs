@@ -67,6 +67,7 @@ namespace OCTBoards
             SystemType = Type;
             SerialNumber = "SN" + Type + "-" + (1000 + Number);
             HeartbeatVersion = Type == OCT_SYSTEM_TYPES.SYSTEM_TYPE_OCT_ENGINE_GEN_2 ? HEARTBEAT_VERSION.VERSION_2 : HEARTBEAT_VERSION.VERSION_1;
+            if (IsEngine) LoadFactoryFlash();
             All.Add(this);
         }
 

@@ -373,15 +373,16 @@ namespace OCT.Tests
         {
             try
             {
-                // Engine Control, group Cameralink ADC: the panel shows the ADC then
-                Host.Click("buttonFPGAAquire");
+                // Cameralink FPGA tab, with the engine current: they reach the ADC, which Get
+                // Status then shows
+                Host.Click("FPGAADCPowerOn");
+                Host.Click("buttonEngineGetStatus");
                 Assert.Equal("Acquiring", Text("labelAquiring"));
                 Host.Click("FPGAADCPowerOff");
                 Host.Click("buttonEngineGetStatus");
                 Assert.Equal("Standby", Text("labelAquiring"));
-                // Cameralink FPGA tab
-                Host.Click("FPGAADCPowerOn");
-                Host.Click("buttonEngineGetStatus");
+                // Engine Control, group Cameralink ADC: the panel shows the ADC then
+                Host.Click("buttonFPGAAquire");
                 Assert.Equal("Acquiring", Text("labelAquiring"));
                 Host.Click("buttonFPGAStandby");
                 Assert.Equal("Standby", Text("labelAquiring"));

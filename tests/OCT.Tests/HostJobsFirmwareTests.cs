@@ -440,17 +440,6 @@ namespace OCT.Tests
         }
 
         /// <summary>
-        /// A Gen 2 engine with scan and module settings and a DAC table, as it leaves the factory
-        /// </summary>
-        static void SetUpGen2()
-        {
-            ushort[] Ramp(int k) => Enumerable.Range(0, 8).Select(i => (ushort)(i * k)).ToArray();
-            OnBoard(3, A => A.SendScanSettings(A.CreateInitialScanSettings()) | A.SendModuleSettings(A.CreateInitialModuleSettings()) |
-                A.SendGen2DAC(new AOCTClass.OCTGen2DACTableClass { Points = 8, Speed = 4, FastOrSlow = 1, Filter = Ramp(7), Pullin = Ramp(3),
-                    SOA = Ramp(5), Pump = Ramp(11), SweepTrigger = Ramp(1), BlankingTrigger = Ramp(0) }));
-        }
-
-        /// <summary>
         /// Clicks Stop Test and waits for the step under way to end.
         /// </summary>
         void StopLifetimeTest(int StepMilliseconds = 1500)
@@ -462,7 +451,7 @@ namespace OCT.Tests
         [Fact]
         public void LifetimeTestRunsItsStepsOnTheGen2EngineAndLogsThem()
         {
-            SetUpGen2();
+            // on what the board holds in flash as shipped
             Choose("comboBoxSystemSettingsSystemSelect", "Engine Gen 2");
             AnswerWith(Dir);
             Host.Click("buttonSelectLifetimeLogDataPath");
@@ -478,7 +467,9 @@ namespace OCT.Tests
             {
                 Host.Click("buttonEngineTest");
                 Assert.Equal("Stop Test", Host.Text("buttonEngineTest"));
-                Host.WaitFor(() => Host.Text("labelCyclesEngineTest") == "2", "two cycles");
+                // two complete cycles, each a line in the log file and in the event box
+                Host.WaitFor(() => Directory.GetFiles(Dir, "LT *.txt").SelectMany(File.ReadAllLines).Any(l => l.Contains("\t2\t")) &&
+                    Host.Text("textBoxLifetimeTestEvents").Split('\n').Any(l => l.StartsWith("2    ")), "two cycles");
             }
             finally
             {
@@ -501,7 +492,6 @@ namespace OCT.Tests
         [Fact]
         public void LifetimeTestRebootsAndSwitchesDevicesAndStopsOnAFailedStep()
         {
-            SetUpGen2();
             Options();
             // not an engine: the test does not start
             Choose("comboBoxFPGARegistersSystemSelect", "DAQ");
@@ -549,7 +539,8 @@ namespace OCT.Tests
         {
             try
             {
-                Choose("comboBoxSystemSettingsSystemSelect", "Light Source");
+                // with another board current, the check and the save act on the Gen 1 engine
+                Choose("comboBoxSystemSettingsSystemSelect", "Engine Gen 2");
                 Host.Click("buttonMFGCheck");
                 Assert.Equal("Pass", Host.Text("labelMFGBoardCheck"));
                 string Report = Host.Text("textBoxMFGReport");
@@ -560,9 +551,11 @@ namespace OCT.Tests
                 AnswerWith(Dir);
                 Host.Click("buttonMFGFolderSelect");
                 Assert.Equal(Dir, Host.Text("textBoxMFGReportFolder"));
+                Choose("comboBoxSystemSettingsSystemSelect", "Engine Gen 2");
                 Type("textBoxSerialNumber2", "MFG-0042");
                 Host.Click("buttonSetSerialNumber2");
                 Assert.Equal("MFG-0042", OnBoard(0, A => { string s = ""; A.GetSerialNum(ref s); return s; }));
+                Assert.Equal("SN43-1003", OnBoard(3, A => { string s = ""; A.GetSerialNum(ref s); return s; }));
                 string FileName = Directory.GetFiles(Dir, "P MFG-0042-*.csv").Single();
                 Assert.Equal(FileName, Host.Text("labelMFGReportFilename"));
                 Assert.Contains("Serial Number,MFG-0042" + Environment.NewLine, File.ReadAllText(FileName));
@@ -575,19 +568,12 @@ namespace OCT.Tests
         }
 
         [Fact]
-        public void ManufacturingReportOfAFailedCheckIsNamedFAndAMissingFolderIsTold()
+        public void ManufacturingReportToAMissingFolderIsTold()
         {
-            // a board whose supplies are out of the ranges: the Gen 2 engine
-            Choose("comboBoxSystemSettingsSystemSelect", "Engine Gen 2");
-            Type("textBoxMFGReportFolder", Dir);
-            Type("textBoxSerialNumber2", "SN43-1003");
-            Host.Click("buttonSetSerialNumber2");
-            Assert.Equal("Fail", Host.Text("labelMFGBoardCheck"));
-            string FileName = Directory.GetFiles(Dir, "F SN43-1003-*.csv").Single();
-            Assert.Contains(",Fail,   Range: 3.29 - 3.31" + Environment.NewLine, File.ReadAllText(FileName));
             Type("textBoxMFGReportFolder", Path.Combine(Dir, "missing"));
+            Type("textBoxSerialNumber2", "SN40-1000");
             Host.Click("buttonSetSerialNumber2");
-            Assert.Contains(Host.Dialogs, d => d.StartsWith(": Error writing to file: " + Path.Combine(Dir, "missing", "F SN43-1003-")));
+            Assert.Contains(Host.Dialogs, d => d.StartsWith(": Error writing to file: " + Path.Combine(Dir, "missing", "P SN40-1000-")));
         }
     }
 }
