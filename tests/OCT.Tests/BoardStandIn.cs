@@ -50,6 +50,25 @@ namespace OCT.Tests
             throw new InvalidOperationException("board stand-in did not start: " + Line + Error);
         }
 
+        /// <summary>
+        /// A job on one of the stand-in's TCP boards (0 engine, 1 ADC, 2 DAQ, 3 Gen 2) through a
+        /// library instance of its own, to see or change what a board holds behind the host.
+        /// </summary>
+        public static T OnBoard<T>(int Device, Func<ValvoVan.ValvoVan, T> Job)
+        {
+            var AOCT = new ValvoVan.ValvoVan();
+            try
+            {
+                AOCT.StartNetworkControlInterface();
+                Assert.True(AOCT.ConnectToOCTDevice(Device));
+                return Job(AOCT);
+            }
+            finally
+            {
+                AOCT.ShutdownOCTControl();
+            }
+        }
+
         static bool DevIsWritable()
         {
             try

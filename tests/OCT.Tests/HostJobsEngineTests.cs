@@ -5,6 +5,7 @@ using System.Threading;
 using System.Windows.Forms;
 using OCTHost;
 using Xunit;
+using static OCT.Tests.BoardStandIn;
 
 namespace OCT.Tests
 {
@@ -80,25 +81,6 @@ namespace OCT.Tests
                 if (Button is RadioButton) ((RadioButton)Button).Checked = Checked;
                 else ((CheckBox)Button).Checked = Checked;
             });
-        }
-
-        /// <summary>
-        /// A second library on the stand-in's TCP boards (0 engine, 1 ADC, 2 DAQ, 3 Gen 2), to see
-        /// or change what a board holds behind the host.
-        /// </summary>
-        static T OnBoard<T>(int Device, Func<ValvoVan.ValvoVan, T> Use)
-        {
-            var AOCT = new ValvoVan.ValvoVan();
-            try
-            {
-                AOCT.StartNetworkControlInterface();
-                Assert.True(AOCT.ConnectToOCTDevice(Device));
-                return Use(AOCT);
-            }
-            finally
-            {
-                AOCT.ShutdownOCTControl();
-            }
         }
 
         string StatusStrip()

@@ -6,6 +6,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using static OCT.Tests.BoardStandIn;
 using AOCTClass = ValvoVan.ValvoVan;
 
 namespace OCT.Tests
@@ -36,24 +37,6 @@ namespace OCT.Tests
         {
             try { Directory.Delete(Dir, true); }
             catch (IOException) { }
-        }
-
-        /// <summary>
-        /// A job on one board through a library instance of its own
-        /// </summary>
-        static T OnBoard<T>(int Device, Func<AOCTClass, T> Job)
-        {
-            var AOCT = new AOCTClass();
-            try
-            {
-                AOCT.StartNetworkControlInterface();
-                Assert.True(AOCT.ConnectToOCTDevice(Device));
-                return Job(AOCT);
-            }
-            finally
-            {
-                AOCT.ShutdownOCTControl();
-            }
         }
 
         static string FirmwareVersion(int Device)

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static OCT.Tests.BoardStandIn;
 using AOCTClass = ValvoVan.ValvoVan;
 
 namespace OCT.Tests
@@ -107,21 +108,6 @@ namespace OCT.Tests
         string[] Messages()
         {
             lock (Host.Dialogs) return Host.Dialogs.Where(d => d.StartsWith("OCTHost: ")).Select(d => d.Substring(9)).ToArray();
-        }
-
-        static T OnBoard<T>(int Device, Func<AOCTClass, T> Read)
-        {
-            var AOCT = new AOCTClass();
-            try
-            {
-                AOCT.StartNetworkControlInterface();
-                Assert.True(AOCT.ConnectToOCTDevice(Device));
-                return Read(AOCT);
-            }
-            finally
-            {
-                AOCT.ShutdownOCTControl();
-            }
         }
 
         string Write(string Name, params string[] Lines)
