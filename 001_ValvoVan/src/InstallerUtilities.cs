@@ -905,17 +905,18 @@ namespace ValvoVan
             SetDifxLogCallback(CloggerCallback, IntPtr.Zero);
 
             int PathSize = 256;
-            System.Text.StringBuilder destPath = new System.Text.StringBuilder();
+            System.Text.StringBuilder destPath = new System.Text.StringBuilder(PathSize);
           
             OnTextOutput("PathIn: " + PathIn);
             string InfFileName = PathIn;
 
             int result = DriverPackageGetPath(InfFileName, destPath, out PathSize);
-            // 122 is ERROR_INSUFFICIENT_BUFFER; the retry passes the same empty builder, so it is
-            // not resized for the second call.
+            // 122 is ERROR_INSUFFICIENT_BUFFER; the retry passes a builder sized to the reported
+            // length.
             if (result == 122)
             {
                 OnTextOutput("ERROR_INSUFFICIENT_BUFFER");
+                destPath = new System.Text.StringBuilder(PathSize);
                 result = DriverPackageGetPath(InfFileName, destPath, out PathSize);
             }
 
@@ -943,14 +944,14 @@ namespace ValvoVan
             cmdStartInfo.Arguments = "/PATH \"" + Directory + "\" /D /C";
             cmdStartInfo.UseShellExecute = false;
             cmdProcess = Process.Start(cmdStartInfo);
-            // Output is read only after exit, so a large output can fill the pipe and block dpinst
-            // before it ends.
-            cmdProcess.WaitForExit();
+            // Output is read before waiting for exit, so a large output cannot fill the pipe and
+            // block dpinst before it ends.
             result = cmdProcess.StandardOutput.ReadToEnd();
+            cmdProcess.WaitForExit();
             OnTextOutput(result);
             OnTextOutput("Complete");
-            // Always returns true; dpinst's exit code is not checked.
-            return true;
+            // Returns false when dpinst's exit code has its high bit set (a package could not be installed).
+            return (cmdProcess.ExitCode & unchecked((int)0x80000000)) == 0;
         }
         //================================================================
         /// <summary>
