@@ -329,18 +329,19 @@ namespace OCTHost
         #region GetU32FromTextBox, GetSingleFromTextBox
         /// <summary>
         /// On text that is not an integer, the user is told and Value is left unchanged.
-        /// Convert.ToUInt32 can still throw for negative or too large input that passes IsInteger.
+        /// Negative or too large input that passes IsInteger is handled the same way.
         /// </summary>
         private bool GetU32FromTextBox(TextBox tb, string TextBoxName, ref uint Value)
         {
-            if (IsInteger(tb.Text) == false)
+            uint parsed;
+            if (IsInteger(tb.Text) == false || UInt32.TryParse(tb.Text, out parsed) == false)
             {
                 MessageBox.Show(TextBoxName + " is not numeric");
                 return false;
             }
             else
             {
-                Value = Convert.ToUInt32(tb.Text);
+                Value = parsed;
                 return true;
             }
         }
