@@ -643,7 +643,7 @@ namespace OCTHost
 
         /// <summary>
         /// Uses slightly different -5V limits (-5.06 to -4.85) from GenerateMFGReport (-5.1 to
-        /// -4.9). It turns the panel green whatever bResult ends as.
+        /// -4.9). It turns the panel green if bResult stays true, otherwise red.
         /// </summary>
         private void ManufacturingEngineBoardCheck()
         {
@@ -667,7 +667,7 @@ namespace OCTHost
             TempString.AppendLine(this.ReportOneChannel(13, 5.05F, 5.25F, "+5V     ", ref bResult));
             TempString.AppendLine(this.ReportOneChannel(14, 14.8F, 15.7F, "15V     ", ref bResult));
             TempString.AppendLine(this.ReportOneChannel(15, 185.0F, 197.0F, "185V    ", ref bResult));
-            panelMFGBoardCheck.BackColor = Color.Green;
+            panelMFGBoardCheck.BackColor = bResult ? Color.Green : Color.Red;
 
 
 
@@ -688,7 +688,7 @@ namespace OCTHost
           /// <summary>
           /// Returns the comma-separated report. bresult starts true and is set false by any
           /// out-of-range channel; if no engine is connected or the voltages cannot be read, the
-          /// report ends early and bresult stays true.
+          /// report ends early and bresult is set false.
           /// </summary>
           private string GenerateMFGReport(ref bool bresult)
         {
@@ -717,12 +717,14 @@ namespace OCTHost
             if (this.OCTEngineConnected == false)
             {
                 TempString.Append("No Engine Connected");
+                bresult = false;
                 return TempString.ToString();
             }
             // Reads ADs for MFG report regardless of whether they are selected, they are default setup to read whole engine
             if (UserReadLowSpeedAD(true) != 0)
             {
                 TempString.Append("Error Reading Voltages");
+                bresult = false;
                 return TempString.ToString();
             }
 
