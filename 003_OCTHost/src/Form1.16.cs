@@ -67,7 +67,7 @@ namespace OCTHost
             // This pass, over the values the grid now shows, is what sets the Send button colour.
             for (i = 0; i < LIFETIME_TEST_DISCONNECT; i++)
             {
-                if ((Int32)lThisObjectReference.Rows[i].Cells[1].Value > MaxGoodValue)
+                if ((Int32)lThisObjectReference.Rows[i].Cells[1].Value > ((i <= 1) ? 65535 : 32767))
                 {
                     if (0 == ItemCount)
                         ItemCount = i + 1;
@@ -387,7 +387,7 @@ namespace OCTHost
         /// </summary>
         private void dGScanSettingsFloat_RowEnter(object sender, DataGridViewCellEventArgs e)
         {
-            if (LIFETIME_TEST_DISCONNECT > dGScanSettingsFloat.CurrentRow.Index)
+            if (LIFETIME_TEST_DISCONNECT > e.RowIndex)
                 updateScanSettingCaption();
             else
                 labelFloatScanCaption.Text = "";
@@ -654,7 +654,8 @@ namespace OCTHost
                     string lString;
                     UInt16 readRawInt = 0;
                   
-                    // Blocks the calling thread, 100 ms per retry, until ButtonGetRawIO returns 0.
+                    // Makes one attempt; if ButtonGetRawIO fails, lReadRawJustSent is set again so
+                    // the next update retries.
                     while (true)
                     {
                         if (0 == laServer.ButtonGetRawIO(out readVal))
@@ -667,7 +668,8 @@ namespace OCTHost
                             break;
                         }
 
-                        Thread.Sleep(100);
+                        lReadRawJustSent = true;
+                        break;
                     }
 
                     // Each Status(n) text is split into entries. The label is the text up to and
@@ -816,7 +818,8 @@ namespace OCTHost
                     pos = str.IndexOf("; ");
                     lString += str.Substring(pos + 1, 2);
                     lString += "\r\n";
-                    LabelIOPortVal.Text = lString;
+                    if (!lReadRawJustSent)
+                        LabelIOPortVal.Text = lString;
 
                 }
 
