@@ -223,18 +223,20 @@ namespace OCTHost
         private uint UserGetFPGASettings(bool ShowError)
         {
             this.Cursor = Cursors.WaitCursor;
+            uint Error = 0;
             // When the device is not connected, nothing is erased and the grid keeps its old
-            // contents. The return value is always 0, whatever the device reported.
+            // contents. The return value is the error code the device reported, or 0.
             if (OCTADCConnected && ConnectToDeviceType(OCT_DEVICE_TYPES.OCT_ADC))
             {
                 // The grid is unbound before the fetch and rebound after it, so the DataGridView
                 // never reads the list while it is being replaced.
                 EraseFPGASettings();
-                uint Error = AOCT.GetFPGASettings(ref AllFPGASettings);
+                Error = AOCT.GetFPGASettings(ref AllFPGASettings);
+                if (ShowError) ShowOCTError(Error);
                 UpdateFPGASettingsGrid();
             }
             this.Cursor = Cursors.Default;
-            return 0;
+            return Error;
         }
 
         public void UpdateFPGASettingsGrid()
