@@ -621,12 +621,14 @@ namespace OCTHost
 
                 }
                 // Item index LowSpeedADData.Count points to the row just past the data, which is
-                // the Counter row. If that row does not exist, for example outside engineering
-                // mode, the outer catch swallows the exception and the copy of LastLowSpeedADData
-                // below is skipped.
-                Utilities.SetListViewSubItemTextFromGUIThread(ListViewLowSpeedAD,
-                                                              ListViewLowSpeedAD.Items[UIData.LowSpeedADData.Count].SubItems[1],
-                                                              LowSpeedADDrawCount.ToString());
+                // the Counter row. It is written only when that row exists, as in engineering
+                // mode.
+                if (ListViewLowSpeedAD.Items.Count > UIData.LowSpeedADData.Count)
+                {
+                    Utilities.SetListViewSubItemTextFromGUIThread(ListViewLowSpeedAD,
+                                                                  ListViewLowSpeedAD.Items[UIData.LowSpeedADData.Count].SubItems[1],
+                                                                  LowSpeedADDrawCount.ToString());
+                }
 
                 LastLowSpeedADData = new List<OneLowSpeedADData>(UIData.LowSpeedADData);
             }
@@ -797,6 +799,10 @@ namespace OCTHost
             uint FilterDAC = 0;
             uint LaserDAC = 0;
             uint CallStatus = GetGen2DACRegister(Register, ref FilterDAC, ref LaserDAC);
+            if (CallStatus != 0)
+            {
+                return CallStatus;
+            }
 
             if ((WhichDAC == 0) || (WhichDAC == 2))
             {
@@ -826,8 +832,8 @@ namespace OCTHost
         }   
 
             /// <summary>
-            /// Always returns 0, so SetGen2DACRegisterBit cannot detect a failed read and would
-            /// write back the modified default of 0.
+            /// Returns the read status, so SetGen2DACRegisterBit can skip the write when the read
+            /// fails.
             /// </summary>
             private uint GetGen2DACRegister(uint Register, ref uint FilterValue, ref uint LaserValue)
         {
@@ -838,7 +844,7 @@ namespace OCTHost
                 if (CallStatus != 0) { DebugLog.WriteToDebugLog("GetGen2DACRegister " + CallStatus.ToString()); }
                 ShowOCTError(CallStatus);
             }
-            return 0;
+            return CallStatus;
         }
 
         private uint UserSetGen2DACRegister(string Register, string Value, bool SetHex, uint WhichDAC)
