@@ -162,10 +162,10 @@ namespace OCTHost
             string s;
             string s1 = "";
             FIRMWARE_LOAD_DEVICES ConnectedTo;
-            bool WriteFPGAToFlash = checkBoxWriteFPGAToFlash.Checked;
+            bool WriteFPGAToFlash = (bool)Invoke(new Func<bool>(() => checkBoxWriteFPGAToFlash.Checked));
             ConnectedTo = ConnectToFirmwareDownloadSystem();
 
-            Cursor = Cursors.WaitCursor;
+            Invoke(new Action(() => Cursor = Cursors.WaitCursor));
             // The status monitor is paused so its polling does not share the USB link with the
             // transfer. Each path that reaches the error or success message turns it back on.
             StatusMonitor.AllowStatusMonitorToRun = false;
@@ -185,8 +185,9 @@ namespace OCTHost
                             System.Windows.Forms.Application.ProductName,
                             MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                         {
-                            buttonSendAllFirmware.Enabled = true;
-                            Cursor = Cursors.Default;
+                            Invoke(new Action(() => { buttonSendAllFirmware.Enabled = true; Cursor = Cursors.Default; }));
+                            StatusMonitor.AllowStatusMonitorToRun = true;
+                            SendThreadStopped();
                             return;
                         }
                     }
@@ -201,8 +202,9 @@ namespace OCTHost
                             System.Windows.Forms.Application.ProductName,
                             MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                         {
-                            buttonSendAllFirmware.Enabled = true;
-                            Cursor = Cursors.Default;
+                            Invoke(new Action(() => { buttonSendAllFirmware.Enabled = true; Cursor = Cursors.Default; }));
+                            StatusMonitor.AllowStatusMonitorToRun = true;
+                            SendThreadStopped();
                             return;
                         }
                     }
@@ -216,8 +218,9 @@ namespace OCTHost
                             System.Windows.Forms.Application.ProductName,
                             MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                         {
-                            buttonSendAllFirmware.Enabled = true;
-                            Cursor = Cursors.Default;
+                            Invoke(new Action(() => { buttonSendAllFirmware.Enabled = true; Cursor = Cursors.Default; }));
+                            StatusMonitor.AllowStatusMonitorToRun = true;
+                            SendThreadStopped();
                             return;
                         }
                     }
@@ -232,6 +235,12 @@ namespace OCTHost
                 case FIRMWARE_LOAD_DEVICES.GEN_2_FPGA:
                     SendGen2FPGA();
                     break;
+                default:
+                    Utilities.SetControlTextFromGUIThread(labelFirmwareDownload3, "No device connected");
+                    Invoke(new Action(() => { buttonSendAllFirmware.Enabled = true; Cursor = Cursors.Default; }));
+                    StatusMonitor.AllowStatusMonitorToRun = true;
+                    SendThreadStopped();
+                    return;
             }
 
             if (status != (uint)USB_ERROR_CODE.NONE)
@@ -240,8 +249,8 @@ namespace OCTHost
                 s = "Error " + status + " " + AOCT.GetErrorString(status);
                 Utilities.SetControlTextFromGUIThread(labelFirmwareDownload3, s);
                 StatusMonitor.AllowStatusMonitorToRun = true;
-                buttonSendAllFirmware.Enabled = true;
-                Cursor = Cursors.Default;
+                Invoke(new Action(() => { buttonSendAllFirmware.Enabled = true; Cursor = Cursors.Default; }));
+                SendThreadStopped();
                 return;
             }
             if (OCTFirmwareBIN != null)
@@ -250,12 +259,12 @@ namespace OCTHost
                 // count.
                 s1 = OCTFirmwareBIN.GetLongLength(0).ToString("#,#") ;
             }
-            Cursor = Cursors.Default;
-            buttonSendAllFirmware.Enabled = true;
+            Invoke(new Action(() => { Cursor = Cursors.Default; buttonSendAllFirmware.Enabled = true; }));
             ShowOCTError(status);
             s = "Firmware sent " + s1 + " bytes successfully\non " + System.DateTime.Now.ToString();
             Utilities.SetControlTextFromGUIThread(labelFirmwareDownload3, s);
             StatusMonitor.AllowStatusMonitorToRun = true;
+            SendThreadStopped();
         }
 
         private void LoadGen2FPGA(string filename)
@@ -331,7 +340,7 @@ namespace OCTHost
             // Clears the log and the text box before each Gen2 download, so only the current run
             // is shown.
             UIData.Gen2DownloadMessages.Clear();
-            textBoxGen2Download.Text = "";
+            Utilities.SetControlTextFromGUIThread(textBoxGen2Download, "");
             AOCT.LoadGen2FirmwareFromFile(Filename);
             // Adds an empty line after the download, so the next replace call updates a new line
             // rather than the last result.
@@ -365,8 +374,11 @@ namespace OCTHost
             }
             Utilities.SetControlTextFromGUIThread(textBoxGen2Download, sb.ToString());
             // Moves the caret to the end so the newest line stays in view.
-            textBoxGen2Download.SelectionStart = textBoxGen2Download.Text.Length;
-            textBoxGen2Download.ScrollToCaret();
+            Utilities.RunFunctionFromGUIThread(textBoxGen2Download, delegate
+            {
+                textBoxGen2Download.SelectionStart = textBoxGen2Download.Text.Length;
+                textBoxGen2Download.ScrollToCaret();
+            });
 
         }
         private void AddGen2FirmwareDownloadString(string s)
@@ -382,8 +394,11 @@ namespace OCTHost
                 sb.AppendLine(x);
             }
             Utilities.SetControlTextFromGUIThread(textBoxGen2Download, sb.ToString());
-            textBoxGen2Download.SelectionStart = textBoxGen2Download.Text.Length;
-            textBoxGen2Download.ScrollToCaret();
+            Utilities.RunFunctionFromGUIThread(textBoxGen2Download, delegate
+            {
+                textBoxGen2Download.SelectionStart = textBoxGen2Download.Text.Length;
+                textBoxGen2Download.ScrollToCaret();
+            });
 
         }
 
@@ -410,8 +425,11 @@ namespace OCTHost
                 sb.AppendLine(x);
             }
             Utilities.SetControlTextFromGUIThread(textBoxGen2FPGADownload, sb.ToString());
-            textBoxGen2FPGADownload.SelectionStart = textBoxGen2FPGADownload.Text.Length;
-            textBoxGen2FPGADownload.ScrollToCaret();
+            Utilities.RunFunctionFromGUIThread(textBoxGen2FPGADownload, delegate
+            {
+                textBoxGen2FPGADownload.SelectionStart = textBoxGen2FPGADownload.Text.Length;
+                textBoxGen2FPGADownload.ScrollToCaret();
+            });
         }
         private void AddGen2FPGADownloadString(string s)
         {
@@ -426,8 +444,11 @@ namespace OCTHost
                 sb.AppendLine(x);
             }
             Utilities.SetControlTextFromGUIThread(textBoxGen2FPGADownload, sb.ToString());
-            textBoxGen2FPGADownload.SelectionStart = textBoxGen2FPGADownload.Text.Length;
-            textBoxGen2FPGADownload.ScrollToCaret();
+            Utilities.RunFunctionFromGUIThread(textBoxGen2FPGADownload, delegate
+            {
+                textBoxGen2FPGADownload.SelectionStart = textBoxGen2FPGADownload.Text.Length;
+                textBoxGen2FPGADownload.ScrollToCaret();
+            });
         }
 
         private void buttonSendFPGAToOCT_Click(object sender, EventArgs e)
@@ -445,6 +466,7 @@ namespace OCTHost
             {
                 // The send runs off the UI thread, so control text is set through the GUI-thread
                 // helpers.
+                SendThreadRunning = true;
                 new Thread(SendAllFirmware) { Name = "Send All Firmware" }.Start();
             }
             else
