@@ -1170,7 +1170,7 @@ namespace OCTHost
                 FloatValue = Convert.ToSingle(TextBoxValue);              
             }
 
-            if (IsInteger(TextBoxValue))
+            if (IsInteger(TextBoxValue) && (Convert.ToInt32(TextBoxValue) >= 0))
             {
                 IntegerValue = Convert.ToUInt32(TextBoxValue);
             }
@@ -1179,14 +1179,13 @@ namespace OCTHost
 
 
 
-            UserSetDiagnostic(DiagType, channel, IntegerValue, FloatValue, WhichDevice);
- 
-
-
             if (IsSingle(TextBoxValue) == false)
             {
                 MessageBox.Show(TextBoxValue + " is not numeric." , Application.ProductName);
+                return;
             }
+
+            UserSetDiagnostic(DiagType, channel, IntegerValue, FloatValue, WhichDevice);
             
             // For Gen 2 the status is read back so the new diagnostic output shows up at once.
             if (WhichDevice == OCT_DEVICE_TYPES.OCT_ENGINE_GEN_2)
@@ -1202,8 +1201,8 @@ namespace OCTHost
             uint ClockDelay = 0;
 
             // A negative value passes IsInteger, but Convert.ToUInt32 throws an OverflowException
-            // for it.
-            if (IsInteger(textClockDelay.Text) == false)
+            // for it, so it is rejected here as well.
+            if ((IsInteger(textClockDelay.Text) == false) || (Convert.ToInt32(textClockDelay.Text) < 0))
             {
                 MessageBox.Show("Clock Delay Value is not Numeric" , Application.ProductName);
                 return;
