@@ -336,12 +336,13 @@ namespace OCTHost
 
             if ((UIData.ConnectedDevice == OCT_DEVICE_TYPES.OCT_ENGINE) || (UIData.ConnectedDevice == OCT_DEVICE_TYPES.OCT_ENGINE_GEN_2))
             {
-                if (IsInteger(textParkFilter.Text) == false) { MessageBox.Show("Filter Value not Numeric", Application.ProductName); return; }
-                if (IsInteger(textParkLaser.Text) == false) { MessageBox.Show("Source Current Value not Numeric", Application.ProductName); return; }
+                UInt32 ParkCheck;
+                if ((IsInteger(textParkFilter.Text) == false) || !UInt32.TryParse(textParkFilter.Text, out ParkCheck)) { MessageBox.Show("Filter Value not Numeric", Application.ProductName); return; }
+                if ((IsInteger(textParkLaser.Text) == false) || !UInt32.TryParse(textParkLaser.Text, out ParkCheck)) { MessageBox.Show("Source Current Value not Numeric", Application.ProductName); return; }
                 if (OCTGen2Connected)
                 {
-                    if (IsInteger(textParkFilter2.Text) == false) { MessageBox.Show("SOA Value not Numeric", Application.ProductName); return; }
-                    if (IsInteger(textParkLaser2.Text) == false) { MessageBox.Show("Pump Value not Numeric", Application.ProductName); return; }
+                    if ((IsInteger(textParkFilter2.Text) == false) || !UInt32.TryParse(textParkFilter2.Text, out ParkCheck)) { MessageBox.Show("SOA Value not Numeric", Application.ProductName); return; }
+                    if ((IsInteger(textParkLaser2.Text) == false) || !UInt32.TryParse(textParkLaser2.Text, out ParkCheck)) { MessageBox.Show("Pump Value not Numeric", Application.ProductName); return; }
                     ControlData.FilterVal2 = Convert.ToUInt32(textParkFilter2.Text);
                     ControlData.LaserVal2 = Convert.ToUInt32(textParkLaser2.Text);
                 }
@@ -357,16 +358,16 @@ namespace OCTHost
                             }
                         default:
                             {
-                                if (IsInteger(textParkFilter2.Text) == false) { MessageBox.Show("Filter Value 2 not Numeric", Application.ProductName); return; }
-                                if (IsInteger(textParkLaser2.Text) == false) { MessageBox.Show("Source Current 2 Value not Numeric", Application.ProductName); return; }
+                                if ((IsInteger(textParkFilter2.Text) == false) || !UInt32.TryParse(textParkFilter2.Text, out ParkCheck)) { MessageBox.Show("Filter Value 2 not Numeric", Application.ProductName); return; }
+                                if ((IsInteger(textParkLaser2.Text) == false) || !UInt32.TryParse(textParkLaser2.Text, out ParkCheck)) { MessageBox.Show("Source Current 2 Value not Numeric", Application.ProductName); return; }
                                 ControlData.FilterVal2 = Convert.ToUInt32(textParkFilter2.Text);
                                 ControlData.LaserVal2 = Convert.ToUInt32(textParkLaser2.Text);
                                 break;
                             }
                     }
                 }
-                // IsInteger passing does not guarantee the value fits in UInt32. Convert.ToUInt32
-                // throws for negative or too-large text.
+                // IsInteger passing does not guarantee the value fits in UInt32, so both values were
+                // also checked above to parse as UInt32 before Convert.ToUInt32 runs.
                 ControlData.FilterVal = Convert.ToUInt32(textParkFilter.Text);
                 ControlData.LaserVal = Convert.ToUInt32(textParkLaser.Text);
 
