@@ -372,7 +372,7 @@ namespace OCTHost
                 ParentControl.SetStatusBarText("Device " + DeviceNum + "  " + ParentControl.AOCT.ConnectedDevices[DeviceNum].ConnectionType.ToString() + "  SN: " + ParentControl.AOCT.ConnectedDevices[DeviceNum].DeviceSerialNum);
             }
             // Network connections wait 3 extra seconds, 4 in total.
-            if (ParentControl.AOCT.ConnectedDevices[DeviceNum].ConnectionType == ValvoVan.CONNECTION_TYPE.NETWORK)
+            if (DeviceNum < ParentControl.AOCT.ConnectedDevices.Count && ParentControl.AOCT.ConnectedDevices[DeviceNum].ConnectionType == ValvoVan.CONNECTION_TYPE.NETWORK)
                 LTWait(3);
             LTWait(1);
             if (!RetVal)
@@ -789,12 +789,12 @@ namespace OCTHost
                     if (Options.Randomize)
                     {
                         bool TestIsDone = false;
-                        while (!TestIsDone)
+                        while (!TestIsDone && LifetimeTestRunning && !Closing)
                         {
                             // Next(1,23) returns 1 to 22, one value per case. Draws repeat until a
                             // case whose option is enabled runs. At least one option must be
                             // enabled, or no case sets TestIsDone and this loop keeps drawing. A
-                            // stop request is noticed only after a test has run.
+                            // stop request or closing ends the drawing before the next draw.
                             switch (rnd.Next(1,23))
                             {
                                 case 1:
