@@ -242,6 +242,7 @@ namespace OCT.Tests
                 Thread.Sleep(500);
                 Assert.Equal("1.0.0", FirmwareVersion(0));
                 Assert.DoesNotContain("Firmware sent", Host.Text("labelFirmwareDownload3"));
+                Assert.True(HostFixture.Field<bool>(Host.Get<object>("StatusMonitor"), "AllowStatusMonitorToRun"));
 
                 // a DSP image for the Cameralink FPGA: Yes sends it, the FPGA starts anew
                 OnBoard(1, A => A.SetFPGARegister(5, 99));
@@ -484,8 +485,15 @@ namespace OCT.Tests
             Assert.Equal("", Host.Text("textBoxLifetimeTestEvents"));
             try
             {
-                // at random, one step a cycle and a line each seventh
                 Choose("comboBoxSystemSettingsSystemSelect", "Engine Gen 2");
+                // at random with no step chosen: Stop ends the drawing and the test's thread idles
+                Options("checkBoxLTRandomize");
+                Host.Click("buttonEngineTest");
+                StopLifetimeTest();
+                var TestThread = Host.Get<Thread>("LifetimeTestThread");
+                Host.WaitFor(() => (TestThread.ThreadState & ThreadState.WaitSleepJoin) != 0, "the lifetime test's thread to idle");
+
+                // at random, one step a cycle and a line each seventh
                 Options("checkBoxLTRandomize", "checkBoxLTReadSN");
                 Host.Click("buttonEngineTest");
                 Host.WaitFor(() => int.Parse("0" + Host.Text("labelCyclesEngineTest")) >= 14, "fourteen cycles");

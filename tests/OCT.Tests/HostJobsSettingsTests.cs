@@ -526,6 +526,11 @@ namespace OCT.Tests
             Type("DAOutValue7", "2500");  // Source TEC 2 setpoint (SFF), channel 6
             Host.Click("ButtonSetDA7");
             Assert.Equal(new[] { 1000u, 2500u }, new[] { Diagnostic(Engine, 10, 0), Diagnostic(Engine, 10, 6) });
+            // text that is not a number is told and leaves the output as it was
+            Type("DAOutValue1", "1O00");
+            Host.Click("ButtonSetDA1");
+            Assert.Equal(new[] { "OCTHost: 1O00 is not numeric." }, Dialogs());
+            Assert.Equal(1000u, Diagnostic(Engine, 10, 0));
         }
 
         [Fact]
