@@ -378,8 +378,8 @@ namespace OCTHost
             
             // StatusArray must hold at least 17 words, because index 16 is read directly. Any
             // shorter array throws here, since this method has no catch.
-            System.Utilities.SetControlTextFromGUIThread(labelGen2FPGAVersion, StatusArray[LIFETIME_TEST_DISCONNECT].ToString("X"));
-            System.Utilities.SetControlTextFromGUIThread(labelGen2FramesPerSecond, StatusArray[LIFETIME_TEST_ENGINE].ToString("N0") + " fps");
+            System.Utilities.SetControlTextFromGUIThread(labelGen2FPGAVersion, StatusArray[12].ToString("X"));
+            System.Utilities.SetControlTextFromGUIThread(labelGen2FramesPerSecond, StatusArray[11].ToString("N0") + " fps");
             System.Utilities.SetControlTextFromGUIThread(labelFPGAClockDivider, StatusArray[13].ToString());
             System.Utilities.SetControlTextFromGUIThread(labelCurrentFPGAConfiguration, "Current FPGA: " + StatusArray[16].ToString());
             // Only a value of exactly 1 is shown as bypassed. Every other value is shown as an
@@ -467,12 +467,11 @@ namespace OCTHost
                         }
                         else if (HeatbeatVersion == HEARTBEAT_VERSION.VERSION_2)
                         {
-                            // In the version 2 layout, the two TEC states are read from the
-                            // LIFETIME_TEST_ENGINE and LIFETIME_TEST_DISCONNECT slots of the
-                            // status array.
+                            // In the version 2 layout, the two TEC states are read from slots
+                            // 11 and 12 of the status array.
                             if (ShouldWeStopUpdatingPowerupStatus(NumToEnum<TECState>(StatusArray[
-                                LIFETIME_TEST_ENGINE]),
-                                NumToEnum<TECState>(StatusArray[LIFETIME_TEST_DISCONNECT])) == true)
+                                11]),
+                                NumToEnum<TECState>(StatusArray[12])) == true)
                             {
                                 // Same countdown as version 1, but here both TECs gate it and no
                                 // IO status re-read follows.
@@ -482,7 +481,7 @@ namespace OCTHost
                                     CheckStatusOnPowerup = false;
                                 }
                             }
-                            UpdateTECStatusAndPanel(NumToEnum<TECState>(StatusArray[LIFETIME_TEST_ENGINE]), ref panelTECStatus, ref labelTECStatus);
+                            UpdateTECStatusAndPanel(NumToEnum<TECState>(StatusArray[11]), ref panelTECStatus, ref labelTECStatus);
                             // On these two board types the second TEC panel shows the interlock
                             // state instead of a TEC state.
                             switch (UIData.OCTEngineBoardType)
@@ -492,7 +491,7 @@ namespace OCTHost
                                     if (StatusArray[(int)GEN_2_STATUS.INTERLOCK_STATUS] == 1) { panelTECStatus2.BackColor = System.Drawing.Color.Red; System.Utilities.SetControlTextFromGUIThread(labelTECStatus2, "Interlock Active"); }
                                     else { panelTECStatus2.BackColor = System.Drawing.Color.Transparent; System.Utilities.SetControlTextFromGUIThread(labelTECStatus2, "Off"); }
                                     break;
-                                default: UpdateTECStatusAndPanel(NumToEnum<TECState>(StatusArray[LIFETIME_TEST_DISCONNECT]), ref panelTECStatus2, ref labelTECStatus2);
+                                default: UpdateTECStatusAndPanel(NumToEnum<TECState>(StatusArray[12]), ref panelTECStatus2, ref labelTECStatus2);
                                     break;
                             }
                             if (StatusArray[(int)GEN_2_STATUS.SYSTEM_ON_IMAGE_LASER] == 1)
@@ -521,7 +520,7 @@ namespace OCTHost
                         System.Utilities.SetControlTextFromGUIThread(labelADCUptime, GetTimeStringFromMS(StatusArray[(int)ADC_DEVICE_STATUS.SYSTEM_ON_TIME]));
                         if (HeatbeatVersion == HEARTBEAT_VERSION.AseUnKnown || HeatbeatVersion == HEARTBEAT_VERSION.VERSION_1)
                         {
-                            switch (StatusArray[LIFETIME_TEST_ENGINE])
+                            switch (StatusArray[11])
                             {
                                 case ValvoVan.ValvoVan.ADC_STATUS_IS_AQUIRING:
                                     panelAquiring.BackColor = System.Drawing.Color.Green;

@@ -662,8 +662,8 @@ namespace OCTHost
                 return;
             }
 
-            TempString.AppendLine(this.ReportOneChannel(LIFETIME_TEST_ENGINE, 3.29F, 3.31F, "3.3V Ref", ref bResult));
-            TempString.AppendLine(this.ReportOneChannel(LIFETIME_TEST_DISCONNECT, -5.06F, -4.85F, "-5V     ", ref bResult));
+            TempString.AppendLine(this.ReportOneChannel(11, 3.29F, 3.31F, "3.3V Ref", ref bResult));
+            TempString.AppendLine(this.ReportOneChannel(12, -5.06F, -4.85F, "-5V     ", ref bResult));
             TempString.AppendLine(this.ReportOneChannel(13, 5.05F, 5.25F, "+5V     ", ref bResult));
             TempString.AppendLine(this.ReportOneChannel(14, 14.8F, 15.7F, "15V     ", ref bResult));
             TempString.AppendLine(this.ReportOneChannel(15, 185.0F, 197.0F, "185V    ", ref bResult));
@@ -728,10 +728,10 @@ namespace OCTHost
                 return TempString.ToString();
             }
 
-            // LIFETIME_TEST_ENGINE and LIFETIME_TEST_DISCONNECT are used here as SingleVals
-            // indices for the 3.3V and -5V channels, next to literal indices 13-15.
-            TempString.AppendLine(this.ReportOneChannel(LIFETIME_TEST_ENGINE, 3.29F, 3.31F, "3.3V Ref  ", ref bresult));
-            TempString.AppendLine(this.ReportOneChannel(LIFETIME_TEST_DISCONNECT, -5.1F, -4.9F, "-5V       ", ref bresult));
+            // 11 and 12 are used here as SingleVals
+            // indices for the 3.3V and -5V channels, next to indices 13-15.
+            TempString.AppendLine(this.ReportOneChannel(11, 3.29F, 3.31F, "3.3V Ref  ", ref bresult));
+            TempString.AppendLine(this.ReportOneChannel(12, -5.1F, -4.9F, "-5V       ", ref bresult));
             TempString.AppendLine(this.ReportOneChannel(13, 5.05F, 5.25F, "+5V       ", ref bresult));
             TempString.AppendLine(this.ReportOneChannel(14, 14.8F, 15.7F, "15V       ", ref bresult));
             TempString.AppendLine(this.ReportOneChannel(15, 185.0F, 197.0F, "185V      ", ref bresult));

@@ -15,7 +15,7 @@ namespace OCTHost
         /// <summary>
         /// Runs on every paint of the integer grid. It copies the server's integer settings for
         /// lScanTypeRequested into column 1, marks rows over their limit red, and turns the Send
-        /// button red while any row is over. The grid needs at least LIFETIME_TEST_DISCONNECT rows,
+        /// button red while any row is over. The grid needs at least 12 rows,
         /// and column 1 must hold boxed Int32 values or the casts throw.
         /// </summary>
         private void RenderDataGridViewInt(object sender)
@@ -25,9 +25,9 @@ namespace OCTHost
             DataGridView lThisObjectReference = (DataGridView)sender;
             Single MaxGoodValue = 0;
             Boolean needsRefresh = false;
-            // Settings are stored flat, one block of LIFETIME_TEST_DISCONNECT values per scan
-            // type, so scan type 2, row 3 reads element 2 * LIFETIME_TEST_DISCONNECT + 3.
-            for (i = 0; i < LIFETIME_TEST_DISCONNECT; i++)
+            // Settings are stored flat, one block of 12 values per scan
+            // type, so scan type 2, row 3 reads element 2 * 12 + 3.
+            for (i = 0; i < 12; i++)
             {
                 // Rows 0 and 1 accept up to 65535; every later row accepts up to 32767.
                 if (i <= 1)
@@ -40,12 +40,12 @@ namespace OCTHost
                 }
                 // The cell is written only when it differs, so a paint leaves matching cells
                 // untouched.
-                if ((Int32)lThisObjectReference.Rows[i].Cells[1].Value != (Int32)laServer.LaOctScanSettingsInteger[lScanTypeRequested * LIFETIME_TEST_DISCONNECT + i])
+                if ((Int32)lThisObjectReference.Rows[i].Cells[1].Value != (Int32)laServer.LaOctScanSettingsInteger[lScanTypeRequested * 12 + i])
                 {
-                    lThisObjectReference.Rows[i].Cells[1].Value = (Int32)laServer.LaOctScanSettingsInteger[lScanTypeRequested * LIFETIME_TEST_DISCONNECT + i];
+                    lThisObjectReference.Rows[i].Cells[1].Value = (Int32)laServer.LaOctScanSettingsInteger[lScanTypeRequested * 12 + i];
                     needsRefresh = true;
                 }
-                if ((Int32)laServer.LaOctScanSettingsInteger[lScanTypeRequested * LIFETIME_TEST_DISCONNECT + i] > MaxGoodValue)
+                if ((Int32)laServer.LaOctScanSettingsInteger[lScanTypeRequested * 12 + i] > MaxGoodValue)
                 {
                     // Only whether ItemCount is nonzero is used. It holds the product of the
                     // 1-based numbers of the rows found over the limit.
@@ -65,7 +65,7 @@ namespace OCTHost
             ItemCount = 0;
 
             // This pass, over the values the grid now shows, is what sets the Send button colour.
-            for (i = 0; i < LIFETIME_TEST_DISCONNECT; i++)
+            for (i = 0; i < 12; i++)
             {
                 if ((Int32)lThisObjectReference.Rows[i].Cells[1].Value > ((i <= 1) ? 65535 : 32767))
                 {
@@ -111,11 +111,11 @@ namespace OCTHost
             Single MaxGoodValue;
             Boolean needsRefresh = false;
 
-            // Document types 2 and 3 use blocks of LIFETIME_TEST_ENGINE values per scan type and
+            // Document types 2 and 3 use blocks of 11 values per scan type and
             // one limit of 300000 for every row.
             if ((3 == lDocFileType) || (2 == lDocFileType))
             {
-                for (i = 0; i < LIFETIME_TEST_ENGINE; i++)
+                for (i = 0; i < 11; i++)
                 {
                     // Rows 6, 7, 60 and 62 are skipped entirely; they are neither refreshed from
                     // the server nor recoloured.
@@ -124,13 +124,13 @@ namespace OCTHost
 
                     MaxGoodValue = 300000;
 
-                    if (lThisObjectReference.Rows[i].Cells[1].Value.ToString() != laServer.LaOctScanSettingsFloat[lScanTypeRequested * LIFETIME_TEST_ENGINE + i].ToString("f2"))
+                    if (lThisObjectReference.Rows[i].Cells[1].Value.ToString() != laServer.LaOctScanSettingsFloat[lScanTypeRequested * 11 + i].ToString("f2"))
                     {
-                        lThisObjectReference.Rows[i].Cells[1].Value = laServer.LaOctScanSettingsFloat[lScanTypeRequested * LIFETIME_TEST_ENGINE + i].ToString("f2");
+                        lThisObjectReference.Rows[i].Cells[1].Value = laServer.LaOctScanSettingsFloat[lScanTypeRequested * 11 + i].ToString("f2");
                         needsRefresh = true;
                     }
 
-                    if (laServer.LaOctScanSettingsFloat[lScanTypeRequested * LIFETIME_TEST_ENGINE + i] > MaxGoodValue)
+                    if (laServer.LaOctScanSettingsFloat[lScanTypeRequested * 11 + i] > MaxGoodValue)
                     {
                         if (0 == ItemCount)
                             ItemCount = i + 1;
@@ -145,15 +145,15 @@ namespace OCTHost
             }
             else
             {
-                // Other document types use blocks of LIFETIME_TEST_DISCONNECT values and a limit
+                // Other document types use blocks of 12 values and a limit
                 // chosen by scan type; the LIFETIME_TEST_* constants serve here as scan-type
                 // numbers. A scan type not listed gets a limit of 0, so any positive value is
                 // flagged.
-                if (LIFETIME_TEST_DISCONNECT == lScanTypeRequested)
+                if (12 == lScanTypeRequested)
                     MaxGoodValue = 200000;
                 else if (1 == lScanTypeRequested)
                     MaxGoodValue = 1000;
-                else if (LIFETIME_TEST_ENGINE == lScanTypeRequested)
+                else if (11 == lScanTypeRequested)
                     MaxGoodValue = 16384;
                 else if (LIFETIME_TEST_CHANNEL == lScanTypeRequested)
                     MaxGoodValue = 1048452;
@@ -168,17 +168,17 @@ namespace OCTHost
                 else
                     MaxGoodValue = 0;
 
-                for (i = 0; i < LIFETIME_TEST_DISCONNECT; i++)
+                for (i = 0; i < 12; i++)
                 {
-                    if (lThisObjectReference.Rows[i].Cells[1].Value.ToString() != laServer.LaOctScanSettingsFloat[lScanTypeRequested * LIFETIME_TEST_DISCONNECT + i].ToString("f2"))
+                    if (lThisObjectReference.Rows[i].Cells[1].Value.ToString() != laServer.LaOctScanSettingsFloat[lScanTypeRequested * 12 + i].ToString("f2"))
                     {
-                        lThisObjectReference.Rows[i].Cells[1].Value = laServer.LaOctScanSettingsFloat[lScanTypeRequested * LIFETIME_TEST_DISCONNECT + i].ToString("f2");
+                        lThisObjectReference.Rows[i].Cells[1].Value = laServer.LaOctScanSettingsFloat[lScanTypeRequested * 12 + i].ToString("f2");
                         needsRefresh = true;
                     }
 
-                    // Only rows below LIFETIME_TEST_ENGINE are range-checked in this pass; later
+                    // Only rows below 11 are range-checked in this pass; later
                     // rows are set white here.
-                    if ((i < LIFETIME_TEST_ENGINE) && (laServer.LaOctScanSettingsFloat[lScanTypeRequested * LIFETIME_TEST_DISCONNECT + i] > MaxGoodValue))
+                    if ((i < 11) && (laServer.LaOctScanSettingsFloat[lScanTypeRequested * 12 + i] > MaxGoodValue))
                     {
                         if (0 == ItemCount)
                             ItemCount = i + 1;
@@ -195,8 +195,8 @@ namespace OCTHost
                 ItemCount = 0;
 
                 // This pass re-reads the text of every row, including rows at or beyond
-                // LIFETIME_TEST_ENGINE, and decides the Send button colour.
-                for (i = 0; i < LIFETIME_TEST_DISCONNECT; i++)
+                // 11, and decides the Send button colour.
+                for (i = 0; i < 12; i++)
                 {
                     // Convert.ToDecimal parses with the current culture, the same one the "f2"
                     // text above was written in. Non-numeric text throws here, inside Paint.
@@ -382,12 +382,12 @@ namespace OCTHost
         }
 
         /// <summary>
-        /// Rows at or beyond LIFETIME_TEST_DISCONNECT have no caption, so the label is blanked for
+        /// Rows at or beyond 12 have no caption, so the label is blanked for
         /// them.
         /// </summary>
         private void dGScanSettingsFloat_RowEnter(object sender, DataGridViewCellEventArgs e)
         {
-            if (LIFETIME_TEST_DISCONNECT > e.RowIndex)
+            if (12 > e.RowIndex)
                 updateScanSettingCaption();
             else
                 labelFloatScanCaption.Text = "";

@@ -50,7 +50,7 @@ namespace OCTHost
             this.tabFPGAData.Location = new System.Drawing.Point(4, 40);
             this.tabFPGAData.Name = "tabFPGAData";
             this.tabFPGAData.Size = new System.Drawing.Size(1116, 659);
-            this.tabFPGAData.TabIndex = LIFETIME_TEST_ENGINE;
+            this.tabFPGAData.TabIndex = 11;
             this.tabFPGAData.Text = "FPGA Data";
             this.tabFPGAData.UseVisualStyleBackColor = true;
             // groupBoxDataToFPGA
@@ -126,7 +126,7 @@ namespace OCTHost
             this.buttonSendFPGAData.UseVisualStyleBackColor = true;
             this.buttonSendFPGAData.Click += new System.EventHandler(this.buttonSendFPGAData_Click);
             // buttonLoadFPGADataFromFile
-            this.buttonLoadFPGADataFromFile.Location = new System.Drawing.Point(LIFETIME_TEST_DISCONNECT, 28);
+            this.buttonLoadFPGADataFromFile.Location = new System.Drawing.Point(12, 28);
             this.buttonLoadFPGADataFromFile.Name = "buttonLoadFPGADataFromFile";
             this.buttonLoadFPGADataFromFile.Size = new System.Drawing.Size(98, 41);
             this.buttonLoadFPGADataFromFile.TabIndex = 37;
@@ -201,7 +201,7 @@ namespace OCTHost
             this.tabDAQSettings.Location = new System.Drawing.Point(4, 40);
             this.tabDAQSettings.Name = "tabDAQSettings";
             this.tabDAQSettings.Size = new System.Drawing.Size(1116, 659);
-            this.tabDAQSettings.TabIndex = LIFETIME_TEST_DISCONNECT;
+            this.tabDAQSettings.TabIndex = 12;
             this.tabDAQSettings.Text = "DAQ Settings";
             this.tabDAQSettings.UseVisualStyleBackColor = true;
             // groupBoxDAQ4
@@ -296,7 +296,7 @@ namespace OCTHost
             this.buttonRequestDAQSettings.Location = new System.Drawing.Point(19, 70);
             this.buttonRequestDAQSettings.Name = "buttonRequestDAQSettings";
             this.buttonRequestDAQSettings.Size = new System.Drawing.Size(113, 45);
-            this.buttonRequestDAQSettings.TabIndex = LIFETIME_TEST_DISCONNECT;
+            this.buttonRequestDAQSettings.TabIndex = 12;
             this.buttonRequestDAQSettings.Text = "Request from DAQ";
             this.buttonRequestDAQSettings.UseVisualStyleBackColor = true;
             this.buttonRequestDAQSettings.Click += new System.EventHandler(this.buttonRequestDAQSettings_Click);
@@ -304,7 +304,7 @@ namespace OCTHost
             this.buttonSendDAQSettings.Location = new System.Drawing.Point(19, 19);
             this.buttonSendDAQSettings.Name = "buttonSendDAQSettings";
             this.buttonSendDAQSettings.Size = new System.Drawing.Size(113, 45);
-            this.buttonSendDAQSettings.TabIndex = LIFETIME_TEST_ENGINE;
+            this.buttonSendDAQSettings.TabIndex = 11;
             this.buttonSendDAQSettings.Text = "Send to DAQ";
             this.buttonSendDAQSettings.UseVisualStyleBackColor = true;
             this.buttonSendDAQSettings.Click += new System.EventHandler(this.buttonSendDAQSettings_Click);
@@ -442,17 +442,17 @@ namespace OCTHost
             this.labelReadRegisterBitBit.Text = "Value";
             // label56
             this.label56.AutoSize = true;
-            this.label56.Location = new System.Drawing.Point(LIFETIME_TEST_DISCONNECT, 77);
+            this.label56.Location = new System.Drawing.Point(12, 77);
             this.label56.Name = "label56";
             this.label56.Size = new System.Drawing.Size(60, 13);
             this.label56.TabIndex = 13;
             this.label56.Text = "Value (0/1)";
             // label59
             this.label59.AutoSize = true;
-            this.label59.Location = new System.Drawing.Point(LIFETIME_TEST_DISCONNECT, FILTER_DAC);
+            this.label59.Location = new System.Drawing.Point(12, FILTER_DAC);
             this.label59.Name = "label59";
             this.label59.Size = new System.Drawing.Size(49, 13);
-            this.label59.TabIndex = LIFETIME_TEST_ENGINE;
+            this.label59.TabIndex = 11;
             this.label59.Text = "Bit (0-31)";
             // textBoxReadRegisterBitBit
             this.textBoxReadRegisterBitBit.Location = new System.Drawing.Point(102, 48);
@@ -461,7 +461,7 @@ namespace OCTHost
             this.textBoxReadRegisterBitBit.TabIndex = 9;
             // label61
             this.label61.AutoSize = true;
-            this.label61.Location = new System.Drawing.Point(LIFETIME_TEST_DISCONNECT, 27);
+            this.label61.Location = new System.Drawing.Point(12, 27);
             this.label61.Name = "label61";
             this.label61.Size = new System.Drawing.Size(46, 13);
             this.label61.TabIndex = 8;
@@ -520,7 +520,7 @@ namespace OCTHost
             this.buttonPHYRegisterRead.Click += new System.EventHandler(this.buttonPHYRegisterRead_Click);
             // label67
             this.label67.AutoSize = true;
-            this.label67.Location = new System.Drawing.Point(LIFETIME_TEST_DISCONNECT, 54);
+            this.label67.Location = new System.Drawing.Point(12, 54);
             this.label67.Name = "label67";
             this.label67.Size = new System.Drawing.Size(73, 13);
             this.label67.TabIndex = 13;
@@ -529,13 +529,13 @@ namespace OCTHost
             this.textBoxPHYRegisterRegister.Location = new System.Drawing.Point(102, 49);
             this.textBoxPHYRegisterRegister.Name = "textBoxPHYRegisterRegister";
             this.textBoxPHYRegisterRegister.Size = new System.Drawing.Size(53, 20);
-            this.textBoxPHYRegisterRegister.TabIndex = LIFETIME_TEST_DISCONNECT;
+            this.textBoxPHYRegisterRegister.TabIndex = 12;
             // label68
             this.label68.AutoSize = true;
             this.label68.Location = new System.Drawing.Point(13, 82);
             this.label68.Name = "label68";
             this.label68.Size = new System.Drawing.Size(60, 13);
-            this.label68.TabIndex = LIFETIME_TEST_ENGINE;
+            this.label68.TabIndex = 11;
             this.label68.Text = "Value (hex)";
             // textBoxPHYRegisterValue
             this.textBoxPHYRegisterValue.Location = new System.Drawing.Point(102, 79);
@@ -544,7 +544,7 @@ namespace OCTHost
             this.textBoxPHYRegisterValue.TabIndex = 9;
             // label69
             this.label69.AutoSize = true;
-            this.label69.Location = new System.Drawing.Point(LIFETIME_TEST_DISCONNECT, 27);
+            this.label69.Location = new System.Drawing.Point(12, 27);
             this.label69.Name = "label69";
             this.label69.Size = new System.Drawing.Size(53, 13);
             this.label69.TabIndex = 8;
@@ -578,7 +578,7 @@ namespace OCTHost
             this.groupBoxDAQDebug1.Text = "Set FPGA Register Bit";
             // label54
             this.label54.AutoSize = true;
-            this.label54.Location = new System.Drawing.Point(LIFETIME_TEST_DISCONNECT, 77);
+            this.label54.Location = new System.Drawing.Point(12, 77);
             this.label54.Name = "label54";
             this.label54.Size = new System.Drawing.Size(60, 13);
             this.label54.TabIndex = 13;
@@ -587,13 +587,13 @@ namespace OCTHost
             this.textBoxSetRegisterBitValue.Location = new System.Drawing.Point(102, 74);
             this.textBoxSetRegisterBitValue.Name = "textBoxSetRegisterBitValue";
             this.textBoxSetRegisterBitValue.Size = new System.Drawing.Size(53, 20);
-            this.textBoxSetRegisterBitValue.TabIndex = LIFETIME_TEST_DISCONNECT;
+            this.textBoxSetRegisterBitValue.TabIndex = 12;
             // label48
             this.label48.AutoSize = true;
-            this.label48.Location = new System.Drawing.Point(LIFETIME_TEST_DISCONNECT, FILTER_DAC);
+            this.label48.Location = new System.Drawing.Point(12, FILTER_DAC);
             this.label48.Name = "label48";
             this.label48.Size = new System.Drawing.Size(49, 13);
-            this.label48.TabIndex = LIFETIME_TEST_ENGINE;
+            this.label48.TabIndex = 11;
             this.label48.Text = "Bit (0-31)";
             // textBoxSetRegisterBitBit
             this.textBoxSetRegisterBitBit.Location = new System.Drawing.Point(102, 48);
@@ -602,7 +602,7 @@ namespace OCTHost
             this.textBoxSetRegisterBitBit.TabIndex = 9;
             // label51
             this.label51.AutoSize = true;
-            this.label51.Location = new System.Drawing.Point(LIFETIME_TEST_DISCONNECT, 27);
+            this.label51.Location = new System.Drawing.Point(12, 27);
             this.label51.Name = "label51";
             this.label51.Size = new System.Drawing.Size(46, 13);
             this.label51.TabIndex = 8;
@@ -641,7 +641,7 @@ namespace OCTHost
             this.label44.Location = new System.Drawing.Point(10, 71);
             this.label44.Name = "label44";
             this.label44.Size = new System.Drawing.Size(TAB_MODE_USER, 13);
-            this.label44.TabIndex = LIFETIME_TEST_ENGINE;
+            this.label44.TabIndex = 11;
             this.label44.Text = "Data";
             // textBoxDebugRead2
             this.textBoxDebugRead2.Location = new System.Drawing.Point(128, 68);
@@ -993,12 +993,12 @@ namespace OCTHost
             this.textBoxDAQRegisterHex2.Location = new System.Drawing.Point(16, 208);
             this.textBoxDAQRegisterHex2.Name = "textBoxDAQRegisterHex2";
             this.textBoxDAQRegisterHex2.Size = new System.Drawing.Size(66, 20);
-            this.textBoxDAQRegisterHex2.TabIndex = LIFETIME_TEST_DISCONNECT;
+            this.textBoxDAQRegisterHex2.TabIndex = 12;
             // textBoxDAQValueHex2
             this.textBoxDAQValueHex2.Location = new System.Drawing.Point(100, 208);
             this.textBoxDAQValueHex2.Name = "textBoxDAQValueHex2";
             this.textBoxDAQValueHex2.Size = new System.Drawing.Size(66, 20);
-            this.textBoxDAQValueHex2.TabIndex = LIFETIME_TEST_ENGINE;
+            this.textBoxDAQValueHex2.TabIndex = 11;
             // buttonDAQFPGASetRegHex1
             this.buttonDAQFPGASetRegHex1.Location = new System.Drawing.Point(180, 180);
             this.buttonDAQFPGASetRegHex1.Name = "buttonDAQFPGASetRegHex1";

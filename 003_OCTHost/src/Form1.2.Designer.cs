@@ -115,7 +115,7 @@ namespace OCTHost
             this.tabControl1.Controls.Add(this.tabNamedData);
             this.tabControl1.Controls.Add(this.tabGen2Setup);
             this.tabControl1.Controls.Add(this.tabPageModuleSettings);
-            this.tabControl1.Location = new System.Drawing.Point(LIFETIME_TEST_DISCONNECT, LIFETIME_TEST_DISCONNECT);
+            this.tabControl1.Location = new System.Drawing.Point(12, 12);
             this.tabControl1.Multiline = true;
             this.tabControl1.Name = "tabControl1";
             this.tabControl1.SelectedIndex = 0;

@@ -45,7 +45,7 @@ namespace OCTHost
             this.groupBoxConsole.Location = new System.Drawing.Point(3, 3);
             this.groupBoxConsole.Name = "groupBoxConsole";
             this.groupBoxConsole.Size = new System.Drawing.Size(601, 617);
-            this.groupBoxConsole.TabIndex = LIFETIME_TEST_DISCONNECT;
+            this.groupBoxConsole.TabIndex = 12;
             this.groupBoxConsole.TabStop = false;
             this.groupBoxConsole.Text = "Console";
             this.textBoxConsoleMessages.BorderStyle = System.Windows.Forms.BorderStyle.None;
@@ -706,11 +706,11 @@ namespace OCTHost
             dataGridViewCellStyle6.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
             this.dGModuleSettingsInt.RowHeadersDefaultCellStyle = dataGridViewCellStyle6;
             this.dGModuleSettingsInt.Size = new System.Drawing.Size(430, 154);
-            this.dGModuleSettingsInt.TabIndex = LIFETIME_TEST_DISCONNECT;
+            this.dGModuleSettingsInt.TabIndex = 12;
             this.ButtonSaveModuleSettingsToDisk.Location = new System.Drawing.Point(13, 208);
             this.ButtonSaveModuleSettingsToDisk.Name = "ButtonSaveModuleSettingsToDisk";
             this.ButtonSaveModuleSettingsToDisk.Size = new System.Drawing.Size(112, 45);
-            this.ButtonSaveModuleSettingsToDisk.TabIndex = LIFETIME_TEST_ENGINE;
+            this.ButtonSaveModuleSettingsToDisk.TabIndex = 11;
             this.ButtonSaveModuleSettingsToDisk.Text = "Save to Disk...";
             this.ButtonSaveModuleSettingsToDisk.UseVisualStyleBackColor = true;
             this.ButtonSaveModuleSettingsToDisk.Click += new System.EventHandler(this.ButtonSaveModuleSettingsToDisk_Click);

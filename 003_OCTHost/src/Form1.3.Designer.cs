@@ -82,7 +82,7 @@ namespace OCTHost
             // labelUSBInfo6
             // 
             this.labelUSBInfo6.AutoSize = true;
-            this.labelUSBInfo6.Location = new System.Drawing.Point(LIFETIME_TEST_DISCONNECT, 132);
+            this.labelUSBInfo6.Location = new System.Drawing.Point(12, 132);
             this.labelUSBInfo6.Name = "labelUSBInfo6";
             this.labelUSBInfo6.Size = new System.Drawing.Size(41, 13);
             this.labelUSBInfo6.TabIndex = 6;
@@ -91,7 +91,7 @@ namespace OCTHost
             // labelUSBInfo5
             // 
             this.labelUSBInfo5.AutoSize = true;
-            this.labelUSBInfo5.Location = new System.Drawing.Point(LIFETIME_TEST_DISCONNECT, 110);
+            this.labelUSBInfo5.Location = new System.Drawing.Point(12, 110);
             this.labelUSBInfo5.Name = "labelUSBInfo5";
             this.labelUSBInfo5.Size = new System.Drawing.Size(41, 13);
             this.labelUSBInfo5.TabIndex = 5;
@@ -100,7 +100,7 @@ namespace OCTHost
             // labelUSBInfo4
             // 
             this.labelUSBInfo4.AutoSize = true;
-            this.labelUSBInfo4.Location = new System.Drawing.Point(LIFETIME_TEST_DISCONNECT, 88);
+            this.labelUSBInfo4.Location = new System.Drawing.Point(12, 88);
             this.labelUSBInfo4.Name = "labelUSBInfo4";
             this.labelUSBInfo4.Size = new System.Drawing.Size(41, 13);
             this.labelUSBInfo4.TabIndex = 4;
@@ -109,7 +109,7 @@ namespace OCTHost
             // labelUSBInfo3
             // 
             this.labelUSBInfo3.AutoSize = true;
-            this.labelUSBInfo3.Location = new System.Drawing.Point(LIFETIME_TEST_DISCONNECT, 66);
+            this.labelUSBInfo3.Location = new System.Drawing.Point(12, 66);
             this.labelUSBInfo3.Name = "labelUSBInfo3";
             this.labelUSBInfo3.Size = new System.Drawing.Size(41, 13);
             this.labelUSBInfo3.TabIndex = 3;
@@ -118,7 +118,7 @@ namespace OCTHost
             // labelUSBInfo2
             // 
             this.labelUSBInfo2.AutoSize = true;
-            this.labelUSBInfo2.Location = new System.Drawing.Point(LIFETIME_TEST_DISCONNECT, 44);
+            this.labelUSBInfo2.Location = new System.Drawing.Point(12, 44);
             this.labelUSBInfo2.Name = "labelUSBInfo2";
             this.labelUSBInfo2.Size = new System.Drawing.Size(41, 13);
             this.labelUSBInfo2.TabIndex = 2;
@@ -127,7 +127,7 @@ namespace OCTHost
             // labelUSBInfo1
             // 
             this.labelUSBInfo1.AutoSize = true;
-            this.labelUSBInfo1.Location = new System.Drawing.Point(LIFETIME_TEST_DISCONNECT, 22);
+            this.labelUSBInfo1.Location = new System.Drawing.Point(12, 22);
             this.labelUSBInfo1.Name = "labelUSBInfo1";
             this.labelUSBInfo1.Size = new System.Drawing.Size(41, 13);
             this.labelUSBInfo1.TabIndex = 1;

@@ -410,10 +410,9 @@ namespace OCTHost
             Tabs[8] = tabControl1.TabPages["tabErrors"];
             Tabs[9] = tabControl1.TabPages["tabFirmware"];
             Tabs[10] = tabControl1.TabPages["tabCameralinkFPGA"];
-            // The LIFETIME_TEST_* constants are used here as slot indexes. Their values must stay
-            // 11 and 12 to fit between slots 10 and 13.
-            Tabs[LIFETIME_TEST_DISCONNECT] = tabControl1.TabPages["tabDAQSettings"];
-            Tabs[LIFETIME_TEST_ENGINE] = tabControl1.TabPages["tabFPGAData"];
+            // 12 and 11 are used here as slot indexes, between slots 10 and 13.
+            Tabs[12] = tabControl1.TabPages["tabDAQSettings"];
+            Tabs[11] = tabControl1.TabPages["tabFPGAData"];
             Tabs[13] = tabControl1.TabPages["tabDAQFPGARegisters"];
             Tabs[14] = tabControl1.TabPages["tabLifetimeTesting"];
             Tabs[15] = tabControl1.TabPages["tabVDLMotor"];
@@ -504,7 +503,7 @@ namespace OCTHost
                     }
                     if (OCTDAQConnected)
                     {
-                        tabControl1.TabPages.Insert(TabNumber, Tabs[LIFETIME_TEST_ENGINE]);
+                        tabControl1.TabPages.Insert(TabNumber, Tabs[11]);
                         TabNumber++;
                     }
                     if (OCTDAQConnected)
@@ -579,12 +578,12 @@ namespace OCTHost
                     }
                     if (OCTDAQConnected)
                     {
-                        Utilities.InsertTabFromGUIThread(tabControl1, TabNumber, Tabs[LIFETIME_TEST_DISCONNECT]);
+                        Utilities.InsertTabFromGUIThread(tabControl1, TabNumber, Tabs[12]);
                         TabNumber++;
                     }
                     if (OCTDAQConnected)
                     {
-                        Utilities.InsertTabFromGUIThread(tabControl1, TabNumber, Tabs[LIFETIME_TEST_ENGINE]);
+                        Utilities.InsertTabFromGUIThread(tabControl1, TabNumber, Tabs[11]);
                         TabNumber++;
                     }
                     if (OCTDAQConnected || OCTGen2Connected)

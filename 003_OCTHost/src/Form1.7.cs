@@ -704,14 +704,14 @@ namespace OCTHost
 
 
         /// <summary>
-        /// Status values 1 or 2 in either lifetime test slot count as warm-up in progress.
+        /// Status values 1 or 2 in either status slot 11 or 12 count as warm-up in progress.
         /// </summary>
         private bool IsATECWarmingUp()
         {
-            if ((UIData.StatusArray[LIFETIME_TEST_ENGINE] == 1) ||
-                (UIData.StatusArray[LIFETIME_TEST_ENGINE] == 2) ||
-                (UIData.StatusArray[LIFETIME_TEST_DISCONNECT] == 1) ||
-                (UIData.StatusArray[LIFETIME_TEST_DISCONNECT] == 2))
+            if ((UIData.StatusArray[11] == 1) ||
+                (UIData.StatusArray[11] == 2) ||
+                (UIData.StatusArray[12] == 1) ||
+                (UIData.StatusArray[12] == 2))
             {
                 return true;
             }

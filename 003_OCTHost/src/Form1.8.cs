@@ -184,11 +184,11 @@ namespace OCTHost
                                                     ErrorCode = UserGetDiagnostic(11, 202, ref pResult, false, OCT_DEVICE_TYPES.OCT_ENGINE_GEN_2);
                                                     if (SetIOPanel(panelGen2IO10, buttonGen2IO10On, buttonGen2IO10Off, ErrorCode, pResult) == true)
                                                     {   //IO11, Loop Status
-                                                        ErrorPanel = LIFETIME_TEST_ENGINE;
+                                                        ErrorPanel = 11;
                                                         ErrorCode = UserGetDiagnostic(11, 43, ref pResult, false, OCT_DEVICE_TYPES.OCT_ENGINE_GEN_2);
                                                         if (SetIOPanel(panelGen2IO11, buttonGen2IO11On, buttonGen2IO11Off, ErrorCode, pResult) == true)
                                                         {   //IO12, Master Laser 
-                                                            ErrorPanel = LIFETIME_TEST_DISCONNECT;
+                                                            ErrorPanel = 12;
                                                             ErrorCode = UserGetDiagnostic(11, 203, ref pResult, false, OCT_DEVICE_TYPES.OCT_ENGINE_GEN_2);
                                                             if (SetIOPanel(panelGen2IO12, buttonGen2IO12On, buttonGen2IO12Off, ErrorCode, pResult) == true)
                                                             {   //IO13, Shutdown Master Laser 
@@ -316,11 +316,11 @@ namespace OCTHost
                                                     ErrorCode = UserGetDiagnostic(11, 43, ref pResult, false, OCT_DEVICE_TYPES.OCT_ENGINE);
                                                     if (SetIOPanel(panelTIAEnable, buttonTIAEnableOn, buttonTIAEnableOff, ErrorCode, pResult) == true)
                                                     {
-                                                        ErrorPanel = LIFETIME_TEST_ENGINE;
+                                                        ErrorPanel = 11;
                                                         ErrorCode = UserGetDiagnostic(11, 44, ref pResult, false, OCT_DEVICE_TYPES.OCT_ENGINE);
                                                         if (SetIOPanel(panelPowerEnable, buttonPowerEnableOn, buttonPowerEnableOff, ErrorCode, pResult) == true)
                                                         {
-                                                            ErrorPanel = LIFETIME_TEST_DISCONNECT;
+                                                            ErrorPanel = 12;
                                                             ErrorCode = UserGetDiagnostic(11, 72, ref pResult, false, OCT_DEVICE_TYPES.OCT_ENGINE);
                                                             if (SetIOPanel(panelPhantomClockSelect, buttonPhantomClockSelectOn, buttonPhantomClockSelectOff, ErrorCode, pResult) == true)
                                                             {
