@@ -449,7 +449,7 @@ namespace OCTHost
             this.label56.Text = "Value (0/1)";
             // label59
             this.label59.AutoSize = true;
-            this.label59.Location = new System.Drawing.Point(12, FILTER_DAC);
+            this.label59.Location = new System.Drawing.Point(12, 51);
             this.label59.Name = "label59";
             this.label59.Size = new System.Drawing.Size(49, 13);
             this.label59.TabIndex = 11;
@@ -590,7 +590,7 @@ namespace OCTHost
             this.textBoxSetRegisterBitValue.TabIndex = 12;
             // label48
             this.label48.AutoSize = true;
-            this.label48.Location = new System.Drawing.Point(12, FILTER_DAC);
+            this.label48.Location = new System.Drawing.Point(12, 51);
             this.label48.Name = "label48";
             this.label48.Size = new System.Drawing.Size(49, 13);
             this.label48.TabIndex = 11;

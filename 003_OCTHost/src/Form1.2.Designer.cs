@@ -171,7 +171,7 @@ namespace OCTHost
             this.buttonEngineContinuous.Location = new System.Drawing.Point(144, 500);
             this.buttonEngineContinuous.Name = "buttonEngineContinuous";
             this.buttonEngineContinuous.Size = new System.Drawing.Size(110, 42);
-            this.buttonEngineContinuous.TabIndex = FILTER_DAC;
+            this.buttonEngineContinuous.TabIndex = 51;
             this.buttonEngineContinuous.Text = "Continuous";
             this.buttonEngineContinuous.UseVisualStyleBackColor = true;
             this.buttonEngineContinuous.Click += new System.EventHandler(this.buttonContinuous_Click);
@@ -268,7 +268,7 @@ namespace OCTHost
             this.labelADCUptime.Location = new System.Drawing.Point(95, 176);
             this.labelADCUptime.Name = "labelADCUptime";
             this.labelADCUptime.Size = new System.Drawing.Size(84, 13);
-            this.labelADCUptime.TabIndex = FILTER_DAC;
+            this.labelADCUptime.TabIndex = 51;
             this.labelADCUptime.Text = "labelADCUptime";
             // 
             // label49
@@ -737,7 +737,7 @@ namespace OCTHost
             this.buttonEngineSourceCurrentOff.Location = new System.Drawing.Point(17, 195);
             this.buttonEngineSourceCurrentOff.Name = "buttonEngineSourceCurrentOff";
             this.buttonEngineSourceCurrentOff.Size = new System.Drawing.Size(110, 42);
-            this.buttonEngineSourceCurrentOff.TabIndex = FILTER_DAC;
+            this.buttonEngineSourceCurrentOff.TabIndex = 51;
             this.buttonEngineSourceCurrentOff.Text = "Source Current Off";
             this.buttonEngineSourceCurrentOff.UseVisualStyleBackColor = true;
             this.buttonEngineSourceCurrentOff.Click += new System.EventHandler(this.buttonEngineSourceCurrentOff_Click);

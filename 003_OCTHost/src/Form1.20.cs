@@ -601,7 +601,7 @@ namespace OCTHost
             this.buttonOCTGen2SetFilterDACRegister.Location = new System.Drawing.Point(17, 22);
             this.buttonOCTGen2SetFilterDACRegister.Name = "buttonOCTGen2SetFilterDACRegister";
             this.buttonOCTGen2SetFilterDACRegister.Size = new System.Drawing.Size(98, 43);
-            this.buttonOCTGen2SetFilterDACRegister.TabIndex = FILTER_DAC;
+            this.buttonOCTGen2SetFilterDACRegister.TabIndex = 51;
             this.buttonOCTGen2SetFilterDACRegister.Text = "Set Filter DAC Register";
             this.buttonOCTGen2SetFilterDACRegister.UseVisualStyleBackColor = true;
             this.buttonOCTGen2SetFilterDACRegister.Click += new System.EventHandler(this.buttonOCTGen2SetFilterDACRegister_Click);
@@ -657,11 +657,11 @@ namespace OCTHost
             this.label89.Text = "DAC Register";
             this.textBoxGen2DACRegisterNumber.Location = new System.Drawing.Point(209, TAB_MODE_USER);
             this.textBoxGen2DACRegisterNumber.Name = "textBoxGen2DACRegisterNumber";
-            this.textBoxGen2DACRegisterNumber.Size = new System.Drawing.Size(FILTER_DAC, 20);
+            this.textBoxGen2DACRegisterNumber.Size = new System.Drawing.Size(51, 20);
             this.textBoxGen2DACRegisterNumber.TabIndex = 41;
             this.textBoxGen2DACRegisterValue.Location = new System.Drawing.Point(209, 56);
             this.textBoxGen2DACRegisterValue.Name = "textBoxGen2DACRegisterValue";
-            this.textBoxGen2DACRegisterValue.Size = new System.Drawing.Size(FILTER_DAC, 20);
+            this.textBoxGen2DACRegisterValue.Size = new System.Drawing.Size(51, 20);
             this.textBoxGen2DACRegisterValue.TabIndex = 40;
 
             this.tabPageModuleSettings.Controls.Add(this.dGModuleSettingsInt);
