@@ -640,7 +640,7 @@ namespace OCTHost
             this.label44.AutoSize = true;
             this.label44.Location = new System.Drawing.Point(10, 71);
             this.label44.Name = "label44";
-            this.label44.Size = new System.Drawing.Size(TAB_MODE_USER, 13);
+            this.label44.Size = new System.Drawing.Size(30, 13);
             this.label44.TabIndex = 11;
             this.label44.Text = "Data";
             // textBoxDebugRead2
@@ -895,7 +895,7 @@ namespace OCTHost
             this.buttonDAQFPGASetRegDec3.Location = new System.Drawing.Point(180, 88);
             this.buttonDAQFPGASetRegDec3.Name = "buttonDAQFPGASetRegDec3";
             this.buttonDAQFPGASetRegDec3.Size = new System.Drawing.Size(53, 22);
-            this.buttonDAQFPGASetRegDec3.TabIndex = TAB_MODE_ENGINEERING;
+            this.buttonDAQFPGASetRegDec3.TabIndex = 31;
             this.buttonDAQFPGASetRegDec3.Text = "Set";
             this.buttonDAQFPGASetRegDec3.UseVisualStyleBackColor = true;
             this.buttonDAQFPGASetRegDec3.Click += new System.EventHandler(this.buttonDAQFPGASetReg_Click);
@@ -903,7 +903,7 @@ namespace OCTHost
             this.textBoxDAQValue3.Location = new System.Drawing.Point(100, 90);
             this.textBoxDAQValue3.Name = "textBoxDAQValue3";
             this.textBoxDAQValue3.Size = new System.Drawing.Size(66, 20);
-            this.textBoxDAQValue3.TabIndex = TAB_MODE_USER;
+            this.textBoxDAQValue3.TabIndex = 30;
             // textBoxDAQRegister3
             this.textBoxDAQRegister3.Location = new System.Drawing.Point(16, 90);
             this.textBoxDAQRegister3.Name = "textBoxDAQRegister3";

@@ -292,10 +292,10 @@ namespace OCTHost
             // panelAquiring
             // 
             this.panelAquiring.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.panelAquiring.Location = new System.Drawing.Point(212, TAB_MODE_ENGINEERING);
+            this.panelAquiring.Location = new System.Drawing.Point(212, 31);
             this.panelAquiring.Name = "panelAquiring";
             this.panelAquiring.Size = new System.Drawing.Size(22, 22);
-            this.panelAquiring.TabIndex = TAB_MODE_ENGINEERING;
+            this.panelAquiring.TabIndex = 31;
             // 
             // label41
             // 
@@ -303,7 +303,7 @@ namespace OCTHost
             this.label41.Location = new System.Drawing.Point(144, 35);
             this.label41.Name = "label41";
             this.label41.Size = new System.Drawing.Size(57, 13);
-            this.label41.TabIndex = TAB_MODE_USER;
+            this.label41.TabIndex = 30;
             this.label41.Text = "ADC State";
             // 
             // buttonFPGAStandby
@@ -598,7 +598,7 @@ namespace OCTHost
             // labelCurrentConfigurationl
             // 
             this.labelCurrentConfigurationl.AutoSize = true;
-            this.labelCurrentConfigurationl.Location = new System.Drawing.Point(449, TAB_MODE_ENGINEERING);
+            this.labelCurrentConfigurationl.Location = new System.Drawing.Point(449, 31);
             this.labelCurrentConfigurationl.Name = "labelCurrentConfigurationl";
             this.labelCurrentConfigurationl.Size = new System.Drawing.Size(109, 13);
             this.labelCurrentConfigurationl.TabIndex = 70;
@@ -864,7 +864,7 @@ namespace OCTHost
             this.labelUptime.Location = new System.Drawing.Point(564, 222);
             this.labelUptime.Name = "labelUptime";
             this.labelUptime.Size = new System.Drawing.Size(62, 13);
-            this.labelUptime.TabIndex = TAB_MODE_ENGINEERING;
+            this.labelUptime.TabIndex = 31;
             this.labelUptime.Text = "labelUptime";
             // 
             // labelTECStatus
@@ -873,7 +873,7 @@ namespace OCTHost
             this.labelTECStatus.Location = new System.Drawing.Point(302, 121);
             this.labelTECStatus.Name = "labelTECStatus";
             this.labelTECStatus.Size = new System.Drawing.Size(80, 13);
-            this.labelTECStatus.TabIndex = TAB_MODE_USER;
+            this.labelTECStatus.TabIndex = 30;
             this.labelTECStatus.Text = "labelTECStatus";
             // 
             // labelSweeping
@@ -1207,7 +1207,7 @@ namespace OCTHost
             // 
             // ButtonRequestDAC
             // 
-            this.ButtonRequestDAC.Location = new System.Drawing.Point(27, TAB_MODE_ENGINEERING);
+            this.ButtonRequestDAC.Location = new System.Drawing.Point(27, 31);
             this.ButtonRequestDAC.Name = "ButtonRequestDAC";
             this.ButtonRequestDAC.Size = new System.Drawing.Size(104, 37);
             this.ButtonRequestDAC.TabIndex = 35;
@@ -1221,7 +1221,7 @@ namespace OCTHost
             this.LabelUnitCol2.Location = new System.Drawing.Point(191, 77);
             this.LabelUnitCol2.Name = "LabelUnitCol2";
             this.LabelUnitCol2.Size = new System.Drawing.Size(73, 13);
-            this.LabelUnitCol2.TabIndex = TAB_MODE_ENGINEERING;
+            this.LabelUnitCol2.TabIndex = 31;
             this.LabelUnitCol2.Text = "LabelUnitCol2";
             // 
             // LabelUnitCol1
@@ -1230,7 +1230,7 @@ namespace OCTHost
             this.LabelUnitCol1.Location = new System.Drawing.Point(24, 77);
             this.LabelUnitCol1.Name = "LabelUnitCol1";
             this.LabelUnitCol1.Size = new System.Drawing.Size(73, 13);
-            this.LabelUnitCol1.TabIndex = TAB_MODE_USER;
+            this.LabelUnitCol1.TabIndex = 30;
             this.LabelUnitCol1.Text = "LabelUnitCol1";
             // 
             // ListViewDACUnit
@@ -1262,7 +1262,7 @@ namespace OCTHost
             this.groupBoxDACFromFile.Location = new System.Drawing.Point(19, 17);
             this.groupBoxDACFromFile.Name = "groupBoxDACFromFile";
             this.groupBoxDACFromFile.Size = new System.Drawing.Size(386, 467);
-            this.groupBoxDACFromFile.TabIndex = TAB_MODE_ENGINEERING;
+            this.groupBoxDACFromFile.TabIndex = 31;
             this.groupBoxDACFromFile.TabStop = false;
             this.groupBoxDACFromFile.Text = "From File";
             // 
@@ -1277,7 +1277,7 @@ namespace OCTHost
             // 
             // ButtonSendDAC
             // 
-            this.ButtonSendDAC.Location = new System.Drawing.Point(131, TAB_MODE_ENGINEERING);
+            this.ButtonSendDAC.Location = new System.Drawing.Point(131, 31);
             this.ButtonSendDAC.Name = "ButtonSendDAC";
             this.ButtonSendDAC.Size = new System.Drawing.Size(97, 37);
             this.ButtonSendDAC.TabIndex = 36;
@@ -1287,7 +1287,7 @@ namespace OCTHost
             // 
             // ButtonLoadDAC
             // 
-            this.ButtonLoadDAC.Location = new System.Drawing.Point(27, TAB_MODE_ENGINEERING);
+            this.ButtonLoadDAC.Location = new System.Drawing.Point(27, 31);
             this.ButtonLoadDAC.Name = "ButtonLoadDAC";
             this.ButtonLoadDAC.Size = new System.Drawing.Size(98, 37);
             this.ButtonLoadDAC.TabIndex = 35;
@@ -1301,7 +1301,7 @@ namespace OCTHost
             this.LabelFileCol2.Location = new System.Drawing.Point(178, 77);
             this.LabelFileCol2.Name = "LabelFileCol2";
             this.LabelFileCol2.Size = new System.Drawing.Size(70, 13);
-            this.LabelFileCol2.TabIndex = TAB_MODE_ENGINEERING;
+            this.LabelFileCol2.TabIndex = 31;
             this.LabelFileCol2.Text = "LabelFileCol2";
             // 
             // ListViewDACFile
@@ -1328,7 +1328,7 @@ namespace OCTHost
             this.LabelFileCol1.Location = new System.Drawing.Point(24, 77);
             this.LabelFileCol1.Name = "LabelFileCol1";
             this.LabelFileCol1.Size = new System.Drawing.Size(70, 13);
-            this.LabelFileCol1.TabIndex = TAB_MODE_USER;
+            this.LabelFileCol1.TabIndex = 30;
             this.LabelFileCol1.Text = "LabelFileCol1";
             // 
             // TabScanSettings

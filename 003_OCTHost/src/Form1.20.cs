@@ -216,7 +216,7 @@ namespace OCTHost
             this.buttonRefreshNamedData.Location = new System.Drawing.Point(22, 288);
             this.buttonRefreshNamedData.Name = "buttonRefreshNamedData";
             this.buttonRefreshNamedData.Size = new System.Drawing.Size(112, 45);
-            this.buttonRefreshNamedData.TabIndex = TAB_MODE_ENGINEERING;
+            this.buttonRefreshNamedData.TabIndex = 31;
             this.buttonRefreshNamedData.Text = "Refresh";
             this.buttonRefreshNamedData.UseVisualStyleBackColor = true;
             this.buttonRefreshNamedData.Click += new System.EventHandler(this.buttonRefreshNamedData_Click);
@@ -525,7 +525,7 @@ namespace OCTHost
             this.labelG2DACRegisterConfigFromFileCount.Location = new System.Drawing.Point(10, 62);
             this.labelG2DACRegisterConfigFromFileCount.Name = "labelG2DACRegisterConfigFromFileCount";
             this.labelG2DACRegisterConfigFromFileCount.Size = new System.Drawing.Size(201, 13);
-            this.labelG2DACRegisterConfigFromFileCount.TabIndex = TAB_MODE_USER;
+            this.labelG2DACRegisterConfigFromFileCount.TabIndex = 30;
             this.labelG2DACRegisterConfigFromFileCount.Text = "labelG2DACRegisterConfigFromFileCount";
             this.buttonSendG2DACRegisterConfig.Location = new System.Drawing.Point(117, 13);
             this.buttonSendG2DACRegisterConfig.Name = "buttonSendG2DACRegisterConfig";
@@ -650,12 +650,12 @@ namespace OCTHost
             this.label90.TabIndex = 43;
             this.label90.Text = "Value";
             this.label89.AutoSize = true;
-            this.label89.Location = new System.Drawing.Point(132, TAB_MODE_USER);
+            this.label89.Location = new System.Drawing.Point(132, 30);
             this.label89.Name = "label89";
             this.label89.Size = new System.Drawing.Size(71, 13);
             this.label89.TabIndex = 42;
             this.label89.Text = "DAC Register";
-            this.textBoxGen2DACRegisterNumber.Location = new System.Drawing.Point(209, TAB_MODE_USER);
+            this.textBoxGen2DACRegisterNumber.Location = new System.Drawing.Point(209, 30);
             this.textBoxGen2DACRegisterNumber.Name = "textBoxGen2DACRegisterNumber";
             this.textBoxGen2DACRegisterNumber.Size = new System.Drawing.Size(51, 20);
             this.textBoxGen2DACRegisterNumber.TabIndex = 41;
@@ -673,7 +673,7 @@ namespace OCTHost
             this.tabPageModuleSettings.Location = new System.Drawing.Point(4, 40);
             this.tabPageModuleSettings.Name = "tabPageModuleSettings";
             this.tabPageModuleSettings.Size = new System.Drawing.Size(1116, 659);
-            this.tabPageModuleSettings.TabIndex = TAB_MODE_USER;
+            this.tabPageModuleSettings.TabIndex = 30;
             this.tabPageModuleSettings.Text = "Module Settings";
             this.tabPageModuleSettings.UseVisualStyleBackColor = true;
             this.dGModuleSettingsInt.AllowUserToAddRows = false;

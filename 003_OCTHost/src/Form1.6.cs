@@ -293,7 +293,7 @@ namespace OCTHost
             listViewEngineDevices.Columns.Add("Firmware Version");
 			listViewEngineDevices.Columns.Add("Connection");
 
-            listViewEngineDevices.Columns[0].Width = TAB_MODE_USER;
+            listViewEngineDevices.Columns[0].Width = 30;
             listViewEngineDevices.Columns[1].Width = 80;
             listViewEngineDevices.Columns[2].Width = 90;
             listViewEngineDevices.Columns[3].Width = 70;

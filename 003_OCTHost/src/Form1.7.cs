@@ -328,8 +328,8 @@ namespace OCTHost
                     } // Error
 
                     
-                    // TAB_MODE_USER is used here as a progress bar percentage.
-                    Utilities.SetToolStripProgressBarFromGUIThread(statusStrip1, toolStripProgressBar1, TAB_MODE_USER);
+                    // 30 is used here as a progress bar percentage.
+                    Utilities.SetToolStripProgressBarFromGUIThread(statusStrip1, toolStripProgressBar1, 30);
 
 
                     if (UserGetHighVoltageOnDuringDACDownloadStatus(false) != 0)
