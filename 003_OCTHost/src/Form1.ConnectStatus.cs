@@ -25,13 +25,13 @@ namespace OCTHost
             // shows where a read failed. The other branches never change it, so their errors log
             // T=0.
             int T = 0;
-            uint rate = 0;
+            uint Destination = 0;
               
             UIData.ConnectionTypeString = "";  
            
             if (OCTEngineConnected)
             {
-                AOCT.GetConnectionType(ref UIData.ConnectionType, ref rate, ref UIData.port);
+                AOCT.GetConnectionType(ref UIData.ConnectionType, ref Destination, ref UIData.port);
 
                 switch (UIData.ConnectionType)
                 {

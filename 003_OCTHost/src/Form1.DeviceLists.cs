@@ -25,7 +25,7 @@ namespace OCTHost
             Int32 DevicesFound = 0;
             Int32 x = 0;
             UInt32 ret;
-            UInt32 revision = 0;
+            UInt32 Destination = 0;
             string temp = "";
 
             // The flags are cleared before scanning because the loop below never sets them. The
@@ -55,14 +55,14 @@ namespace OCTHost
                     // StatusArray[0] is treated as an uptime in milliseconds, so the status read
                     // must come before this line.
                     UIData.UptimeString = GetTimeStringFromMS(UIData.StatusArray[0]);
-                    ret = AOCT.GetConnectionType(ref UIData.ConnectionType, ref revision, ref UIData.port);
+                    ret = AOCT.GetConnectionType(ref UIData.ConnectionType, ref Destination, ref UIData.port);
                     if (ret != 0) DebugLog.WriteToDebugLog(" E " + ret.ToString());
                     if (ret != 0) return false;
                     // Only CameraLink over USB shows its port, for example "CAMERALINK_USB
                     // (COM3)". Other connection types show just the enum name.
                     if (UIData.ConnectionType == CONNECTION_TYPE.CAMERALINK_USB) UIData.ConnectionTypeString = UIData.ConnectionType.ToString()+" (" + UIData.port + ")";
                     else UIData.ConnectionTypeString = UIData.ConnectionType.ToString();
-                    AddDeviceToTreeView(UIData.SystemTypeString, UIData.Firmware, UIData.SerialNumber, UIData.ConnectionType, UIData.UptimeString, revision, UIData.BoardVersionString);
+                    AddDeviceToTreeView(UIData.SystemTypeString, UIData.Firmware, UIData.SerialNumber, UIData.ConnectionType, UIData.UptimeString, Destination, UIData.BoardVersionString);
                     AddLineToListView(listViewBoardConfigDevices, UIData.SystemTypeString, UIData.Firmware, UIData.SerialNumber);
                     DrawDeviceTree();
                     // Each system type code adds its own label to the selector combos.
@@ -195,7 +195,7 @@ namespace OCTHost
         }
         /// <summary>
         /// Rebuilds the same lists from the library's cached ConnectedDevices without talking to
-        /// any device. Uptime stays blank and revision stays 0 because those values need a live
+        /// any device. Uptime stays blank and Destination stays 0 because those values need a live
         /// connection.
         /// </summary>
         internal bool DrawOnlyDeviceLists()
@@ -208,7 +208,7 @@ namespace OCTHost
             CONNECTION_TYPE cT = 0;
             Int32 DevicesFound = 0;
             Int32 x = 0;
-            UInt32 revision = 0;
+            UInt32 Destination = 0;
             string UptimeString = "";
             UInt32 DeviceType;
             UInt32 BoardType;
@@ -239,7 +239,7 @@ namespace OCTHost
                     portname = "";
                 if (cT == CONNECTION_TYPE.CAMERALINK_USB) TempCTString = cT.ToString()+" (" + portname + ")";
                 else TempCTString = cT.ToString();
-                AddDeviceToTreeView(gramsversion, version, temp, cT, UptimeString, revision, BoardString);
+                AddDeviceToTreeView(gramsversion, version, temp, cT, UptimeString, Destination, BoardString);
                 AddLineToListView(listViewBoardConfigDevices, gramsversion, version, temp);
                 DrawDeviceTree();
                 switch (DeviceType)

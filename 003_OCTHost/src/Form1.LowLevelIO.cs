@@ -542,7 +542,7 @@ namespace OCTHost
         public uint UserGetSystemType(bool ShowError)
         {
             uint ErrorCode;
-            uint temp = 0;
+            uint Destination = 0;
      
             ErrorCode = AOCT.GetSystemTypeAndBoardVersion(ref UIData.SystemType, ref UIData.OCTEngineBoardType,ref UIData.SystemTypeString,  ref UIData.BoardVersionString);
             if (ErrorCode != 0)
@@ -552,7 +552,7 @@ namespace OCTHost
 
             // This overwrites ErrorCode. The code shown and returned is that of the connection
             // query, and the first call's code only reaches the debug log.
-            ErrorCode = AOCT.GetConnectionType(ref UIData.ConnectionType, ref temp, ref UIData.port);
+            ErrorCode = AOCT.GetConnectionType(ref UIData.ConnectionType, ref Destination, ref UIData.port);
                
             switch (UIData.SystemType)
             {

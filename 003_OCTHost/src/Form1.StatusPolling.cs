@@ -889,7 +889,7 @@ namespace OCTHost
         private void radioButtonNoScanForRS232_CheckedChanged(object sender, EventArgs e)
         {
             ValvoVan.CONNECTION_TYPE ConnectionType = ValvoVan.CONNECTION_TYPE.NOT_CONNECTED;
-            UInt32 device = 0;
+            UInt32 Destination = 0;
             string portname = "";
 
             if (radioButtonNoScanForRS232.Checked)
@@ -903,7 +903,7 @@ namespace OCTHost
                 {
                     // Ports are closed and reconnected only if the current link is RS232; other
                     // connection types are left as they are.
-                    AOCT.GetConnectionType(ref ConnectionType, ref device, ref portname);
+                    AOCT.GetConnectionType(ref ConnectionType, ref Destination, ref portname);
 
                     if (ConnectionType == ValvoVan.CONNECTION_TYPE.RS232)
                     {

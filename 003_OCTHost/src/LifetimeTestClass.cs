@@ -1214,8 +1214,8 @@ namespace OCTHost
                 WriteToTextBox("Configurations   " + NumAvailableConfigurations + Environment.NewLine);
             }
             ValvoVan.CONNECTION_TYPE type = new ValvoVan.CONNECTION_TYPE();
-            uint port = 0;
-            ParentControl.AOCT.GetConnectionType(ref type, ref port, ref temp);
+            uint Destination = 0;
+            ParentControl.AOCT.GetConnectionType(ref type, ref Destination, ref temp);
             WriteToTextBox("Connection Type  " + type.ToString() + Environment.NewLine);
             if (type == ValvoVan.CONNECTION_TYPE.NETWORK)
                 WriteToTextBox("Port            " + temp + Environment.NewLine);
