@@ -323,9 +323,9 @@ namespace OCTHost
         /// </summary>
         private void buttonConnectToEngineDevice_Click(System.Object sender, System.EventArgs e)
         {
-            UInt32 ret = 0;
-            string serial = "";
-            String portname = "";
+            UInt32 SystemType = 0;
+            string SystemTypeString = "";
+            String BoardVersionString = "";
 
             if (listViewEngineDevices.SelectedItems.Count != 0)
             {
@@ -335,14 +335,13 @@ namespace OCTHost
                     {
                         EngineDeviceNum = Convert.ToInt32(Item.Text);
                         AOCT.ConnectToOCTDevice(EngineDeviceNum);
-                        // ret is used to receive the system type here, not an error code.
-                        AOCT.GetSystemTypeAndBoardVersion(ref ret, ref UIData.OCTEngineBoardType, ref serial, ref portname);
-                        if (ret == 40)
+                        AOCT.GetSystemTypeAndBoardVersion(ref SystemType, ref UIData.OCTEngineBoardType, ref SystemTypeString, ref BoardVersionString);
+                        if (SystemType == 40)
                             OCTEngineConnected = true;
-                        if (ret == 43)
+                        if (SystemType == 43)
                             OCTGen2Connected = true;
                         // the engine list holds engines only: ShowOCTConnectStatus shows the chosen one
-                        UIData.ConnectedDevice = ret == 43 ? OCT_DEVICE_TYPES.OCT_ENGINE_GEN_2 : OCT_DEVICE_TYPES.OCT_ENGINE;
+                        UIData.ConnectedDevice = SystemType == 43 ? OCT_DEVICE_TYPES.OCT_ENGINE_GEN_2 : OCT_DEVICE_TYPES.OCT_ENGINE;
                         UIData.ConnectedDeviceIndex = EngineDeviceNum;
                         EnableControls();
                         ShowOCTConnectStatus();

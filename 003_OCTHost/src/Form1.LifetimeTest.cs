@@ -242,17 +242,17 @@ namespace OCTHost
         #region buttonResetNVRAM_Click
         private void buttonResetNVRAM_Click(object sender, System.EventArgs e)
         {
-            uint BoardVersion = 0;
+            uint BoardType = 0;
             string TheSystemName = "";
-            string TheSystemNameAndHardwareVersion = "";
-            uint LockedAtFactory = 0;
+            string BoardVersionString = "";
+            uint SystemType = 0;
             uint AOCTstatus = 0;
             //remember the device index...ConnectToSystemSettingsSystem might switch device (example UHR ENGINE/DAQ)
             int DeviceIndex = AOCT.GetLastConnectedDeviceIndex();
             //NOTE..this erases the NVRAM in the engine
             if (ConnectToSystemSettingsSystem() != OCT_DEVICE_TYPES.NO_DEVICE_CONNECTED)
             {
-                AOCTstatus = AOCT.GetSystemTypeAndBoardVersion(ref LockedAtFactory, ref BoardVersion, ref TheSystemName, ref TheSystemNameAndHardwareVersion);
+                AOCTstatus = AOCT.GetSystemTypeAndBoardVersion(ref SystemType, ref BoardType, ref TheSystemName, ref BoardVersionString);
                 if (AOCTstatus != 0)
                 {
                     DebugLog.WriteToDebugLog(" A " + AOCTstatus.ToString());

@@ -932,9 +932,9 @@ namespace OCTHost
         {
             string ErrString = "";
             UInt32 errorcode;
-            UInt32 hwversion = 0;
-            string platform = "";
-            string serialnum = "";
+            UInt32 SystemType = 0;
+            string SystemTypeString = "";
+            string BoardVersionString = "";
             int Devnum = 0;
 
             // SelectedItem is dereferenced directly, so a port must be selected in the combo box
@@ -946,9 +946,9 @@ namespace OCTHost
 
             }
             // update engine board type in case newly connected
-            errorcode = AOCT.GetSystemTypeAndBoardVersion(ref hwversion, ref this.UIData.OCTEngineBoardType, ref platform, ref serialnum);
+            errorcode = AOCT.GetSystemTypeAndBoardVersion(ref SystemType, ref this.UIData.OCTEngineBoardType, ref SystemTypeString, ref BoardVersionString);
             // Now Update the board
-            if (hwversion == 40)
+            if (SystemType == 40)
             {
                 EngineDeviceNum = Devnum;
                 this.OCTEngineConnected = true;
