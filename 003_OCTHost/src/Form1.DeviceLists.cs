@@ -200,19 +200,19 @@ namespace OCTHost
         /// </summary>
         internal bool DrawOnlyDeviceLists()
         {
-            String temp = "";
-            string temp2;
-            String version = "";
-            String gramsversion = "";
+            String SerialNum = "";
+            string DeviceName;
+            String FirmwareVersion = "";
+            String SystemTypeString = "";
             String BoardString = "";
-            CONNECTION_TYPE cT = 0;
+            CONNECTION_TYPE ConnectionType = 0;
             Int32 DevicesFound = 0;
             Int32 x = 0;
             UInt32 Destination = 0;
             string UptimeString = "";
             UInt32 DeviceType;
             UInt32 BoardType;
-            string TempCTString;
+            string ConnectionTypeString;
             string portname;
 
             Utilities.RunFunctionFromGUIThread(comboBoxConsoleDevice, new Action(ClearComboBoxAndListViews));
@@ -220,78 +220,78 @@ namespace OCTHost
             DeviceTreeViewData.devices = 0;
             for (x = 0; x < DevicesFound; x++)
             {
-                temp = AOCT.ConnectedDevices[x].DeviceSerialNum;
+                SerialNum = AOCT.ConnectedDevices[x].DeviceSerialNum;
                 DeviceType = AOCT.ConnectedDevices[x].DeviceType;
                 BoardType = AOCT.ConnectedDevices[x].BoardType;
-                gramsversion = AOCT.GetSystemTypeString(DeviceType);
+                SystemTypeString = AOCT.GetSystemTypeString(DeviceType);
                 BoardString = AOCT.GetBoardVersionString(BoardType);
-                version = AOCT.ConnectedDevices[x].DeviceFirmwareVersion;
-                cT = AOCT.ConnectedDevices[x].ConnectionType;
+                FirmwareVersion = AOCT.ConnectedDevices[x].DeviceFirmwareVersion;
+                ConnectionType = AOCT.ConnectedDevices[x].ConnectionType;
                 UptimeString = "";
                 // Collapses runs of whitespace in the firmware string, so "1.2   \r\n b" becomes
                 // "1.2 b" on one list row.
-                version = Regex.Replace(version, @"\s+", " ");
+                FirmwareVersion = Regex.Replace(FirmwareVersion, @"\s+", " ");
                 // SP is null for devices that are not on a serial port, so the port name falls
                 // back to an empty string.
                 if (AOCT.ConnectedDevices[x].SP != null)
                     portname = AOCT.ConnectedDevices[x].SP.PortName;
                 else
                     portname = "";
-                if (cT == CONNECTION_TYPE.CAMERALINK_USB) TempCTString = cT.ToString()+" (" + portname + ")";
-                else TempCTString = cT.ToString();
-                AddDeviceToTreeView(gramsversion, version, temp, cT, UptimeString, Destination, BoardString);
-                AddLineToListView(listViewBoardConfigDevices, gramsversion, version, temp);
+                if (ConnectionType == CONNECTION_TYPE.CAMERALINK_USB) ConnectionTypeString = ConnectionType.ToString()+" (" + portname + ")";
+                else ConnectionTypeString = ConnectionType.ToString();
+                AddDeviceToTreeView(SystemTypeString, FirmwareVersion, SerialNum, ConnectionType, UptimeString, Destination, BoardString);
+                AddLineToListView(listViewBoardConfigDevices, SystemTypeString, FirmwareVersion, SerialNum);
                 DrawDeviceTree();
                 switch (DeviceType)
                 {
                     case 40:
-                        AddLineToListView(listViewEngineDevices, (x).ToString(), gramsversion, temp, UptimeString, version, TempCTString);
-                        temp2 = "Light Source";
-                        if (!IsItemInComboBox(comboBoxConsoleDevice, temp2))
+                        AddLineToListView(listViewEngineDevices, (x).ToString(), SystemTypeString, SerialNum, UptimeString, FirmwareVersion, ConnectionTypeString);
+                        DeviceName = "Light Source";
+                        if (!IsItemInComboBox(comboBoxConsoleDevice, DeviceName))
                         {
-                            Utilities.AddComboBoxItemFromGUIThread(comboBoxConsoleDevice, temp2);
-                            Utilities.AddComboBoxItemFromGUIThread(comboBoxErrorDevice, temp2);
-                            Utilities.AddComboBoxItemFromGUIThread(comboBoxFirmwareDownloadSystemSelect, temp2);
-                            Utilities.AddComboBoxItemFromGUIThread(comboBoxSystemSettingsSystemSelect, temp2);
-                            Utilities.AddComboBoxItemFromGUIThread(comboBoxNamedDataSystemSelect, temp2);
+                            Utilities.AddComboBoxItemFromGUIThread(comboBoxConsoleDevice, DeviceName);
+                            Utilities.AddComboBoxItemFromGUIThread(comboBoxErrorDevice, DeviceName);
+                            Utilities.AddComboBoxItemFromGUIThread(comboBoxFirmwareDownloadSystemSelect, DeviceName);
+                            Utilities.AddComboBoxItemFromGUIThread(comboBoxSystemSettingsSystemSelect, DeviceName);
+                            Utilities.AddComboBoxItemFromGUIThread(comboBoxNamedDataSystemSelect, DeviceName);
                         }
                         break;
                     case 43:
-                        AddLineToListView(listViewEngineDevices, (x).ToString(), gramsversion, temp, UptimeString, version, TempCTString);
-                        temp2 = "Engine Gen 2";
-                        if (!IsItemInComboBox(comboBoxConsoleDevice, temp2))
+                        AddLineToListView(listViewEngineDevices, (x).ToString(), SystemTypeString, SerialNum, UptimeString, FirmwareVersion, ConnectionTypeString);
+                        DeviceName = "Engine Gen 2";
+                        if (!IsItemInComboBox(comboBoxConsoleDevice, DeviceName))
                         {
-                            Utilities.AddComboBoxItemFromGUIThread(comboBoxConsoleDevice, temp2);
-                            Utilities.AddComboBoxItemFromGUIThread(comboBoxErrorDevice, temp2);
-                            Utilities.AddComboBoxItemFromGUIThread(comboBoxFirmwareDownloadSystemSelect, temp2);
-                            Utilities.AddComboBoxItemFromGUIThread(comboBoxSystemSettingsSystemSelect, temp2);
-                            Utilities.AddComboBoxItemFromGUIThread(comboBoxNamedDataSystemSelect, temp2);
-                            Utilities.AddComboBoxItemFromGUIThread(comboBoxFPGARegistersSystemSelect, temp2);
+                            Utilities.AddComboBoxItemFromGUIThread(comboBoxConsoleDevice, DeviceName);
+                            Utilities.AddComboBoxItemFromGUIThread(comboBoxErrorDevice, DeviceName);
+                            Utilities.AddComboBoxItemFromGUIThread(comboBoxFirmwareDownloadSystemSelect, DeviceName);
+                            Utilities.AddComboBoxItemFromGUIThread(comboBoxSystemSettingsSystemSelect, DeviceName);
+                            Utilities.AddComboBoxItemFromGUIThread(comboBoxNamedDataSystemSelect, DeviceName);
+                            Utilities.AddComboBoxItemFromGUIThread(comboBoxFPGARegistersSystemSelect, DeviceName);
                         }
                         break;
                     case 41:
-                        AddLineToListView(listViewCameralinkDevices, (x).ToString(), gramsversion, temp, UptimeString, version);
-                        temp2 = "Cameralink ADC";
-                        if (!IsItemInComboBox(comboBoxConsoleDevice, temp2))
+                        AddLineToListView(listViewCameralinkDevices, (x).ToString(), SystemTypeString, SerialNum, UptimeString, FirmwareVersion);
+                        DeviceName = "Cameralink ADC";
+                        if (!IsItemInComboBox(comboBoxConsoleDevice, DeviceName))
                         {
-                            Utilities.AddComboBoxItemFromGUIThread(comboBoxConsoleDevice, temp2);
-                            Utilities.AddComboBoxItemFromGUIThread(comboBoxErrorDevice, temp2);
+                            Utilities.AddComboBoxItemFromGUIThread(comboBoxConsoleDevice, DeviceName);
+                            Utilities.AddComboBoxItemFromGUIThread(comboBoxErrorDevice, DeviceName);
                             Utilities.AddComboBoxItemFromGUIThread(comboBoxFirmwareDownloadSystemSelect, "Cameralink ADC Firmware");
                             Utilities.AddComboBoxItemFromGUIThread(comboBoxFirmwareDownloadSystemSelect, "Cameralink FPGA");
-                            Utilities.AddComboBoxItemFromGUIThread(comboBoxSystemSettingsSystemSelect, temp2);
+                            Utilities.AddComboBoxItemFromGUIThread(comboBoxSystemSettingsSystemSelect, DeviceName);
                         }
                         break;
                     case 42:
-                        temp2 = "DAQ";
-                        if (!IsItemInComboBox(comboBoxConsoleDevice, temp2))
+                        DeviceName = "DAQ";
+                        if (!IsItemInComboBox(comboBoxConsoleDevice, DeviceName))
                         {
-                            Utilities.AddComboBoxItemFromGUIThread(comboBoxConsoleDevice, temp2);
-                            Utilities.AddComboBoxItemFromGUIThread(comboBoxErrorDevice, temp2);
+                            Utilities.AddComboBoxItemFromGUIThread(comboBoxConsoleDevice, DeviceName);
+                            Utilities.AddComboBoxItemFromGUIThread(comboBoxErrorDevice, DeviceName);
                             Utilities.AddComboBoxItemFromGUIThread(comboBoxFirmwareDownloadSystemSelect, "DAQ");
                             Utilities.AddComboBoxItemFromGUIThread(comboBoxFirmwareDownloadSystemSelect, "DAQ FPGA");
-                            Utilities.AddComboBoxItemFromGUIThread(comboBoxSystemSettingsSystemSelect, temp2);
-                            Utilities.AddComboBoxItemFromGUIThread(comboBoxNamedDataSystemSelect, temp2);
-                            Utilities.AddComboBoxItemFromGUIThread(comboBoxFPGARegistersSystemSelect, temp2);
+                            Utilities.AddComboBoxItemFromGUIThread(comboBoxSystemSettingsSystemSelect, DeviceName);
+                            Utilities.AddComboBoxItemFromGUIThread(comboBoxNamedDataSystemSelect, DeviceName);
+                            Utilities.AddComboBoxItemFromGUIThread(comboBoxFPGARegistersSystemSelect, DeviceName);
                         }
                         break;
                 }
