@@ -742,17 +742,17 @@ namespace OCTHost
 			int Bytes;
 			int BytesTotal;
 
-			double BpS;
+			double PercentSent;
 
 			Bytes = e.BytesSent;
 			BytesTotal = e.BytesTotal;
 			Errors = e.Errors;
 			// Converts bytes sent to a percentage and caps it at 100 so the progress bar value
 			// stays in range. For example, 5000 of 20000 bytes gives 25.
-			BpS = ((double)Bytes) / ((double)BytesTotal) * 100.0;
+			PercentSent = ((double)Bytes) / ((double)BytesTotal) * 100.0;
 
-			if (BpS > 100.0)
-				BpS = 100.0;
+			if (PercentSent > 100.0)
+				PercentSent = 100.0;
 
 			if (e.Done)
 			{
@@ -772,7 +772,7 @@ namespace OCTHost
 				try
 				{
 					toolStripProgressBar1.Visible = true;
-					toolStripProgressBar1.Value = (int)(BpS);
+					toolStripProgressBar1.Value = (int)(PercentSent);
 				}
 				catch
 				{
@@ -788,16 +788,16 @@ namespace OCTHost
             int Section;
             int SectionTotal;
             
-            double BpS;
+            double PercentSent;
 
             Section = e.FPGASectionsSent;
             SectionTotal = e.FPGASectionsTotal;
             // Reports progress by section rather than by byte. For example, 3 of 12 sections gives
             // 25 percent.
-            BpS = ((double)Section) / ((double)SectionTotal) * 100.0;
+            PercentSent = ((double)Section) / ((double)SectionTotal) * 100.0;
 
-            if (BpS > 100.0)
-                BpS = 100.0;
+            if (PercentSent > 100.0)
+                PercentSent = 100.0;
 
             if (e.Done)
             {
@@ -816,7 +816,7 @@ namespace OCTHost
                 {
                     Utilities.SetControlTextFromGUIThread(labelFirmwareDownload3, "Writing section " + Section + " out of " + SectionTotal + "...");
                     toolStripProgressBar1.Visible = true;
-                    toolStripProgressBar1.Value = (int)(BpS);
+                    toolStripProgressBar1.Value = (int)(PercentSent);
                 }
                 catch
                 {

@@ -993,7 +993,7 @@ namespace OCTHost
 
         public System.Windows.Forms.DialogResult GetUserInput(string DialogTitle, string DialogText, string Description, string StartingValue, ref string ReturnedString, int x, int y, bool TwoLine)
         {
-            string OK = string.Empty;
+            string EnteredText = string.Empty;
             InputBox lBox = new InputBox();
 
             // A coordinate of 0 means "use the default", which is 200 pixels in from the form's
@@ -1002,13 +1002,13 @@ namespace OCTHost
 
             if (y == 0) y = this.Top + 200;
 
-            DialogResult rtn = lBox.Show(DialogText, DialogTitle, StartingValue, Description, x, y, ref OK, TwoLine);
+            DialogResult rtn = lBox.Show(DialogText, DialogTitle, StartingValue, Description, x, y, ref EnteredText, TwoLine);
             // Any result other than OK, Cancel included, returns an empty string. Callers must
             // check the DialogResult to tell an empty entry from a cancel.
             switch (rtn)
             {
                 case DialogResult.OK:
-                    ReturnedString = OK;
+                    ReturnedString = EnteredText;
                     break;
                 case DialogResult.Cancel:
                     ReturnedString = "";

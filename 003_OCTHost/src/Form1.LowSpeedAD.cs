@@ -79,12 +79,12 @@ namespace OCTHost
         private void UserSaveDAC()
         {
 
-            SaveFileDialog openFileDialog1 = new SaveFileDialog();
+            SaveFileDialog saveFileDialog1 = new SaveFileDialog();
 
-            openFileDialog1.Filter = "DAC files (*.csv)|*.csv|Text files (*.txt)|*.txt|All files (*.*)|*.*";
-            openFileDialog1.FilterIndex = 1;
+            saveFileDialog1.Filter = "DAC files (*.csv)|*.csv|Text files (*.txt)|*.txt|All files (*.*)|*.*";
+            saveFileDialog1.FilterIndex = 1;
 
-            if (openFileDialog1.ShowDialog() == DialogResult.OK)
+            if (saveFileDialog1.ShowDialog() == DialogResult.OK)
             {
                 
                 // The file format follows the last table read from the unit, not the device
@@ -93,12 +93,12 @@ namespace OCTHost
 
                 {
                     
-                    AOCT.SaveGen2DACFile(openFileDialog1.FileName, UIData.UnitDAC.Gen2DAC);
+                    AOCT.SaveGen2DACFile(saveFileDialog1.FileName, UIData.UnitDAC.Gen2DAC);
                     
                 }
                 else
                 {
-                    AOCT.SaveDACFile(openFileDialog1.FileName, UIData.UnitDAC.Gen1DAC);
+                    AOCT.SaveDACFile(saveFileDialog1.FileName, UIData.UnitDAC.Gen1DAC);
                 }
             }
         }
@@ -215,14 +215,14 @@ namespace OCTHost
         private void UserSaveFPGAConfig()
         {
 
-            SaveFileDialog openFileDialog1 = new SaveFileDialog();
+            SaveFileDialog saveFileDialog1 = new SaveFileDialog();
 
-            openFileDialog1.Filter = "FPGA Config files (*.csv)|*.csv|Text files (*.txt)|*.txt|All files (*.*)|*.*";
-            openFileDialog1.FilterIndex = 1;
+            saveFileDialog1.Filter = "FPGA Config files (*.csv)|*.csv|Text files (*.txt)|*.txt|All files (*.*)|*.*";
+            saveFileDialog1.FilterIndex = 1;
 
-            if (openFileDialog1.ShowDialog() == DialogResult.OK)
+            if (saveFileDialog1.ShowDialog() == DialogResult.OK)
             {
-                AOCT.SaveFPGAConfigFile(openFileDialog1.FileName, UIData.UnitFPGAConfig);
+                AOCT.SaveFPGAConfigFile(saveFileDialog1.FileName, UIData.UnitFPGAConfig);
             }
         }
         //
@@ -341,15 +341,15 @@ namespace OCTHost
         private void UserSaveG2DACConfig()
         {
            
-            SaveFileDialog openFileDialog1 = new SaveFileDialog();
+            SaveFileDialog saveFileDialog1 = new SaveFileDialog();
 
-            openFileDialog1.Filter = "FPGA Config files (*.csv)|*.csv|Text files (*.txt)|*.txt|All files (*.*)|*.*";
-            openFileDialog1.FilterIndex = 1;
+            saveFileDialog1.Filter = "FPGA Config files (*.csv)|*.csv|Text files (*.txt)|*.txt|All files (*.*)|*.*";
+            saveFileDialog1.FilterIndex = 1;
 
-            if (openFileDialog1.ShowDialog() == DialogResult.OK)
+            if (saveFileDialog1.ShowDialog() == DialogResult.OK)
             {
                 
-                AOCT.SaveFPGAConfigFile(openFileDialog1.FileName, UIData.UnitFPGAConfig);
+                AOCT.SaveFPGAConfigFile(saveFileDialog1.FileName, UIData.UnitFPGAConfig);
             }
         }
         //

@@ -91,13 +91,13 @@ namespace OCTHost
         private void buttonResetSystemOnTimer_Click(object sender, EventArgs e)
 		{
             UInt32                  status;
-            bool                    status2 = false;
+            bool                    Connected = false;
 
             if ((OCTEngineConnected) || (OCTGen2Connected))
             {
-                if (OCTEngineConnected) status2 = ConnectToDeviceType(OCT_DEVICE_TYPES.OCT_ENGINE);
-                if (OCTGen2Connected)   status2 = ConnectToDeviceType(OCT_DEVICE_TYPES.OCT_ENGINE_GEN_2);
-                if (status2)
+                if (OCTEngineConnected) Connected = ConnectToDeviceType(OCT_DEVICE_TYPES.OCT_ENGINE);
+                if (OCTGen2Connected)   Connected = ConnectToDeviceType(OCT_DEVICE_TYPES.OCT_ENGINE_GEN_2);
+                if (Connected)
                 {
                     // use SYSTEM SETTINGS tab connection system, not active connection
                     status = AOCT.ResetSystemOnTime();
@@ -128,7 +128,7 @@ namespace OCTHost
 		{
             // SYSTEM SETTINGS... not connected OCT... use SYSTEM SETTINGS connection
             UInt32 status;
-            bool status2 = false;
+            bool Connected = false;
             UInt32 newValue = 0; 
 
             if (Utilities.IsInteger(textBoxSystemOnTime.Text))
@@ -141,9 +141,9 @@ namespace OCTHost
                 {
                     // Same connection order as the reset handler: when both engines are flagged,
                     // Gen 2 wins.
-                    if (OCTEngineConnected) status2 = ConnectToDeviceType(OCT_DEVICE_TYPES.OCT_ENGINE);
-                    if (OCTGen2Connected)   status2 = ConnectToDeviceType(OCT_DEVICE_TYPES.OCT_ENGINE_GEN_2);
-                    if (status2)
+                    if (OCTEngineConnected) Connected = ConnectToDeviceType(OCT_DEVICE_TYPES.OCT_ENGINE);
+                    if (OCTGen2Connected)   Connected = ConnectToDeviceType(OCT_DEVICE_TYPES.OCT_ENGINE_GEN_2);
+                    if (Connected)
                     {
                         status = AOCT.SetSystemOnTime(newValue);
                         if (status != 0)

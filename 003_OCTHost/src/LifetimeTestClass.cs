@@ -776,7 +776,7 @@ namespace OCTHost
             int DeviceNum = 0;
             // Milliseconds of Thread.Sleep between steps and between cycles.
             int delay = 2;
-            int SystemErrorCount = 0;
+            int TestsSinceLastLine = 0;
             var rnd = new Random();
             var rnd1 = new Random();
             // Idles in 2 ms steps while no test runs, and returns only once Closing is set.
@@ -1137,10 +1137,10 @@ namespace OCTHost
                     {
                         // In random mode a line is committed after every seventh test, because the
                         // counter runs 0 through 6 before passing 5.
-                        if (SystemErrorCount++ > 5)
+                        if (TestsSinceLastLine++ > 5)
                         {
                             WriteNewLineToTextBox();
-                            SystemErrorCount = 0;
+                            TestsSinceLastLine = 0;
                         }
                     }
                     else
