@@ -779,7 +779,7 @@ namespace OCTHost
 
                 // A non-zero code is logged here and also passed to ShowOCTError. The elapsed time
                 // is shown either way, even after a failure.
-                if (err != (UInt32)0)
+                if (err != 0)
                     DebugLog.WriteToDebugLog(err.ToString());
                 this.Cursor = Cursors.Default;
                 ShowOCTError(err);
@@ -804,7 +804,7 @@ namespace OCTHost
                 this.Cursor = Cursors.Default;
                 //Restart GetData thread
                 AOCT.SetAsOnlyOneInstanceRunning(false);
-                if (err != (UInt32)0)
+                if (err != 0)
                     DebugLog.WriteToDebugLog(err.ToString());
                 ShowOCTError(err);
 
@@ -836,9 +836,9 @@ namespace OCTHost
                     //user wants to open file containing Gen2DAC data
                     err1 = AOCT.ReadGen2DACFile(OFD1.FileName, ref UIData.FileDAC.Gen2DAC);
                     
-                    if (err1 != (UInt32)0)
+                    if (err1 != 0)
                         DebugLog.WriteToDebugLog(err1.ToString());
-                    if (err1 != (UInt32)0)
+                    if (err1 != 0)
                     {
                         MessageBox.Show("Error opening " + OFD1.FileName + Environment.NewLine +
                             "File may be open in another program", Application.ProductName);
@@ -864,9 +864,9 @@ namespace OCTHost
                     
                     err1 = AOCT.ReadDACFile(OFD1.FileName, ref UIData.FileDAC.Gen1DAC);
 
-                    if (err1 != (UInt32)0)
+                    if (err1 != 0)
                         DebugLog.WriteToDebugLog(err1.ToString());
-                    if (err1 != (UInt32)0)
+                    if (err1 != 0)
                     {
                         MessageBox.Show("Error opening " + OFD1.FileName + Environment.NewLine +
                             "File may be open in another program", Application.ProductName);

@@ -207,8 +207,8 @@ namespace OCTHost
             // Splits the 16-bit value into two bytes. For example, "1A3F" gives 0x3F for the lower
             // register and 0x1A for the upper one. Anything above bit 15 is dropped, so "12345"
             // writes 0x45 and 0x23 and loses the leading 1.
-            DACLower = (uint)(DACValue & 0xFF);
-            DACUpper = (uint)((DACValue >> 8) & 0xFF); 
+            DACLower = DACValue & 0xFF;
+            DACUpper = (DACValue >> 8) & 0xFF; 
             
 
             // The lower byte goes to register 0x14 before the upper byte goes to 0x15. Registers

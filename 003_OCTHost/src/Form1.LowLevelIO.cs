@@ -389,7 +389,7 @@ namespace OCTHost
         /// </summary>
         private void ButtonSetRawIO_Click(object sender, EventArgs e)
         {
-            SendDiagnosticDecorHex(14, (string)textIOPortVal.Text, OCT_DEVICE_TYPES.OCT_ENGINE);
+            SendDiagnosticDecorHex(14, textIOPortVal.Text, OCT_DEVICE_TYPES.OCT_ENGINE);
             UserButtonGetRawIO();
         }
 

@@ -776,12 +776,12 @@ namespace OCTHost
             {
                 if ((WhichDAC == 0) || (WhichDAC == 2))
                 {
-                    CallStatus = AOCT.WriteEngineDACRegister(Register, Value, (uint)0);
+                    CallStatus = AOCT.WriteEngineDACRegister(Register, Value, 0);
                     if (CallStatus != 0) { DebugLog.WriteToDebugLog("UserSetFPGARegister " + CallStatus.ToString()); }
                 }
                 if ((WhichDAC == 1) || (WhichDAC == 2))
                 {
-                    CallStatus = AOCT.WriteEngineDACRegister(Register, Value, (uint)1);
+                    CallStatus = AOCT.WriteEngineDACRegister(Register, Value, 1);
                     if (CallStatus != 0) { DebugLog.WriteToDebugLog("UserSetFPGARegister " + CallStatus.ToString()); }
                 }
                 ShowOCTError(CallStatus);

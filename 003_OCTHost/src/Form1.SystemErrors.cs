@@ -271,7 +271,7 @@ namespace OCTHost
         public void UserSetSerialNum(String SerialNumber)
         {
             this.Cursor = Cursors.WaitCursor;
-            UInt32 ReturnVal = AOCT.SetSerialNum((String)(SerialNumber));
+            UInt32 ReturnVal = AOCT.SetSerialNum(SerialNumber);
             if (ReturnVal != 0) { DebugLog.WriteToDebugLog(ReturnVal.ToString()); }
             this.Cursor = Cursors.Default;
             ShowOCTError(ReturnVal);
@@ -501,31 +501,31 @@ namespace OCTHost
                 case "Light Source":
                     {
                         if (!ConnectToDeviceType(OCT_DEVICE_TYPES.OCT_ENGINE))
-                            return (UInt32)0;
+                            return 0;
                         break;
                     }
                 case "Engine Gen 2":
                     {
                         if (!ConnectToDeviceType(OCT_DEVICE_TYPES.OCT_ENGINE_GEN_2))
-                            return (UInt32)0;
+                            return 0;
                         break;
                     }
                 case "Cameralink ADC":
                     {
                         if (!ConnectToDeviceType(OCT_DEVICE_TYPES.OCT_ADC))
-                            return (UInt32)0; 
+                            return 0; 
                         break;
                     }
                 case "DAQ":
                     {
                         if (!ConnectToDeviceType(OCT_DEVICE_TYPES.OCT_DAQ))
-                            return (UInt32)0;
+                            return 0;
                         break;
                     }
                 case "DAQ Handpiece":
                     {
                         if (!ConnectToDeviceType(OCT_DEVICE_TYPES.OCT_HANDPIECE))
-                            return (UInt32)0;
+                            return 0;
                         break;
                     }
             }

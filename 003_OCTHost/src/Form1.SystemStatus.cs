@@ -26,7 +26,7 @@ namespace OCTHost
             else
             { 
                 groupBoxSystemErrors.Visible = true;
-                if(CommandResult == (uint)AOCT.NO_ERROR)
+                if(CommandResult == AOCT.NO_ERROR)
                 {
                     DrawOneSystemErrorState(SystemErrorStates.SystemIsInError, panelSystemErrorStatus, labelSystemErrorStatus, "System is in Error");
                     DrawOneSystemErrorState(SystemErrorStates.B12VInError, panel12VError, labelP12V, "12V is in Error");
@@ -410,7 +410,7 @@ namespace OCTHost
                     case OCT_DEVICE_TYPES.OCT_ENGINE_GEN_2:
                         System.Utilities.SetControlTextFromGUIThread(labelUptime, GetTimeStringFromMS(StatusArray[(int)OCT_DEVICE_STATUS.SYSTEM_ON_TIME]));
                         System.Utilities.SetControlTextFromGUIThread(labelUptimeTest1, GetTimeStringFromMS(StatusArray[(int)OCT_DEVICE_STATUS.SYSTEM_ON_TIME]));
-                        if (StatusArray[(int)OCT_DEVICE_STATUS.SYSTEM_SWEEPING] == (uint)AOCT.SWEEP_OFF)
+                        if (StatusArray[(int)OCT_DEVICE_STATUS.SYSTEM_SWEEPING] == AOCT.SWEEP_OFF)
                         {
                             panelSweeping.BackColor = System.Drawing.Color.Transparent;
                             System.Utilities.SetControlTextFromGUIThread(labelSweeping, "Stopped");

@@ -50,10 +50,10 @@ public partial class Form1 : System.Windows.Forms.Form
 
                         // The same failure test appears twice; logging and the early return are
                         // separate steps. A failed read leaves every label unchanged.
-                        if (MotorRet != (uint)AOCT.RET_CODES.RET_OK)
+                        if (MotorRet != AOCT.RET_CODES.RET_OK)
                             DebugLog.WriteToDebugLog(MotorRet.ToString());
 
-                        if (MotorRet != (uint)AOCT.RET_CODES.RET_OK)
+                        if (MotorRet != AOCT.RET_CODES.RET_OK)
                         {
                             // With ShowError false the failure is only logged, so a polling caller
                             // gets no dialog each tick.
@@ -98,7 +98,7 @@ public partial class Form1 : System.Windows.Forms.Form
                 }
             }
 
-            return (uint)AOCT.RET_CODES.RET_OK;
+            return AOCT.RET_CODES.RET_OK;
         }
 
         //sets the motor panel and adds the String name to the specified Label
@@ -781,10 +781,10 @@ public partial class Form1 : System.Windows.Forms.Form
                     // by ref, so the library can replace the array.
                     UInt32 rc = AOCT.GetFPGAImage(Length, Start, ref FPGAImageArray);
 
-                    if (rc != (uint)AOCT.RET_CODES.RET_OK)
+                    if (rc != AOCT.RET_CODES.RET_OK)
                         DebugLog.WriteToDebugLog(rc.ToString());
 
-                    if (rc != (uint)AOCT.RET_CODES.RET_OK)
+                    if (rc != AOCT.RET_CODES.RET_OK)
                     {
                         ShowOCTError(rc);
                         return;
@@ -850,10 +850,10 @@ public partial class Form1 : System.Windows.Forms.Form
                 // succeeds. A failed read returns before the table is redrawn.
                 UInt32 rc = AOCT.ReadFPGADataFile(openFileDialog1.FileName, ref FPGADataFile, ref FPGADataFileLength);
 
-                if (rc != (uint)AOCT.RET_CODES.RET_OK)
+                if (rc != AOCT.RET_CODES.RET_OK)
                     DebugLog.WriteToDebugLog(rc.ToString());
 
-                if (rc != (uint)AOCT.RET_CODES.RET_OK)
+                if (rc != AOCT.RET_CODES.RET_OK)
                 {
                     ShowOCTError(rc);
                     return;
@@ -953,7 +953,7 @@ public partial class Form1 : System.Windows.Forms.Form
                     // whichever ran most recently.
                     rc = AOCT.SendFPGAData(FPGADataFile, FPGADataFileLength, UploadTo, StartAddress);
 
-                    if (rc != (uint)AOCT.RET_CODES.RET_OK)
+                    if (rc != AOCT.RET_CODES.RET_OK)
                         DebugLog.WriteToDebugLog(rc.ToString());
 
                     // This is called on every completed send, including RET_OK, so the user always

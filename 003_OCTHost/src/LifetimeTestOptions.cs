@@ -47,7 +47,7 @@ namespace OCTHost
         /// </summary>
         public LifetimeTestOptions GetCopy()
         {
-            return (LifetimeTestOptions)Utilities.DeepClone(this);
+            return Utilities.DeepClone(this);
 
         }
     }
