@@ -987,8 +987,6 @@ namespace OCTHost
                 
                 InitFormDataAfterWindowCreation = false;
 
-                InitFormDataAfterWindowCreation = false;
-
                 if (ConnectEventDuringStartup)
                 {
                     ConnectEventDuringStartup = false;

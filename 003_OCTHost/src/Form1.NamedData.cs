@@ -187,7 +187,7 @@ namespace OCTHost
 		private void RefreshSettings()
 		{
             // Saved first, because the ConnectToSystemSettingsSystem call below changes the active
-            // connection and line 199 restores it.
+            // connection and the ConnectToOCTDevice call at the end restores it.
             int oldDeviceIndex = AOCT.GetLastConnectedDeviceIndex(); //start with latest
             OCT_DEVICE_TYPES ConnectedTo = ConnectToSystemSettingsSystem();
             switch (ConnectedTo)
@@ -732,7 +732,7 @@ namespace OCTHost
             {
                 NamedDataDisplayList.Clear();  //used for storing the DataGridView information
 
-                for (int ctr = 0; ctr < (int)AllNamedData.Count; ctr++)
+                for (int ctr = 0; ctr < AllNamedData.Count; ctr++)
                 {
                     OneNamedDataDisplayClass NDD = new OneNamedDataDisplayClass();
                     NDD.index = ctr;

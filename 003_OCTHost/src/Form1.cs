@@ -25,9 +25,9 @@ namespace OCTHost
         public const int FILTER_DAC = 51;
 
         /// <summary>
-        /// Starts at zero, so the first incoming message has nothing earlier to compare against.
+        /// How many low-speed A/D channels the last read returned.
         /// </summary>
-        uint ChannelsReturned = 0;  /// previous incoming message counter 
+        uint ChannelsReturned = 0;
 
         /// <summary>
         /// Starts at zero and is kept apart from the other counters, so low-speed A/D redraws are
