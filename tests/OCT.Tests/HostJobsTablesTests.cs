@@ -11,7 +11,8 @@ using AOCTClass = ValvoVan.ValvoVan;
 namespace OCT.Tests
 {
     /// <summary>
-    /// Jobs of the host's table and settings tabs (jobs.md 13-17, 32, 36, 40) in engineering mode:
+    /// Jobs of the host's table and settings tabs (DAC tables and their flags, scan, Gen 2 module
+    /// and DAQ settings, the DAQ FPGA configuration table, DAC registers) in engineering mode:
     /// the board is chosen as a user does, on the System Settings tab; files go through the
     /// host's file dialogs; what the board then holds is read through a library of its own
     /// (device 0 engine, 2 DAQ, 3 engine Gen 2).
@@ -121,7 +122,7 @@ namespace OCT.Tests
             "Timer 2 Time,7", "Timer 2 Duration,8", "Filter,Source", "100,1", "200,2", "65535,3" };
 
         [Fact]
-        public void Job13_Gen1DACTableFromAFileGoesToTheEngine()
+        public void Gen1DACTableFromAFileGoesToTheEngine()
         {
             Choose("Light Source");
             ClickWithFile("ButtonLoadDAC", Write("gen1.csv", Gen1File));
@@ -136,7 +137,7 @@ namespace OCT.Tests
         }
 
         [Fact]
-        public void Job14_Gen1DACTableFromTheEngineIsShownSavedAndCompared()
+        public void Gen1DACTableFromTheEngineIsShownSavedAndCompared()
         {
             var Table = new AOCTClass.DACTableClass { Points = 2, Speed = 4, Timer1Time = 1, Timer1Duration = 2, Timer2Time = 3, Timer2Duration = 4,
                 FilterDAC = new ushort[] { 10, 20 }, LaserDAC = new ushort[] { 30, 40 } };
@@ -175,7 +176,7 @@ namespace OCT.Tests
         }
 
         [Fact]
-        public void Job15_SaveToFlashAndHighVoltageFlagsReachTheEngines()
+        public void SaveToFlashAndHighVoltageFlagsReachTheEngines()
         {
             Func<AOCTClass, bool> SaveFlag = A => { bool Save = true; Assert.Equal(0u, A.GetSaveDACTableToFlash(ref Save)); return Save; };
             Func<AOCTClass, bool> HVFlag = A => { bool On = false; Assert.Equal(0u, A.GetHighVoltageOnDuringDACDownload(ref On)); return On; };
@@ -196,7 +197,7 @@ namespace OCT.Tests
         }
 
         [Fact]
-        public void Job16_ScanSettingsAreLoadedEditedSentRequestedAndSaved()
+        public void ScanSettingsAreLoadedEditedSentRequestedAndSaved()
         {
             var AOCT = new AOCTClass();
             string Loaded = Path.Combine(Dir, "scan.oss"), Saved = Path.Combine(Dir, "saved.oss");
@@ -222,7 +223,7 @@ namespace OCT.Tests
         }
 
         [Fact]
-        public void Job17_Gen2ModuleSettingsAreLoadedEditedSentRequestedAndSaved()
+        public void Gen2ModuleSettingsAreLoadedEditedSentRequestedAndSaved()
         {
             var AOCT = new AOCTClass();
             string Loaded = Path.Combine(Dir, "module.ms"), Saved = Path.Combine(Dir, "saved.ms");
@@ -245,7 +246,7 @@ namespace OCT.Tests
         }
 
         [Fact]
-        public void Job32_DAQSettingsAreLoadedEditedSentRequestedAndSaved()
+        public void DAQSettingsAreLoadedEditedSentRequestedAndSaved()
         {
             var AOCT = new AOCTClass();
             string Loaded = Path.Combine(Dir, "daq.ofs"), Saved = Path.Combine(Dir, "saved.ofs");
@@ -268,7 +269,7 @@ namespace OCT.Tests
         }
 
         [Fact]
-        public void Job36_DAQFPGAConfigTableIsLoadedSentRequestedAndSaved()
+        public void DAQFPGAConfigTableIsLoadedSentRequestedAndSaved()
         {
             Choose("DAQ");
             ClickWithFile("buttonLoadFPGAConfigFromFile", Write("config.csv", "1,0x10", "2,300"));
@@ -288,7 +289,7 @@ namespace OCT.Tests
         }
 
         [Fact]
-        public void Job40_Gen2DACChipRegistersAreSetBitwiseAndRead()
+        public void Gen2DACChipRegistersAreSetBitwiseAndRead()
         {
             Choose("Engine Gen 2");
             Type("textBoxGen2DACRegisterNumber", "5");
@@ -311,7 +312,7 @@ namespace OCT.Tests
         }
 
         [Fact]
-        public void Job40_DACRegisterSetupTableIsLoadedSentReadSavedAndErased()
+        public void DACRegisterSetupTableIsLoadedSentReadSavedAndErased()
         {
             Choose("Engine Gen 2");
             ClickWithFile("buttonOCTGen2LoadDACRegisterFile", Write("setup.csv", "Which DAC,Register,Value", "0,4,0x80", "1,26,0x31"));
