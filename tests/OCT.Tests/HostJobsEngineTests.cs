@@ -10,7 +10,7 @@ using static OCT.Tests.BoardStandIn;
 namespace OCT.Tests
 {
     /// <summary>
-    /// Jobs 1-12 of the host (devices, engine control, status, Cameralink, About box), run on one
+    /// Jobs of the host's devices, engine control, status, Cameralink and About box, run on one
     /// host through Form1's controls. Each test leaves the host on the first network engine
     /// (SN40-1000), in user mode, with the boards as it found them.
     /// </summary>

@@ -12,8 +12,8 @@ using AOCTClass = ValvoVan.ValvoVan;
 namespace OCT.Tests
 {
     /// <summary>
-    /// Host jobs 28-31, 33, 34 and 37 (firmware, Gen 2 FPGA slots, Cameralink and DAQ FPGA
-    /// registers, settings and data, lifetime test, manufacturing check) from the host's start on
+    /// Host jobs of firmware, Gen 2 FPGA slots, Cameralink and DAQ FPGA registers, settings and
+    /// data, the lifetime test and the manufacturing check, from the host's start on
     /// the stand-in's boards: 0 engine, 1 Cameralink ADC, 2 DAQ, 3 engine Gen 2.
     /// </summary>
     [Collection("Boards")]
