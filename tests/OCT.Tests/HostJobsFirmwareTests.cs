@@ -20,7 +20,7 @@ namespace OCT.Tests
     public class HostJobsFirmwareTests : IClassFixture<EngineeringHost>, IDisposable
     {
         readonly HostFixture Host;
-        readonly string Dir = Path.Combine(Path.GetTempPath(), "oct-j4-" + Guid.NewGuid().ToString("N"));
+        readonly string Dir = Path.Combine(Path.GetTempPath(), "oct-firmware-" + Guid.NewGuid().ToString("N"));
 
         public HostJobsFirmwareTests(EngineeringHost Fixture)
         {

@@ -88,7 +88,7 @@ namespace OCT.Tests
         protected const int Engine = 0, DAQ = 2, Gen2 = 3;
         protected readonly HostFixture Host;
         protected readonly ValvoVan.ValvoVan Boards;
-        protected readonly string Folder = Path.Combine(Path.GetTempPath(), "oct-jobs-" + Guid.NewGuid().ToString("N"));
+        protected readonly string Folder = Path.Combine(Path.GetTempPath(), "oct-settings-" + Guid.NewGuid().ToString("N"));
 
         protected HostJobs(EngineeringHost Fixture)
         {
