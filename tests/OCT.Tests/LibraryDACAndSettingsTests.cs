@@ -12,7 +12,7 @@ namespace OCT.Tests
     /// (device 0 engine, 1 Cameralink ADC, 2 DAQ, 3 engine Gen 2).
     /// </summary>
     [Collection("Boards")]
-    public class LibraryPart2aTests
+    public class LibraryDACAndSettingsTests
     {
         static AOCTClass.DACTableClass Gen1Table()
         {

@@ -11,13 +11,13 @@ namespace OCT.Tests
     // The library as the host calls it, against the board stand-in: devices 0..3 are the network
     // boards 40, 41, 42, 43 of the tests' App.config.
     [Collection("Boards")]
-    public class LibraryPart1Tests : IDisposable
+    public class LibraryDeviceControlTests : IDisposable
     {
         const int Engine = 0, DAQ = 2, Gen2 = 3;
         readonly BoardStandIn Boards;
         readonly ValvoVan.ValvoVan AOCT = new ValvoVan.ValvoVan();
 
-        public LibraryPart1Tests(BoardStandIn Boards)
+        public LibraryDeviceControlTests(BoardStandIn Boards)
         {
             this.Boards = Boards;
         }

@@ -12,7 +12,7 @@ namespace OCT.Tests
     /// library, on the stand-in's boards: 0 engine, 1 Cameralink ADC, 2 DAQ, 3 engine Gen 2.
     /// </summary>
     [Collection("Boards")]
-    public class LibraryPart2bTests
+    public class LibraryFPGAAndFirmwareTests
     {
         static ValvoVan.ValvoVan Open(int Device)
         {
