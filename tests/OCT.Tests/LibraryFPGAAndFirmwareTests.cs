@@ -189,7 +189,7 @@ namespace OCT.Tests
             var Messages = new List<FirmwareDownloadMessageArgs>();
             AOCT.Gen2FPGADownloadMessageEvent += (s, e) => Messages.Add(e);
             byte[] Bits = Enumerable.Range(0, 80000).Select(i => (byte)(i % 7)).ToArray();
-            string FileName = Path.Combine(Path.GetTempPath(), "part2b-fpga.bit");
+            string FileName = Path.Combine(Path.GetTempPath(), "oct-gen2-fpga.bit");
             File.WriteAllBytes(FileName, Bits);
             var Disk = new OCTGen2FPGAImageClass();
             Assert.Equal(0u, AOCT.LoadGen2FPGAFromFile(FileName, ref Disk));
@@ -203,7 +203,7 @@ namespace OCT.Tests
             var TOC = new OCTGen2FPGATableOfContentsClass();
             Assert.Equal(0u, AOCT.ReadFPGATableOfContents(ref TOC));
             var Entry = TOC.TableOfContents[1];
-            Assert.Equal("part2b-fpga.bit", Entry.TableName.FileName);
+            Assert.Equal("oct-gen2-fpga.bit", Entry.TableName.FileName);
             Assert.Equal(File.GetLastWriteTime(FileName), Entry.TableName.FileDate);
             Assert.Equal(80000, Entry.Bytes);
             Assert.Equal(2, Entry.Sectors);
