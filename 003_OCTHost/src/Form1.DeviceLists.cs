@@ -71,7 +71,7 @@ namespace OCTHost
                     // the CameraLink list instead.
                     switch (UIData.SystemType)
                     {
-                        case 40:
+                        case OCT_SYSTEM_TYPES.SYSTEM_TYPE_OCT_SOURCE:
                             AddLineToListView(listViewEngineDevices, (x).ToString(), UIData.SystemTypeString, UIData.SerialNumber, UIData.UptimeString, UIData.Firmware, UIData.ConnectionTypeString);
                             temp = "Light Source";
                             if (!IsItemInComboBox(comboBoxConsoleDevice, temp))
@@ -84,7 +84,7 @@ namespace OCTHost
                             }
                             break;
 
-                        case 43:
+                        case OCT_SYSTEM_TYPES.SYSTEM_TYPE_OCT_ENGINE_GEN_2:
                             AddLineToListView(listViewEngineDevices, (x).ToString(), UIData.SystemTypeString, UIData.SerialNumber, UIData.UptimeString, UIData.Firmware, UIData.ConnectionTypeString);
                             temp = "Engine Gen 2";
                             if (!IsItemInComboBox(comboBoxConsoleDevice, temp))
@@ -98,7 +98,7 @@ namespace OCTHost
                             }
                             break;
 
-                        case 41:
+                        case OCT_SYSTEM_TYPES.SYSTEM_TYPE_OCT_CAMERALINK:
                             AddLineToListView(listViewCameralinkDevices, (x).ToString(), UIData.SystemTypeString, UIData.SerialNumber, UIData.UptimeString, UIData.Firmware);
                             temp = "Cameralink ADC";
                             if (!IsItemInComboBox(comboBoxConsoleDevice, temp))
@@ -114,7 +114,7 @@ namespace OCTHost
                             }
                             break;
 
-                        case 42:
+                        case OCT_SYSTEM_TYPES.SYSTEM_TYPE_OCT_DAQ:
                             temp = "DAQ";
                             if (!IsItemInComboBox(comboBoxConsoleDevice, temp))
                             {
@@ -244,7 +244,7 @@ namespace OCTHost
                 DrawDeviceTree();
                 switch (DeviceType)
                 {
-                    case 40:
+                    case OCT_SYSTEM_TYPES.SYSTEM_TYPE_OCT_SOURCE:
                         AddLineToListView(listViewEngineDevices, (x).ToString(), gramsversion, temp, UptimeString, version, TempCTString);
                         temp2 = "Light Source";
                         if (!IsItemInComboBox(comboBoxConsoleDevice, temp2))
@@ -256,7 +256,7 @@ namespace OCTHost
                             Utilities.AddComboBoxItemFromGUIThread(comboBoxNamedDataSystemSelect, temp2);
                         }
                         break;
-                    case 43:
+                    case OCT_SYSTEM_TYPES.SYSTEM_TYPE_OCT_ENGINE_GEN_2:
                         AddLineToListView(listViewEngineDevices, (x).ToString(), gramsversion, temp, UptimeString, version, TempCTString);
                         temp2 = "Engine Gen 2";
                         if (!IsItemInComboBox(comboBoxConsoleDevice, temp2))
@@ -269,7 +269,7 @@ namespace OCTHost
                             Utilities.AddComboBoxItemFromGUIThread(comboBoxFPGARegistersSystemSelect, temp2);
                         }
                         break;
-                    case 41:
+                    case OCT_SYSTEM_TYPES.SYSTEM_TYPE_OCT_CAMERALINK:
                         AddLineToListView(listViewCameralinkDevices, (x).ToString(), gramsversion, temp, UptimeString, version);
                         temp2 = "Cameralink ADC";
                         if (!IsItemInComboBox(comboBoxConsoleDevice, temp2))
@@ -281,7 +281,7 @@ namespace OCTHost
                             Utilities.AddComboBoxItemFromGUIThread(comboBoxSystemSettingsSystemSelect, temp2);
                         }
                         break;
-                    case 42:
+                    case OCT_SYSTEM_TYPES.SYSTEM_TYPE_OCT_DAQ:
                         temp2 = "DAQ";
                         if (!IsItemInComboBox(comboBoxConsoleDevice, temp2))
                         {
@@ -337,12 +337,12 @@ namespace OCTHost
                         AOCT.ConnectToOCTDevice(EngineDeviceNum);
                         // ret is used to receive the system type here, not an error code.
                         AOCT.GetSystemTypeAndBoardVersion(ref ret, ref UIData.OCTEngineBoardType, ref serial, ref portname);
-                        if (ret == 40)
+                        if (ret == OCT_SYSTEM_TYPES.SYSTEM_TYPE_OCT_SOURCE)
                             OCTEngineConnected = true;
-                        if (ret == 43)
+                        if (ret == OCT_SYSTEM_TYPES.SYSTEM_TYPE_OCT_ENGINE_GEN_2)
                             OCTGen2Connected = true;
                         // the engine list holds engines only: ShowOCTConnectStatus shows the chosen one
-                        UIData.ConnectedDevice = ret == 43 ? OCT_DEVICE_TYPES.OCT_ENGINE_GEN_2 : OCT_DEVICE_TYPES.OCT_ENGINE;
+                        UIData.ConnectedDevice = ret == OCT_SYSTEM_TYPES.SYSTEM_TYPE_OCT_ENGINE_GEN_2 ? OCT_DEVICE_TYPES.OCT_ENGINE_GEN_2 : OCT_DEVICE_TYPES.OCT_ENGINE;
                         UIData.ConnectedDeviceIndex = EngineDeviceNum;
                         EnableControls();
                         ShowOCTConnectStatus();

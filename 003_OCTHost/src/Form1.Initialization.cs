@@ -489,7 +489,7 @@ namespace OCTHost
 
 					switch (UIData.SystemType)
 					{
-						case 40:		// engine
+						case OCT_SYSTEM_TYPES.SYSTEM_TYPE_OCT_SOURCE:		// engine
 							// Only the first device of each type sets the stored device number and
 							// the connected flag. ConnectToDeviceType still runs for every later
 							// duplicate of that type.
@@ -501,7 +501,7 @@ namespace OCTHost
 
 							ConnectToDeviceType(OCT_DEVICE_TYPES.OCT_ENGINE);
 							break;
-						case 41:		// "camera link image acquisition"
+						case OCT_SYSTEM_TYPES.SYSTEM_TYPE_OCT_CAMERALINK:		// "camera link image acquisition"
 							if (CameralinkDeviceNum == DEVICE_NUM_NOT_CONNECTED)
 							{
 								CameralinkDeviceNum = DeviceNumber;
@@ -510,7 +510,7 @@ namespace OCTHost
 
 							ConnectToDeviceType(OCT_DEVICE_TYPES.OCT_ADC);
 							break;
-                        case 42:		// "daq"
+                        case OCT_SYSTEM_TYPES.SYSTEM_TYPE_OCT_DAQ:		// "daq"
                             if (DAQDeviceNum == DEVICE_NUM_NOT_CONNECTED)
                             {
                                 DAQDeviceNum = DeviceNumber;
@@ -519,7 +519,7 @@ namespace OCTHost
 
                             ConnectToDeviceType(OCT_DEVICE_TYPES.OCT_DAQ);
                             break;
-						case 43:	// "engine gen 2"
+						case OCT_SYSTEM_TYPES.SYSTEM_TYPE_OCT_ENGINE_GEN_2:	// "engine gen 2"
 							if (EngineGen2DeviceNum == DEVICE_NUM_NOT_CONNECTED)
 							{
 								EngineGen2DeviceNum = DeviceNumber;

@@ -556,19 +556,19 @@ namespace OCTHost
                
             switch (UIData.SystemType)
             {
-                case 0:  //UNDEFINED_DEVICE
+                case OCT_SYSTEM_TYPES.SYSTEM_TYPE_NOT_CONNECTED:  //UNDEFINED_DEVICE
                     UIData.ConnectedDevice = OCT_DEVICE_TYPES.NO_DEVICE_CONNECTED;
                     break;
-                case 40:
+                case OCT_SYSTEM_TYPES.SYSTEM_TYPE_OCT_SOURCE:
                     UIData.ConnectedDevice = OCT_DEVICE_TYPES.OCT_ENGINE;
                     break;
-                case 41:
+                case OCT_SYSTEM_TYPES.SYSTEM_TYPE_OCT_CAMERALINK:
                     UIData.ConnectedDevice = OCT_DEVICE_TYPES.OCT_ADC;
                     break;
-                case 42:
+                case OCT_SYSTEM_TYPES.SYSTEM_TYPE_OCT_DAQ:
                     UIData.ConnectedDevice = OCT_DEVICE_TYPES.OCT_DAQ;  //DEVICE_OCT_DAQ
                     break;
-                case 43:
+                case OCT_SYSTEM_TYPES.SYSTEM_TYPE_OCT_ENGINE_GEN_2:
                     UIData.ConnectedDevice = OCT_DEVICE_TYPES.OCT_ENGINE_GEN_2;
                     break;
                 // An unlisted system type leaves ConnectedDevice as it was, so the previous device

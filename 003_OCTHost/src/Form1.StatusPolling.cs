@@ -948,7 +948,7 @@ namespace OCTHost
             // update engine board type in case newly connected
             errorcode = AOCT.GetSystemTypeAndBoardVersion(ref hwversion, ref this.UIData.OCTEngineBoardType, ref platform, ref serialnum);
             // Now Update the board
-            if (hwversion == 40)
+            if (hwversion == OCT_SYSTEM_TYPES.SYSTEM_TYPE_OCT_SOURCE)
             {
                 EngineDeviceNum = Devnum;
                 this.OCTEngineConnected = true;
