@@ -136,7 +136,7 @@ namespace OCTHost
 			
 			// A 50 ms timer interval drives the UI polling. The connect event resets it to the
 			// same value.
-			timer1.Interval = 50;
+			timer1.Interval = TIMER_1_INTERVAL;
 			timer1.Enabled = true;
 			
 			labelltError1.Text = "";
@@ -721,7 +721,7 @@ namespace OCTHost
 
 			Utilities.SetToolStripProgressBarFromGUIThread(statusStrip1, toolStripProgressBar1, 20);
 
-			timer1.Interval = 50;
+			timer1.Interval = TIMER_1_INTERVAL;
 
 			// RunWorkerAsync throws if the worker is already running. A burst of connect and
 			// disconnect events therefore starts only one rescan, and later events just refresh

@@ -122,11 +122,11 @@ namespace OCTHost
         DeviceTreeViewDataClass DeviceTreeViewData = new DeviceTreeViewDataClass();
         internal int CheckStatusOnPowerupDelay = 4;
         string ContinuousSaveLowSpeedADFileName = "";
-        private int TabMode = 30;
-        int EngineDeviceNum = 999;
-        int CameralinkDeviceNum = 999;
-        int DAQDeviceNum = 999;
-        int EngineGen2DeviceNum = 999;
+        private int TabMode = TAB_MODE_USER;
+        int EngineDeviceNum = DEVICE_NUM_NOT_CONNECTED;
+        int CameralinkDeviceNum = DEVICE_NUM_NOT_CONNECTED;
+        int DAQDeviceNum = DEVICE_NUM_NOT_CONNECTED;
+        int EngineGen2DeviceNum = DEVICE_NUM_NOT_CONNECTED;
         public UInt16[] FPGADataFile = new UInt16[20000];
         TabPage[] Tabs = new TabPage[30];
         StatusMonitorClass StatusMonitor = new StatusMonitorClass();
@@ -663,7 +663,7 @@ namespace OCTHost
                     TabFound = true;
                     // Tag 14 is the lifetime testing page. Focus is moved to panelFocus1 when it
                     // is selected.
-                    if (TabTag == 14)
+                    if (TabTag == (int)TAB_PAGES.LIFETIME_TESTING)
                     {
                         panelFocus1.Focus();
                     }
