@@ -114,7 +114,7 @@ namespace OCTHost
 
 			EraseAllFirmwareFields();
 			
-			labelPark5.Text = "1 or 2 Channels are selected" + "\n" + "based on scan settings";
+			labelPark5.Text = GlobalDefines.PARK_FILTER_EXPLANATION;
 
 			label55.Text = "This will erase all settings in NVRAM." + "\r\n" + "(Scan Settings, Serial Number, Part Number, Laser and System On Timers)";
 			label71.Text = "This will erase all settings in flash memory (DAC tables)";

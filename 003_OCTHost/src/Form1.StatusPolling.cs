@@ -74,7 +74,7 @@ namespace OCTHost
             Offset = textClockDelay.PointToScreen(Point.Empty);
             // The dialog is placed 150 px left and 50 px below the text box's screen position.
             if (GetUserInput("Clock Delay", "Enter ClockDelay",
- "Clock Delay is set with 6 IO bits.\nEach IO bit has a different delay amount as shown below:\n\nIO Bit    Delay Amount\n----------------------------------------\n0             0.575nS\n1             1.15nS\n2             2.3nS\n3             4.61nS\n4             9.22nS\n5           18.44nS\n\nMinimum delay with I/O5:I/O0 = 000000 is 28.285nS\nMaximum delay with I/O5:I/O0 = 111111 is 64.58nS\n",
+ GlobalDefines.CLOCK_DELAY_EXPLANATION,
                 textClockDelay.Text, ref TextResult, Offset.X - 150, Offset.Y + 50, false) == DialogResult.OK)
             {
                 UserSetClockDelay(TextResult);
