@@ -446,22 +446,22 @@ namespace OCTHost
                 // Event type 10 carries connect and disconnect codes: 20 marks the DAQ connected
                 // and schedules an info refresh, and 21 marks it disconnected. Event type 13
                 // carries a console message. All other types are ignored.
-                case 10:
+                case DAQ_EVENT_TYPES.CONNECT_DISCONNECT:
                     switch ((uint)e.EventCode)
                     {
-                        case 20:
+                        case DAQ_CONNECT_CODES.DAQ_CONNECTED:
                             UpdateDebugText("DAQ Connected\n");
                             // The DAQ info is not read inside the event handler. The flag defers
                             // the refresh to code that checks NeedToUpdateDAQInfo.
                             NeedToUpdateDAQInfo = true;
                             break;
-                        case 21:
+                        case DAQ_CONNECT_CODES.DAQ_DISCONNECTED:
                             UpdateDebugText("DAQ Disconnected\n");
                             ClearDAQInfo();
                             break;
                     }
                     break;
-                case 13:
+                case DAQ_EVENT_TYPES.DEBUG_STRING:
                     UpdateDebugText(e.MessageString);
                     break;
                 default:

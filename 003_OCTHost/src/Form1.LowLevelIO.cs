@@ -792,7 +792,7 @@ namespace OCTHost
                 }
                 else
                 {
-                    if (UIData.TECStatus[1].LaserTECState != 5)
+                    if (UIData.TECStatus[1].LaserTECState != TEC_STATUS_CODES.TEC_NOT_INSTALLED)
                     {
                         SetTEC2Visible(true);
                     }

@@ -36,12 +36,12 @@ namespace OCTHost
         {
             switch (Status)
             {
-                case 0: { return "Unitialized"; }
-                case 3: { return "Ok"; }                
-                case 1:  { return "Warming Up"; }
-                case 2:  { return "Waiting for Ready"; }                
-                case 4: { return "Error"; }
-                case 5: { return "Not Installed"; }
+                case TEC_STATUS_CODES.TEC_UNINT: { return "Unitialized"; }
+                case TEC_STATUS_CODES.TEC_READY: { return "Ok"; }                
+                case TEC_STATUS_CODES.TEC_WARMING_UP:  { return "Warming Up"; }
+                case TEC_STATUS_CODES.TEC_WAITING_IN_RANGE:  { return "Waiting for Ready"; }                
+                case TEC_STATUS_CODES.TEC_OFF_ERROR: { return "Error"; }
+                case TEC_STATUS_CODES.TEC_NOT_INSTALLED: { return "Not Installed"; }
                 default: { return "unknown"; }
             }
         }

@@ -110,27 +110,27 @@ public partial class Form1 : System.Windows.Forms.Form
                     MotorPanel.BackColor = Color.Transparent;
                     Utilities.SetControlTextFromGUIThread(MotorLabel, "No State");
                     break;
-                case 3:
+                case ValvoVan.OCT_STEPPER_MOTOR_STATES.STEPPER_MOTOR_STATE_HOMING_1:
                     MotorPanel.BackColor = Color.Orange;
                     Utilities.SetControlTextFromGUIThread(MotorLabel, "Seeking home");
                     break;
-                case 4:
+                case ValvoVan.OCT_STEPPER_MOTOR_STATES.STEPPER_MOTOR_STATE_HOMING_2:
                     MotorPanel.BackColor = Color.Yellow;
                     Utilities.SetControlTextFromGUIThread(MotorLabel, "Backing off home");
                     break;
-                case 2:
+                case ValvoVan.OCT_STEPPER_MOTOR_STATES.STEPPER_MOTOR_STATE_MOVING:
                     MotorPanel.BackColor = Color.Blue;
                     Utilities.SetControlTextFromGUIThread(MotorLabel, "Moving");
                     break;
-                case 1:
+                case ValvoVan.OCT_STEPPER_MOTOR_STATES.STEPPER_MOTOR_STATE_IDLE:
                     MotorPanel.BackColor = Color.Green;
                     Utilities.SetControlTextFromGUIThread(MotorLabel, "Idle");
                     break;
-                case 5:
+                case ValvoVan.OCT_STEPPER_MOTOR_STATES.STEPPER_MOTOR_STATE_IS_HOME:
                     MotorPanel.BackColor = Color.Blue;
                     Utilities.SetControlTextFromGUIThread(MotorLabel, "At Home");
                     break;
-                case 10:
+                case ValvoVan.OCT_STEPPER_MOTOR_STATES.STEPPER_MOTOR_STATE_ERROR:
                     MotorPanel.BackColor = Color.Red;
                     Utilities.SetControlTextFromGUIThread(MotorLabel, "Error");
                     break;
