@@ -469,9 +469,8 @@ namespace OCTHost
                         {
                             // In the version 2 layout, the two TEC states are read from slots
                             // 11 and 12 of the status array.
-                            if (ShouldWeStopUpdatingPowerupStatus(NumToEnum<TECState>(StatusArray[
-                                11]),
-                                NumToEnum<TECState>(StatusArray[12])) == true)
+                            if (ShouldWeStopUpdatingPowerupStatus(NumToEnum<TECState>(StatusArray[STATUS_COMMAND_INDEXES.SOURCE_TEC_STATE_1]),
+                                NumToEnum<TECState>(StatusArray[STATUS_COMMAND_INDEXES.SOURCE_TEC_STATE_2])) == true)
                             {
                                 // Same countdown as version 1, but here both TECs gate it and no
                                 // IO status re-read follows.
@@ -481,7 +480,7 @@ namespace OCTHost
                                     CheckStatusOnPowerup = false;
                                 }
                             }
-                            UpdateTECStatusAndPanel(NumToEnum<TECState>(StatusArray[11]), ref panelTECStatus, ref labelTECStatus);
+                            UpdateTECStatusAndPanel(NumToEnum<TECState>(StatusArray[STATUS_COMMAND_INDEXES.SOURCE_TEC_STATE_1]), ref panelTECStatus, ref labelTECStatus);
                             // On these two board types the second TEC panel shows the interlock
                             // state instead of a TEC state.
                             switch (UIData.OCTEngineBoardType)
@@ -491,7 +490,7 @@ namespace OCTHost
                                     if (StatusArray[(int)GEN_2_STATUS.INTERLOCK_STATUS] == 1) { panelTECStatus2.BackColor = System.Drawing.Color.Red; System.Utilities.SetControlTextFromGUIThread(labelTECStatus2, "Interlock Active"); }
                                     else { panelTECStatus2.BackColor = System.Drawing.Color.Transparent; System.Utilities.SetControlTextFromGUIThread(labelTECStatus2, "Off"); }
                                     break;
-                                default: UpdateTECStatusAndPanel(NumToEnum<TECState>(StatusArray[12]), ref panelTECStatus2, ref labelTECStatus2);
+                                default: UpdateTECStatusAndPanel(NumToEnum<TECState>(StatusArray[STATUS_COMMAND_INDEXES.SOURCE_TEC_STATE_2]), ref panelTECStatus2, ref labelTECStatus2);
                                     break;
                             }
                             if (StatusArray[(int)GEN_2_STATUS.SYSTEM_ON_IMAGE_LASER] == 1)
@@ -520,7 +519,7 @@ namespace OCTHost
                         System.Utilities.SetControlTextFromGUIThread(labelADCUptime, GetTimeStringFromMS(StatusArray[(int)ADC_DEVICE_STATUS.SYSTEM_ON_TIME]));
                         if (HeatbeatVersion == HEARTBEAT_VERSION.AseUnKnown || HeatbeatVersion == HEARTBEAT_VERSION.VERSION_1)
                         {
-                            switch (StatusArray[11])
+                            switch (StatusArray[STATUS_COMMAND_INDEXES_V1.ADC_MODE])
                             {
                                 case ValvoVan.ValvoVan.ADC_STATUS_IS_AQUIRING:
                                     panelAquiring.BackColor = System.Drawing.Color.Green;
