@@ -56,7 +56,7 @@ namespace OCTHost
                 }
                 else
                 {
-                    MessageBox.Show("Clock Delay Must be between 0 and " + 255.ToString(), Application.ProductName);
+                    MessageBox.Show("Clock Delay Must be between 0 and 255", Application.ProductName);
                 }
             }
             else

@@ -270,7 +270,7 @@ namespace OCTHost
             {
                 // The version key is written before serialization is attempted, so it is present
                 // even if Serialize throws.
-                Utilities.WriteRegistryKeyInt("ControlDataVersion", 1);
+                Utilities.WriteRegistryKeyInt("ControlDataVersion", GlobalDefines.INTERNAL_GUI_CONTROL_DATA_VERSION_1);
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
                 try
                 {
@@ -286,7 +286,7 @@ namespace OCTHost
                 // If Serialize failed, the stream may be empty or hold a partial blob, and that is
                 // still written to the registry.
                 byte[] b = memoryStream.ToArray();
-                Utilities.WriteRegistryBinaryData("GUIControlDataV" + 1.ToString(), b);
+                Utilities.WriteRegistryBinaryData("GUIControlDataV1", b);
             }
         }
 
@@ -300,7 +300,7 @@ namespace OCTHost
             MemoryStream memoryStream = new MemoryStream();
             GUIControlDataClass Temp_ControlData = new GUIControlDataClass();
             ControlData = new GUIControlDataClass();
-            if (Utilities.ReadRegistryKeyInt("ControlDataVersion") == 1)
+            if (Utilities.ReadRegistryKeyInt("ControlDataVersion") == GlobalDefines.INTERNAL_GUI_CONTROL_DATA_VERSION_1)
             {
                 PackedData = Utilities.ReadRegistryBinaryData("GUIControlDataV1");
             }
