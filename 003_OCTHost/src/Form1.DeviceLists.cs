@@ -71,7 +71,7 @@ namespace OCTHost
                     // the CameraLink list instead.
                     switch (UIData.SystemType)
                     {
-                        case 40:
+                        case OCT_SYSTEM_TYPES.SYSTEM_TYPE_OCT_SOURCE:
                             AddLineToListView(listViewEngineDevices, (x).ToString(), UIData.SystemTypeString, UIData.SerialNumber, UIData.UptimeString, UIData.Firmware, UIData.ConnectionTypeString);
                             temp = "Light Source";
                             if (!IsItemInComboBox(comboBoxConsoleDevice, temp))
@@ -84,7 +84,7 @@ namespace OCTHost
                             }
                             break;
 
-                        case 43:
+                        case OCT_SYSTEM_TYPES.SYSTEM_TYPE_OCT_ENGINE_GEN_2:
                             AddLineToListView(listViewEngineDevices, (x).ToString(), UIData.SystemTypeString, UIData.SerialNumber, UIData.UptimeString, UIData.Firmware, UIData.ConnectionTypeString);
                             temp = "Engine Gen 2";
                             if (!IsItemInComboBox(comboBoxConsoleDevice, temp))
@@ -98,7 +98,7 @@ namespace OCTHost
                             }
                             break;
 
-                        case 41:
+                        case OCT_SYSTEM_TYPES.SYSTEM_TYPE_OCT_CAMERALINK:
                             AddLineToListView(listViewCameralinkDevices, (x).ToString(), UIData.SystemTypeString, UIData.SerialNumber, UIData.UptimeString, UIData.Firmware);
                             temp = "Cameralink ADC";
                             if (!IsItemInComboBox(comboBoxConsoleDevice, temp))
@@ -114,7 +114,7 @@ namespace OCTHost
                             }
                             break;
 
-                        case 42:
+                        case OCT_SYSTEM_TYPES.SYSTEM_TYPE_OCT_DAQ:
                             temp = "DAQ";
                             if (!IsItemInComboBox(comboBoxConsoleDevice, temp))
                             {
@@ -244,7 +244,7 @@ namespace OCTHost
                 DrawDeviceTree();
                 switch (DeviceType)
                 {
-                    case 40:
+                    case OCT_SYSTEM_TYPES.SYSTEM_TYPE_OCT_SOURCE:
                         AddLineToListView(listViewEngineDevices, (x).ToString(), SystemTypeString, SerialNum, UptimeString, FirmwareVersion, ConnectionTypeString);
                         DeviceName = "Light Source";
                         if (!IsItemInComboBox(comboBoxConsoleDevice, DeviceName))
@@ -256,7 +256,7 @@ namespace OCTHost
                             Utilities.AddComboBoxItemFromGUIThread(comboBoxNamedDataSystemSelect, DeviceName);
                         }
                         break;
-                    case 43:
+                    case OCT_SYSTEM_TYPES.SYSTEM_TYPE_OCT_ENGINE_GEN_2:
                         AddLineToListView(listViewEngineDevices, (x).ToString(), SystemTypeString, SerialNum, UptimeString, FirmwareVersion, ConnectionTypeString);
                         DeviceName = "Engine Gen 2";
                         if (!IsItemInComboBox(comboBoxConsoleDevice, DeviceName))
@@ -269,7 +269,7 @@ namespace OCTHost
                             Utilities.AddComboBoxItemFromGUIThread(comboBoxFPGARegistersSystemSelect, DeviceName);
                         }
                         break;
-                    case 41:
+                    case OCT_SYSTEM_TYPES.SYSTEM_TYPE_OCT_CAMERALINK:
                         AddLineToListView(listViewCameralinkDevices, (x).ToString(), SystemTypeString, SerialNum, UptimeString, FirmwareVersion);
                         DeviceName = "Cameralink ADC";
                         if (!IsItemInComboBox(comboBoxConsoleDevice, DeviceName))
@@ -281,7 +281,7 @@ namespace OCTHost
                             Utilities.AddComboBoxItemFromGUIThread(comboBoxSystemSettingsSystemSelect, DeviceName);
                         }
                         break;
-                    case 42:
+                    case OCT_SYSTEM_TYPES.SYSTEM_TYPE_OCT_DAQ:
                         DeviceName = "DAQ";
                         if (!IsItemInComboBox(comboBoxConsoleDevice, DeviceName))
                         {
@@ -336,12 +336,12 @@ namespace OCTHost
                         EngineDeviceNum = Convert.ToInt32(Item.Text);
                         AOCT.ConnectToOCTDevice(EngineDeviceNum);
                         AOCT.GetSystemTypeAndBoardVersion(ref SystemType, ref UIData.OCTEngineBoardType, ref SystemTypeString, ref BoardVersionString);
-                        if (SystemType == 40)
+                        if (SystemType == OCT_SYSTEM_TYPES.SYSTEM_TYPE_OCT_SOURCE)
                             OCTEngineConnected = true;
-                        if (SystemType == 43)
+                        if (SystemType == OCT_SYSTEM_TYPES.SYSTEM_TYPE_OCT_ENGINE_GEN_2)
                             OCTGen2Connected = true;
                         // the engine list holds engines only: ShowOCTConnectStatus shows the chosen one
-                        UIData.ConnectedDevice = SystemType == 43 ? OCT_DEVICE_TYPES.OCT_ENGINE_GEN_2 : OCT_DEVICE_TYPES.OCT_ENGINE;
+                        UIData.ConnectedDevice = SystemType == OCT_SYSTEM_TYPES.SYSTEM_TYPE_OCT_ENGINE_GEN_2 ? OCT_DEVICE_TYPES.OCT_ENGINE_GEN_2 : OCT_DEVICE_TYPES.OCT_ENGINE;
                         UIData.ConnectedDeviceIndex = EngineDeviceNum;
                         EnableControls();
                         ShowOCTConnectStatus();

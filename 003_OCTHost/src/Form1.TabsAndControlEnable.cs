@@ -122,11 +122,11 @@ namespace OCTHost
         DeviceTreeViewDataClass DeviceTreeViewData = new DeviceTreeViewDataClass();
         internal int CheckStatusOnPowerupDelay = 4;
         string ContinuousSaveLowSpeedADFileName = "";
-        private int TabMode = 30;
-        int EngineDeviceNum = 999;
-        int CameralinkDeviceNum = 999;
-        int DAQDeviceNum = 999;
-        int EngineGen2DeviceNum = 999;
+        private int TabMode = TAB_MODE_USER;
+        int EngineDeviceNum = DEVICE_NUM_NOT_CONNECTED;
+        int CameralinkDeviceNum = DEVICE_NUM_NOT_CONNECTED;
+        int DAQDeviceNum = DEVICE_NUM_NOT_CONNECTED;
+        int EngineGen2DeviceNum = DEVICE_NUM_NOT_CONNECTED;
         public UInt16[] FPGADataFile = new UInt16[20000];
         TabPage[] Tabs = new TabPage[30];
         StatusMonitorClass StatusMonitor = new StatusMonitorClass();
@@ -270,7 +270,7 @@ namespace OCTHost
             {
                 // The version key is written before serialization is attempted, so it is present
                 // even if Serialize throws.
-                Utilities.WriteRegistryKeyInt("ControlDataVersion", 1);
+                Utilities.WriteRegistryKeyInt("ControlDataVersion", GlobalDefines.INTERNAL_GUI_CONTROL_DATA_VERSION_1);
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
                 try
                 {
@@ -286,7 +286,7 @@ namespace OCTHost
                 // If Serialize failed, the stream may be empty or hold a partial blob, and that is
                 // still written to the registry.
                 byte[] b = memoryStream.ToArray();
-                Utilities.WriteRegistryBinaryData("GUIControlDataV" + 1.ToString(), b);
+                Utilities.WriteRegistryBinaryData("GUIControlDataV1", b);
             }
         }
 
@@ -300,7 +300,7 @@ namespace OCTHost
             MemoryStream memoryStream = new MemoryStream();
             GUIControlDataClass Temp_ControlData = new GUIControlDataClass();
             ControlData = new GUIControlDataClass();
-            if (Utilities.ReadRegistryKeyInt("ControlDataVersion") == 1)
+            if (Utilities.ReadRegistryKeyInt("ControlDataVersion") == GlobalDefines.INTERNAL_GUI_CONTROL_DATA_VERSION_1)
             {
                 PackedData = Utilities.ReadRegistryBinaryData("GUIControlDataV1");
             }
@@ -663,7 +663,7 @@ namespace OCTHost
                     TabFound = true;
                     // Tag 14 is the lifetime testing page. Focus is moved to panelFocus1 when it
                     // is selected.
-                    if (TabTag == 14)
+                    if (TabTag == (int)TAB_PAGES.LIFETIME_TESTING)
                     {
                         panelFocus1.Focus();
                     }
