@@ -186,12 +186,11 @@ namespace ValvoVan
         //==================================================================================================================
         public InstallerUtilities()
         {
-            DiFxLogCallbackFunction = Callback1;
+            DiFxLogCallbackFunction = DifxLogCallback;
             // The field keeps the delegate alive while DIFxAPI holds its pointer; each later call
             // repeats this registration before using DIFxAPI.
-            DIFLOGCALLBACK CloggerCallback = DiFxLogCallbackFunction;
             // Set static callback function
-            SetDifxLogCallback(CloggerCallback, IntPtr.Zero);
+            SetDifxLogCallback(DiFxLogCallbackFunction, IntPtr.Zero);
         }
         //==========================================================================================================
         public bool InstallNewDriver(string filename, string type,bool Is64Bit)
@@ -298,7 +297,7 @@ namespace ValvoVan
 
 
 
-        public void Callback1(DIFXAPI_LOG EventType, int ErrorCode, [MarshalAs(UnmanagedType.LPTStr)] string EventDescription, IntPtr CallbackContext)
+        public void DifxLogCallback(DIFXAPI_LOG EventType, int ErrorCode, [MarshalAs(UnmanagedType.LPTStr)] string EventDescription, IntPtr CallbackContext)
         {
             OnTextOutput((EventType).ToString()+"  "+ErrorCode.ToString()+"  "+EventDescription);
         }
@@ -448,10 +447,9 @@ namespace ValvoVan
 
             int Flags = DRIVER_PACKAGE_DELETE_FILES;
             bool RebootNeeded;
-            DiFxLogCallbackFunction = Callback1;
-            DIFLOGCALLBACK CloggerCallback = DiFxLogCallbackFunction;
+            DiFxLogCallbackFunction = DifxLogCallback;
             // Set static callback function
-            SetDifxLogCallback(CloggerCallback, IntPtr.Zero);
+            SetDifxLogCallback(DiFxLogCallbackFunction, IntPtr.Zero);
             OnTextOutput("Uninstalling: " + InfFileName);
             int Result = DriverPackageUninstall(InfFileName, Flags, IntPtr.Zero, out RebootNeeded);
             if (Result == 0)
@@ -475,10 +473,9 @@ namespace ValvoVan
             // CallINFDriverPackageUninstall.
             int Flags = 0;
             bool RebootNeeded = false;
-            DiFxLogCallbackFunction = Callback1;
-            DIFLOGCALLBACK CloggerCallback = DiFxLogCallbackFunction;
+            DiFxLogCallbackFunction = DifxLogCallback;
             // Set static callback function
-            SetDifxLogCallback(CloggerCallback, IntPtr.Zero);
+            SetDifxLogCallback(DiFxLogCallbackFunction, IntPtr.Zero);
             OnTextOutput("Uninstalling Previous Beldevio Driver:");
             OnTextOutput(InfFileName);
             int Result = DriverPackageUninstall(InfFileName, Flags, IntPtr.Zero, out RebootNeeded);
@@ -498,10 +495,9 @@ namespace ValvoVan
 
         public bool PreInstallINF(string INFPath)
         {
-            DiFxLogCallbackFunction = Callback1;
-            DIFLOGCALLBACK CloggerCallback = DiFxLogCallbackFunction;
+            DiFxLogCallbackFunction = DifxLogCallback;
             // Set static callback function
-            SetDifxLogCallback(CloggerCallback, IntPtr.Zero);
+            SetDifxLogCallback(DiFxLogCallbackFunction, IntPtr.Zero);
             // Doubled backslashes are collapsed, so paths built with escaped separators reach
             // DIFxAPI as single ones; the same is done in the other install calls.
             string InfFileName = INFPath.Replace(@"\\", @"\");
@@ -588,10 +584,9 @@ namespace ValvoVan
 
             string InfFileName;
 
-            DiFxLogCallbackFunction = Callback1;
-            DIFLOGCALLBACK CloggerCallback = DiFxLogCallbackFunction;
+            DiFxLogCallbackFunction = DifxLogCallback;
             // Set static callback function
-            SetDifxLogCallback(CloggerCallback, IntPtr.Zero);
+            SetDifxLogCallback(DiFxLogCallbackFunction, IntPtr.Zero);
 
             foreach (string s in InfList)
             {
@@ -619,10 +614,9 @@ namespace ValvoVan
 
             string InfFileName;
 
-            DiFxLogCallbackFunction = Callback1;
-            DIFLOGCALLBACK CloggerCallback = DiFxLogCallbackFunction;
+            DiFxLogCallbackFunction = DifxLogCallback;
             // Set static callback function
-            SetDifxLogCallback(CloggerCallback, IntPtr.Zero);
+            SetDifxLogCallback(DiFxLogCallbackFunction, IntPtr.Zero);
 
             foreach (string infFile in InfList)
             {
@@ -644,10 +638,9 @@ namespace ValvoVan
         {
             List<string> InfList = GetINFList(str1, str2);
 
-            DiFxLogCallbackFunction = Callback1;
-            DIFLOGCALLBACK CloggerCallback = DiFxLogCallbackFunction;
+            DiFxLogCallbackFunction = DifxLogCallback;
             // Set static callback function
-            SetDifxLogCallback(CloggerCallback, IntPtr.Zero);
+            SetDifxLogCallback(DiFxLogCallbackFunction, IntPtr.Zero);
 
             OnTextOutput("Uninstall DIF");
             string InfFileName;
@@ -753,10 +746,9 @@ namespace ValvoVan
             bool RebootNeeded = false;
             int Result = 0;
             OnTextOutput("Inffile: " + InfFileName);
-            DiFxLogCallbackFunction = Callback1;
-            DIFLOGCALLBACK CloggerCallback = DiFxLogCallbackFunction;
+            DiFxLogCallbackFunction = DifxLogCallback;
             // Set static callback function
-            SetDifxLogCallback(CloggerCallback, IntPtr.Zero);
+            SetDifxLogCallback(DiFxLogCallbackFunction, IntPtr.Zero);
 
             // A missing DIFxAPI.dll throws here; Result stays 0 from its initializer, so that path
             // reports success.
@@ -899,10 +891,9 @@ namespace ValvoVan
 
         public void GetPath(string PathIn)
         {
-            DiFxLogCallbackFunction = Callback1;
-            DIFLOGCALLBACK CloggerCallback = DiFxLogCallbackFunction;
+            DiFxLogCallbackFunction = DifxLogCallback;
             // Set static callback function
-            SetDifxLogCallback(CloggerCallback, IntPtr.Zero);
+            SetDifxLogCallback(DiFxLogCallbackFunction, IntPtr.Zero);
 
             int PathSize = 256;
             System.Text.StringBuilder destPath = new System.Text.StringBuilder(PathSize);
