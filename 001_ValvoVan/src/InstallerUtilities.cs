@@ -441,17 +441,15 @@ namespace ValvoVan
         }
         //=============================================================================================================
 
-        public bool CallINFDriverPackageUninstall(string str1)
+        public bool CallINFDriverPackageUninstall(string InfPath)
         {
-            string InfFileName = str1;
-
             int Flags = DRIVER_PACKAGE_DELETE_FILES;
             bool RebootNeeded;
             DiFxLogCallbackFunction = DifxLogCallback;
             // Set static callback function
             SetDifxLogCallback(DiFxLogCallbackFunction, IntPtr.Zero);
-            OnTextOutput("Uninstalling: " + InfFileName);
-            int Result = DriverPackageUninstall(InfFileName, Flags, IntPtr.Zero, out RebootNeeded);
+            OnTextOutput("Uninstalling: " + InfPath);
+            int Result = DriverPackageUninstall(InfPath, Flags, IntPtr.Zero, out RebootNeeded);
             if (Result == 0)
                 OnTextOutput("Uninstall Successful");
             else
@@ -465,10 +463,8 @@ namespace ValvoVan
         }
 
         //============================================================================================================
-        public bool CallBeldevioDriverPackageUninstall(string str1)
+        public bool CallBeldevioDriverPackageUninstall(string InfPath)
         {
-            string InfFileName = str1;
-
             // No flags, so files installed by the package are left on disk, unlike
             // CallINFDriverPackageUninstall.
             int Flags = 0;
@@ -477,8 +473,8 @@ namespace ValvoVan
             // Set static callback function
             SetDifxLogCallback(DiFxLogCallbackFunction, IntPtr.Zero);
             OnTextOutput("Uninstalling Previous Beldevio Driver:");
-            OnTextOutput(InfFileName);
-            int Result = DriverPackageUninstall(InfFileName, Flags, IntPtr.Zero, out RebootNeeded);
+            OnTextOutput(InfPath);
+            int Result = DriverPackageUninstall(InfPath, Flags, IntPtr.Zero, out RebootNeeded);
             if (Result == 0)
                 OnTextOutput("Uninstall Successful");
             else
@@ -532,7 +528,7 @@ namespace ValvoVan
         }
 
         //==============================================================================================================
-        public List<string> GetINFList(string str1,string str2)
+        public List<string> GetINFList(string IdText,string DriverName)
         {
             bool ret = true;
 
@@ -562,9 +558,9 @@ namespace ValvoVan
                 // search.
                 data = System.IO.File.ReadAllText(infFile);
 
-                if (data.Contains(str1))
+                if (data.Contains(IdText))
                 {
-                    if (data.Contains(str2))
+                    if (data.Contains(DriverName))
                     {
                         /* We just read in the contents of this INF file.  It
                          * contains both search strings, so keep it. */
@@ -573,14 +569,14 @@ namespace ValvoVan
                 }
             }
 
-            OnTextOutput("Found " + InfList.Count.ToString() + "  Instances of " + str1);
+            OnTextOutput("Found " + InfList.Count.ToString() + "  Instances of " + IdText);
             return InfList;
         }
 
         //=================================================================================================
-        public bool UninstallFilesOnly(string str1, string str2)
+        public bool UninstallFilesOnly(string IdText, string DriverName)
         {
-            List<string> InfList = GetINFList(str1, str2);
+            List<string> InfList = GetINFList(IdText, DriverName);
 
             string InfFileName;
 
@@ -606,11 +602,11 @@ namespace ValvoVan
 
 
         //-------------------------------------------------------------------------------------------------------
-        public bool UninstallOEM(string str1, string str2)
+        public bool UninstallOEM(string IdText, string DriverName)
         {
             bool ret = true;
 
-            List<string> InfList = GetINFList(str1, str2);
+            List<string> InfList = GetINFList(IdText, DriverName);
 
             string InfFileName;
 
@@ -634,9 +630,9 @@ namespace ValvoVan
         }
 
         //--------------------------------------------------------------------------------------
-        public bool UninstallDIF(string str1, string str2)
+        public bool UninstallDIF(string IdText, string DriverName)
         {
-            List<string> InfList = GetINFList(str1, str2);
+            List<string> InfList = GetINFList(IdText, DriverName);
 
             DiFxLogCallbackFunction = DifxLogCallback;
             // Set static callback function
@@ -682,7 +678,7 @@ namespace ValvoVan
 
 
         //-------------------------------------------------------------------------------------
-        public bool Uninstall2(string str1, string str2)
+        public bool Uninstall2(string IdText, string DriverName)
         {
             bool ret = true;
 
@@ -713,10 +709,10 @@ namespace ValvoVan
 
                 data = System.IO.File.ReadAllText(infFile);
 
-                if (data.Contains(str1))
+                if (data.Contains(IdText))
                 {
                     CallBeldevioDriverPackageUninstall(@"C:\Windows\inf\oem33.inf");
-                    if (data.Contains(str2))
+                    if (data.Contains(DriverName))
                     {
                         /* We just read in the contents of this INF file.  It
                          * contains both search strings. */
@@ -800,7 +796,7 @@ namespace ValvoVan
         }
         //==========================================================================================
 
-        private bool UninstallOEMINF(string str1, string str2)
+        private bool UninstallOEMINF(string IdText, string DriverName)
         {
             System.Text.StringBuilder windir = new System.Text.StringBuilder(256);
 
@@ -824,9 +820,9 @@ namespace ValvoVan
             {
                 data = System.IO.File.ReadAllText(infFile);
 
-                if (data.Contains(str1))
+                if (data.Contains(IdText))
                 {
-                    if (data.Contains(str2))
+                    if (data.Contains(DriverName))
                     {
                         /* We just read in the contents of this INF file.  It
                          * contains both search strings, so uninstall it. */
@@ -899,16 +895,15 @@ namespace ValvoVan
             System.Text.StringBuilder destPath = new System.Text.StringBuilder(PathSize);
           
             OnTextOutput("PathIn: " + PathIn);
-            string InfFileName = PathIn;
 
-            int result = DriverPackageGetPath(InfFileName, destPath, out PathSize);
+            int result = DriverPackageGetPath(PathIn, destPath, out PathSize);
             // 122 is ERROR_INSUFFICIENT_BUFFER; the retry passes a builder sized to the reported
             // length.
             if (result == 122)
             {
                 OnTextOutput("ERROR_INSUFFICIENT_BUFFER");
                 destPath = new System.Text.StringBuilder(PathSize);
-                result = DriverPackageGetPath(InfFileName, destPath, out PathSize);
+                result = DriverPackageGetPath(PathIn, destPath, out PathSize);
             }
 
             OnTextOutput("Result: " + result.ToString());
@@ -951,8 +946,8 @@ namespace ValvoVan
         /// <returns>Whether a matching device was found</returns>
         public bool IsUsbDeviceConnected()
         {
-            string s1 = @"10";
-            string s2 = "1363";
+            string ProductIdText = @"10";
+            string VendorIdText = "1363";
             using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("Select * From Win32_USBControllerDevice"))
             using (ManagementObjectCollection collection = searcher.Get())
             {
@@ -961,7 +956,7 @@ namespace ValvoVan
                     // Matches on the text form of the WMI association object, which names both the
                     // controller and the device.
                     string deviceS = Convert.ToString(device);
-                    if (deviceS.Contains(s1) && deviceS.Contains(s2)) return true;
+                    if (deviceS.Contains(ProductIdText) && deviceS.Contains(VendorIdText)) return true;
                 }
             }
 
