@@ -40,16 +40,16 @@ namespace ValvoVan
         /// <summary>
         /// Only a change in this value signals new errors. It is not a count to display.
         /// </summary>
-        public uint NumberOfErrorsPresent = (uint)0;	// an internal number used to flag when new errors have come in
+        public uint NumberOfErrorsPresent = 0;	// an internal number used to flag when new errors have come in
         /// <summary>
         /// Defaults to 1 rather than 0, so a fresh instance does not report the zero mode value.
         /// </summary>
-        public uint VDLMotorMode = (uint)1; // The current state of the optical delay line (holding, jogging to the min limit, etc).  See enum VDL_MODE.
-        public float VDLPosition = (float)(((float)0.0));		// the current delay setting of the optical delay line in millimeters
-        public uint NumHeartbeats = (uint)0;			// The number of seconds that have passed during this session
+        public uint VDLMotorMode = 1; // The current state of the optical delay line (holding, jogging to the min limit, etc).  See enum VDL_MODE.
+        public float VDLPosition = 0;		// the current delay setting of the optical delay line in millimeters
+        public uint NumHeartbeats = 0;			// The number of seconds that have passed during this session
         public bool EngineConnected = false;			// Is the engine connected?  If not, most things will be disabled/hidden on the display
         public bool CatheterConnected = false;		// Is the catheter connected?  Must be for imaging
-        public uint FrameCount = (uint)0;				// How many frames the system has taken during this session
+        public uint FrameCount = 0;				// How many frames the system has taken during this session
         /// <summary>
         /// Both coolers start as TEC_NOT_INSTALLED (1), not TEC_NO_COMM (0). Negative values are
         /// failure states, and values 3 to 5 are the TEC_LIGHT_ states.
@@ -59,8 +59,8 @@ namespace ValvoVan
         /// <summary>
         /// Units are tenths of a minute, so 600 means 60 minutes.
         /// </summary>
-        public uint EngineUptime = (uint)0;			// Approx. amount of time in 10ths of a minute in which an engine has been powered up to the light (running or not) for its entire life
-        public uint HandpieceUptime = (uint)0;		// Approx. amount of time in 10ths of a minute in which a catheter or catheter has been connected to the light for its entire life
+        public uint EngineUptime = 0;			// Approx. amount of time in 10ths of a minute in which an engine has been powered up to the light (running or not) for its entire life
+        public uint HandpieceUptime = 0;		// Approx. amount of time in 10ths of a minute in which a catheter or catheter has been connected to the light for its entire life
         public bool EngineIOUpdated = false;			// Indicates whether I/O array returned similar to user request IO.  This should only be true once after each request.
 
         /// <summary>
