@@ -603,7 +603,7 @@ namespace ValvoVan
         public const uint REBOOT_ALL = 373;
         public const uint STOP_VDL = 376;
 
-       ///DAC tables, DAC chip registers and module settings (library part 2a)
+       ///DAC tables, DAC chip registers and module settings
         public const uint LOAD_GEN2_DAC = 450;
         public const uint RETURN_GEN2_DAC = 451;
         public const uint SET_HV_ON_DURING_DAC_DOWNLOAD = 452;
