@@ -137,7 +137,7 @@ namespace System
                 // length must not exceed bytes.Length. Each byte is written in hex without leading
                 // zeros, so for example 0x0A appears as "a".
                 for (int i = 0; i < length; i++)
-                    buf.Append(((byte)(bytes[i])).ToString("x") + " ");
+                    buf.Append(bytes[i].ToString("x") + " ");
                 DebugLog.WriteLine(buf.ToString());
                 DebugLog.Close();
             }
