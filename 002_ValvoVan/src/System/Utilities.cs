@@ -993,42 +993,27 @@ namespace System
 
         public static float U32ToSingle(UInt32 Val)
         {
-            var Value = new byte[4];
             // Reinterprets the bits instead of converting the value, so 0x3F800000 gives 1.0f.
-            Value = BitConverter.GetBytes(Val);
-            var Val2 = BitConverter.ToSingle(Value, 0);
-            return Val2;
+            return BitConverter.ToSingle(BitConverter.GetBytes(Val), 0);
         }
         public static UInt32 SingleToUInt32(float Val)
         {
-            var Value = new byte[4];
-            Value = BitConverter.GetBytes(Val);
-            var Val2 = BitConverter.ToUInt32(Value, 0);
-            return Val2;
+            return BitConverter.ToUInt32(BitConverter.GetBytes(Val), 0);
         }
 
         public static int U32ToInt(UInt32 Val)
         {
-            var Value = new byte[4];
-            Value = BitConverter.GetBytes(Val);
-            var Val2 = BitConverter.ToInt32(Value, 0);
-            return Val2;
+            return BitConverter.ToInt32(BitConverter.GetBytes(Val), 0);
         }
         public static UInt32 IntToUInt32(int Val)
         {
-            var Value = new byte[4];
-            Value = BitConverter.GetBytes(Val);
-            var Val2 = BitConverter.ToUInt32(Value, 0);
-            return Val2;
+            return BitConverter.ToUInt32(BitConverter.GetBytes(Val), 0);
         }
         public static bool U32ToBool(UInt32 Val)
         {
-            var Value = new byte[4];
-            Value = BitConverter.GetBytes(Val);
             // Looks only at the first byte in memory, so on little-endian machines 256 gives
             // false.
-            var Val2 = BitConverter.ToBoolean(Value, 0);
-            return Val2;
+            return BitConverter.ToBoolean(BitConverter.GetBytes(Val), 0);
         }
         public static UInt32 BoolToUInt32(Boolean Val)
         {
