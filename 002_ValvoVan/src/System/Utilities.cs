@@ -1172,7 +1172,7 @@ namespace System
             }
         }
 
-        public static void WriteRegistryKeyInt(string StrKeyName, int retValue)
+        public static void WriteRegistryKeyInt(string StrKeyName, int Value)
         {
             // Write a registry key (value) from the default key subtree.
             //	NOTE: Currently this is set to use DWORD (REG_DWORD)
@@ -1181,7 +1181,7 @@ namespace System
                 Microsoft.Win32.RegistryKey TheKey = Microsoft.Win32.Registry.CurrentUser;
                 TheKey = TheKey.CreateSubKey("Software\\Beldevio\\OCTHost\\");
 
-                TheKey.SetValue(StrKeyName, retValue, Microsoft.Win32.RegistryValueKind.DWord);
+                TheKey.SetValue(StrKeyName, Value, Microsoft.Win32.RegistryValueKind.DWord);
             }
             catch 
             {
