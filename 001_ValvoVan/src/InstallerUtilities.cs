@@ -186,12 +186,11 @@ namespace ValvoVan
         //==================================================================================================================
         public InstallerUtilities()
         {
-            DiFxLogCallbackFunction = Callback1;
+            DiFxLogCallbackFunction = DifxLogCallback;
             // The field keeps the delegate alive while DIFxAPI holds its pointer; each later call
             // repeats this registration before using DIFxAPI.
-            DIFLOGCALLBACK CloggerCallback = DiFxLogCallbackFunction;
             // Set static callback function
-            SetDifxLogCallback(CloggerCallback, IntPtr.Zero);
+            SetDifxLogCallback(DiFxLogCallbackFunction, IntPtr.Zero);
         }
         //==========================================================================================================
         public bool InstallNewDriver(string filename, string type,bool Is64Bit)
@@ -298,7 +297,7 @@ namespace ValvoVan
 
 
 
-        public void Callback1(DIFXAPI_LOG EventType, int ErrorCode, [MarshalAs(UnmanagedType.LPTStr)] string EventDescription, IntPtr CallbackContext)
+        public void DifxLogCallback(DIFXAPI_LOG EventType, int ErrorCode, [MarshalAs(UnmanagedType.LPTStr)] string EventDescription, IntPtr CallbackContext)
         {
             OnTextOutput((EventType).ToString()+"  "+ErrorCode.ToString()+"  "+EventDescription);
         }
@@ -442,18 +441,15 @@ namespace ValvoVan
         }
         //=============================================================================================================
 
-        public bool CallINFDriverPackageUninstall(string str1)
+        public bool CallINFDriverPackageUninstall(string InfPath)
         {
-            string InfFileName = str1;
-
             int Flags = DRIVER_PACKAGE_DELETE_FILES;
             bool RebootNeeded;
-            DiFxLogCallbackFunction = Callback1;
-            DIFLOGCALLBACK CloggerCallback = DiFxLogCallbackFunction;
+            DiFxLogCallbackFunction = DifxLogCallback;
             // Set static callback function
-            SetDifxLogCallback(CloggerCallback, IntPtr.Zero);
-            OnTextOutput("Uninstalling: " + InfFileName);
-            int Result = DriverPackageUninstall(InfFileName, Flags, IntPtr.Zero, out RebootNeeded);
+            SetDifxLogCallback(DiFxLogCallbackFunction, IntPtr.Zero);
+            OnTextOutput("Uninstalling: " + InfPath);
+            int Result = DriverPackageUninstall(InfPath, Flags, IntPtr.Zero, out RebootNeeded);
             if (Result == 0)
                 OnTextOutput("Uninstall Successful");
             else
@@ -467,21 +463,18 @@ namespace ValvoVan
         }
 
         //============================================================================================================
-        public bool CallBeldevioDriverPackageUninstall(string str1)
+        public bool CallBeldevioDriverPackageUninstall(string InfPath)
         {
-            string InfFileName = str1;
-
             // No flags, so files installed by the package are left on disk, unlike
             // CallINFDriverPackageUninstall.
             int Flags = 0;
             bool RebootNeeded = false;
-            DiFxLogCallbackFunction = Callback1;
-            DIFLOGCALLBACK CloggerCallback = DiFxLogCallbackFunction;
+            DiFxLogCallbackFunction = DifxLogCallback;
             // Set static callback function
-            SetDifxLogCallback(CloggerCallback, IntPtr.Zero);
+            SetDifxLogCallback(DiFxLogCallbackFunction, IntPtr.Zero);
             OnTextOutput("Uninstalling Previous Beldevio Driver:");
-            OnTextOutput(InfFileName);
-            int Result = DriverPackageUninstall(InfFileName, Flags, IntPtr.Zero, out RebootNeeded);
+            OnTextOutput(InfPath);
+            int Result = DriverPackageUninstall(InfPath, Flags, IntPtr.Zero, out RebootNeeded);
             if (Result == 0)
                 OnTextOutput("Uninstall Successful");
             else
@@ -498,10 +491,9 @@ namespace ValvoVan
 
         public bool PreInstallINF(string INFPath)
         {
-            DiFxLogCallbackFunction = Callback1;
-            DIFLOGCALLBACK CloggerCallback = DiFxLogCallbackFunction;
+            DiFxLogCallbackFunction = DifxLogCallback;
             // Set static callback function
-            SetDifxLogCallback(CloggerCallback, IntPtr.Zero);
+            SetDifxLogCallback(DiFxLogCallbackFunction, IntPtr.Zero);
             // Doubled backslashes are collapsed, so paths built with escaped separators reach
             // DIFxAPI as single ones; the same is done in the other install calls.
             string InfFileName = INFPath.Replace(@"\\", @"\");
@@ -536,7 +528,7 @@ namespace ValvoVan
         }
 
         //==============================================================================================================
-        public List<string> GetINFList(string str1,string str2)
+        public List<string> GetINFList(string IdText,string DriverName)
         {
             bool ret = true;
 
@@ -566,9 +558,9 @@ namespace ValvoVan
                 // search.
                 data = System.IO.File.ReadAllText(infFile);
 
-                if (data.Contains(str1))
+                if (data.Contains(IdText))
                 {
-                    if (data.Contains(str2))
+                    if (data.Contains(DriverName))
                     {
                         /* We just read in the contents of this INF file.  It
                          * contains both search strings, so keep it. */
@@ -577,21 +569,20 @@ namespace ValvoVan
                 }
             }
 
-            OnTextOutput("Found " + InfList.Count.ToString() + "  Instances of " + str1);
+            OnTextOutput("Found " + InfList.Count.ToString() + "  Instances of " + IdText);
             return InfList;
         }
 
         //=================================================================================================
-        public bool UninstallFilesOnly(string str1, string str2)
+        public bool UninstallFilesOnly(string IdText, string DriverName)
         {
-            List<string> InfList = GetINFList(str1, str2);
+            List<string> InfList = GetINFList(IdText, DriverName);
 
             string InfFileName;
 
-            DiFxLogCallbackFunction = Callback1;
-            DIFLOGCALLBACK CloggerCallback = DiFxLogCallbackFunction;
+            DiFxLogCallbackFunction = DifxLogCallback;
             // Set static callback function
-            SetDifxLogCallback(CloggerCallback, IntPtr.Zero);
+            SetDifxLogCallback(DiFxLogCallbackFunction, IntPtr.Zero);
 
             foreach (string s in InfList)
             {
@@ -611,18 +602,17 @@ namespace ValvoVan
 
 
         //-------------------------------------------------------------------------------------------------------
-        public bool UninstallOEM(string str1, string str2)
+        public bool UninstallOEM(string IdText, string DriverName)
         {
             bool ret = true;
 
-            List<string> InfList = GetINFList(str1, str2);
+            List<string> InfList = GetINFList(IdText, DriverName);
 
             string InfFileName;
 
-            DiFxLogCallbackFunction = Callback1;
-            DIFLOGCALLBACK CloggerCallback = DiFxLogCallbackFunction;
+            DiFxLogCallbackFunction = DifxLogCallback;
             // Set static callback function
-            SetDifxLogCallback(CloggerCallback, IntPtr.Zero);
+            SetDifxLogCallback(DiFxLogCallbackFunction, IntPtr.Zero);
 
             foreach (string infFile in InfList)
             {
@@ -640,14 +630,13 @@ namespace ValvoVan
         }
 
         //--------------------------------------------------------------------------------------
-        public bool UninstallDIF(string str1, string str2)
+        public bool UninstallDIF(string IdText, string DriverName)
         {
-            List<string> InfList = GetINFList(str1, str2);
+            List<string> InfList = GetINFList(IdText, DriverName);
 
-            DiFxLogCallbackFunction = Callback1;
-            DIFLOGCALLBACK CloggerCallback = DiFxLogCallbackFunction;
+            DiFxLogCallbackFunction = DifxLogCallback;
             // Set static callback function
-            SetDifxLogCallback(CloggerCallback, IntPtr.Zero);
+            SetDifxLogCallback(DiFxLogCallbackFunction, IntPtr.Zero);
 
             OnTextOutput("Uninstall DIF");
             string InfFileName;
@@ -689,7 +678,7 @@ namespace ValvoVan
 
 
         //-------------------------------------------------------------------------------------
-        public bool Uninstall2(string str1, string str2)
+        public bool Uninstall2(string IdText, string DriverName)
         {
             bool ret = true;
 
@@ -720,10 +709,10 @@ namespace ValvoVan
 
                 data = System.IO.File.ReadAllText(infFile);
 
-                if (data.Contains(str1))
+                if (data.Contains(IdText))
                 {
                     CallBeldevioDriverPackageUninstall(@"C:\Windows\inf\oem33.inf");
-                    if (data.Contains(str2))
+                    if (data.Contains(DriverName))
                     {
                         /* We just read in the contents of this INF file.  It
                          * contains both search strings. */
@@ -753,10 +742,9 @@ namespace ValvoVan
             bool RebootNeeded = false;
             int Result = 0;
             OnTextOutput("Inffile: " + InfFileName);
-            DiFxLogCallbackFunction = Callback1;
-            DIFLOGCALLBACK CloggerCallback = DiFxLogCallbackFunction;
+            DiFxLogCallbackFunction = DifxLogCallback;
             // Set static callback function
-            SetDifxLogCallback(CloggerCallback, IntPtr.Zero);
+            SetDifxLogCallback(DiFxLogCallbackFunction, IntPtr.Zero);
 
             // A missing DIFxAPI.dll throws here; Result stays 0 from its initializer, so that path
             // reports success.
@@ -808,7 +796,7 @@ namespace ValvoVan
         }
         //==========================================================================================
 
-        private bool UninstallOEMINF(string str1, string str2)
+        private bool UninstallOEMINF(string IdText, string DriverName)
         {
             System.Text.StringBuilder windir = new System.Text.StringBuilder(256);
 
@@ -832,9 +820,9 @@ namespace ValvoVan
             {
                 data = System.IO.File.ReadAllText(infFile);
 
-                if (data.Contains(str1))
+                if (data.Contains(IdText))
                 {
-                    if (data.Contains(str2))
+                    if (data.Contains(DriverName))
                     {
                         /* We just read in the contents of this INF file.  It
                          * contains both search strings, so uninstall it. */
@@ -899,25 +887,23 @@ namespace ValvoVan
 
         public void GetPath(string PathIn)
         {
-            DiFxLogCallbackFunction = Callback1;
-            DIFLOGCALLBACK CloggerCallback = DiFxLogCallbackFunction;
+            DiFxLogCallbackFunction = DifxLogCallback;
             // Set static callback function
-            SetDifxLogCallback(CloggerCallback, IntPtr.Zero);
+            SetDifxLogCallback(DiFxLogCallbackFunction, IntPtr.Zero);
 
             int PathSize = 256;
             System.Text.StringBuilder destPath = new System.Text.StringBuilder(PathSize);
           
             OnTextOutput("PathIn: " + PathIn);
-            string InfFileName = PathIn;
 
-            int result = DriverPackageGetPath(InfFileName, destPath, out PathSize);
+            int result = DriverPackageGetPath(PathIn, destPath, out PathSize);
             // 122 is ERROR_INSUFFICIENT_BUFFER; the retry passes a builder sized to the reported
             // length.
             if (result == 122)
             {
                 OnTextOutput("ERROR_INSUFFICIENT_BUFFER");
                 destPath = new System.Text.StringBuilder(PathSize);
-                result = DriverPackageGetPath(InfFileName, destPath, out PathSize);
+                result = DriverPackageGetPath(PathIn, destPath, out PathSize);
             }
 
             OnTextOutput("Result: " + result.ToString());
@@ -960,8 +946,8 @@ namespace ValvoVan
         /// <returns>Whether a matching device was found</returns>
         public bool IsUsbDeviceConnected()
         {
-            string s1 = @"10";
-            string s2 = "1363";
+            string ProductIdText = @"10";
+            string VendorIdText = "1363";
             using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("Select * From Win32_USBControllerDevice"))
             using (ManagementObjectCollection collection = searcher.Get())
             {
@@ -970,7 +956,7 @@ namespace ValvoVan
                     // Matches on the text form of the WMI association object, which names both the
                     // controller and the device.
                     string deviceS = Convert.ToString(device);
-                    if (deviceS.Contains(s1) && deviceS.Contains(s2)) return true;
+                    if (deviceS.Contains(ProductIdText) && deviceS.Contains(VendorIdText)) return true;
                 }
             }
 
