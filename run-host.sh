@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# Starts the board stand-in (stubs/OCTBoards) on the ports of 003_OCTHost/App.config, then the OCT
+# Starts the board stand-in (stubs/OCTBoards) on the ports of OCTHost/App.config, then the OCT
 # host: on the display in $DISPLAY, else under Xvfb. The stand-in ends with the host.
 # With --rs232 the stand-in also plays an RS232 engine (40) on a pty pair made with socat, whose
 # host end is /dev/ttyUSB40 (/dev must be writable); Mono's SerialPort opens it through
@@ -7,7 +7,7 @@
 # Build first: dotnet build OCT.sln
 set -euo pipefail
 cd "$(dirname "$0")"
-HOST=003_OCTHost/bin/Debug/net48
+HOST=OCTHost/bin/Debug/net48
 SERIAL=()
 if [ "${1:-}" = "--rs232" ]; then
     gcc -shared -fPIC -O2 -o $HOST/libptymodem.so stubs/ptymodem/ptymodem.c -Wl,--no-as-needed -lMonoPosixHelper -ldl

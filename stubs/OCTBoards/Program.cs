@@ -1,5 +1,5 @@
 // Stand-in for the OCT boards (engine 40, Cameralink ADC 41, DAQ 42, engine Gen 2 43), which
-// these machines lack. It plays one board per link and speaks the boards' framing (002's
+// these machines lack. It plays one board per link and speaks the boards' framing (ValvoVan's
 // SyncHeaderType, PacketHeaderType, CommandHeaderType, DAQEventType): on TCP a board listens on a
 // command port and, one above it, an event port; on RS232 it serves one end of a serial pty pair
 // (made with socat). It keeps what is set and returns it on the matching get.

@@ -1,6 +1,6 @@
 /* Stands in for Windows' driver-install API on Linux: the DIFxAPI, setupapi, cfgmgr32 and kernel32
- * (GetWindowsDirectory) functions that 001_ValvoVan/src/InstallerUtilities.cs imports, mapped to
- * this library by <dllmap> in 001_ValvoVan/App.config. A folder stands for the machine:
+ * (GetWindowsDirectory) functions that INFInstaller32/src/InstallerUtilities.cs imports, mapped to
+ * this library by <dllmap> in INFInstaller32/App.config. A folder stands for the machine:
  * $WINSTUB_ROOT (default $TMPDIR/winstub, else /tmp/winstub) holds "windows", whose "windows\inf"
  * (one name, as the caller appends "\inf") is the driver store, and devices.txt, the connected
  * devices' instance IDs, one a line (first made with one OCT device). Strings arrive as UTF-8;
