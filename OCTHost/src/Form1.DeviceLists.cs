@@ -358,7 +358,7 @@ namespace OCTHost
                 {
                     if (Item.Selected)
                     {
-                        CameralinkDeviceNum = Item.Index;
+                        CameralinkDeviceNum = Convert.ToInt32(Item.Text);
                         AOCT.ConnectToOCTDevice(CameralinkDeviceNum);
                         EnableControls();
                         ShowOCTConnectStatus();
@@ -401,12 +401,13 @@ namespace OCTHost
         }
 
         /// <summary>
-        /// Clipboard.SetText throws on an empty string, so this fails when no channels have been
-        /// read.
+        /// Clipboard.SetText throws on an empty string, so with no channels read the clipboard is
+        /// left as it is.
         /// </summary>
         private void CopyLowSpeedADToClipboard()
         {
-            Clipboard.SetText(CreateLowSpeedADDataString());
+            if (UIData.LowSpeedADData.Count > 0)
+                Clipboard.SetText(CreateLowSpeedADDataString());
         }
 
         private void BottonCopyTECStatusToClipboard_Click(System.Object sender, System.EventArgs e)

@@ -353,23 +353,23 @@ namespace OCTHost
         }
 
         /// <summary>
-        /// Sends a value that may be typed in hex. For example, "0x1F" is sent as "31", while "31"
-        /// or "abc" is passed on unchanged for the receiver to parse.
+        /// Sends a value that may be typed in hex. For example, "0x1F" is sent as "31", while "31",
+        /// "abc" or "0xZZ" is passed on unchanged for the receiver to parse.
         /// </summary>
         private void SendDiagnosticDecorHex(uint DiagType, string TextInput, OCT_DEVICE_TYPES WhichDevice)
         {
             string TempString;
+            int HexValue;
 
             // The length test keeps Substring from throwing on short input. As a result, "0x" on
             // its own is sent as typed.
             if (TextInput.Length > 2)
             {
-                // Only a lowercase "0x" prefix is converted, so "0X1F" is sent unchanged.
-                if (TextInput.Substring(0, 2) == ("0x"))
+                // Only a lowercase "0x" prefix with up to 0x7FFFFFFF is converted, so "0X1F" is sent
+                // unchanged.
+                if (TextInput.Substring(0, 2) == ("0x") && int.TryParse(TextInput.Substring(2), System.Globalization.NumberStyles.HexNumber, null, out HexValue))
                 {
-                    // int.Parse throws on non-hex digits such as "0xZZ", and on values above
-                    // 0x7FFFFFFF. Nothing here catches the exception.
-                    TempString = int.Parse(TextInput.Substring(2), System.Globalization.NumberStyles.HexNumber).ToString();
+                    TempString = HexValue.ToString();
                 }
                 else
                 {

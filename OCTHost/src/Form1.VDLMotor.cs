@@ -904,10 +904,11 @@ public partial class Form1 : System.Windows.Forms.Form
                 }
                 catch
                 {
-                    // The first line that is not a 0..65535 integer ends the paste. Entries before
-                    // it are already written, FPGADataFileLength already holds the new count, and
-                    // the table is not redrawn.
-                    return;
+                    // The first line that is not a 0..65535 integer ends the paste, told; the
+                    // table keeps the entries before it.
+                    System.Windows.Forms.MessageBox.Show("Clipboard line " + (i + 1) + " is not a number", Application.ProductName);
+                    FPGADataFileLength = i;
+                    break;
                 }
 
                 // FPGADataFile is written by index without a bounds check, so a paste with more
@@ -933,6 +934,8 @@ public partial class Form1 : System.Windows.Forms.Form
             else
             {
                 System.Windows.Forms.MessageBox.Show("Location box is not a number", Application.ProductName);
+                Cursor = Cursors.Default;
+                return;
             }
 
             if (IsInteger(textBoxStartAddrToFPGA.Text))
@@ -940,6 +943,8 @@ public partial class Form1 : System.Windows.Forms.Form
             else
             {
                 System.Windows.Forms.MessageBox.Show("Location box is not a number", Application.ProductName);
+                Cursor = Cursors.Default;
+                return;
             }
 
             if ((OCTDAQConnected == true))
@@ -962,8 +967,8 @@ public partial class Form1 : System.Windows.Forms.Form
                 }
             }
 
-            // The cursor is reset on every path through this handler, including when the DAQ is
-            // not connected or the connect fails.
+            // The cursor is reset on every path through this handler, including when a box is not
+            // a number, the DAQ is not connected or the connect fails.
             Cursor = Cursors.Default;
         }
         #endregion

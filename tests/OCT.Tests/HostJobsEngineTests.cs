@@ -340,8 +340,9 @@ namespace OCT.Tests
                 Host.Answer = (Dialog, Text) => DialogResult.OK;
                 Type("4x", Keys.Return);
                 Type("300", Keys.Return);
+                Type("1,0", Keys.Return);
                 Assert.Equal(42u, BoardDelay());
-                Assert.Equal(new[] { "Clock Delay Must be numeric", "Clock Delay Must be between 0 and 255" },
+                Assert.Equal(new[] { "Clock Delay Must be numeric", "Clock Delay Must be between 0 and 255", "Clock Delay Must be numeric" },
                     Host.Dialogs.Skip(1).Select(d => d.Substring(d.IndexOf(": ") + 2)));
             }
             finally

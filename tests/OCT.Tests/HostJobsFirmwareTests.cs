@@ -344,7 +344,15 @@ namespace OCT.Tests
             Type("textBoxFPGADownloadLocation", "17");
             Type("textBoxStartAddrToFPGA", "200");
             Host.Click("buttonSendFPGAData");
-            Assert.Equal(new ushort[] { 1, 2, 300, 65535 }, OnBoard(2, A => { ushort[] d = null; Assert.Equal(0u, A.GetFPGAImage(4, 200, ref d)); return d; }));
+            Func<uint, ushort[]> Image = Start => OnBoard(2, A => { ushort[] d = null; Assert.Equal(0u, A.GetFPGAImage(4, Start, ref d)); return d; });
+            Assert.Equal(new ushort[] { 1, 2, 300, 65535 }, Image(200));
+            // a start address that is not a number is told and nothing is sent
+            ushort[] AtZero = Image(0);
+            Type("textBoxStartAddrToFPGA", "2x0");
+            lock (Host.Dialogs) Host.Dialogs.Clear();
+            Host.Click("buttonSendFPGAData");
+            Assert.Equal(new[] { "OCTHost: Location box is not a number" }, Host.Dialogs);
+            Assert.Equal(AtZero, Image(0));
             Type("textBoxDAQBytesToRead", "5");
             Type("textBoxStartAddrFromFPGA", "199");
             Host.Click("buttonGetFGADAQData");
@@ -355,6 +363,12 @@ namespace OCT.Tests
             Host.Click("buttonPasteFPGADataFromClipboard");
             Assert.Equal("Loaded 3 Values", Host.Text("labelDataToFPGA"));
             Assert.Equal(new[] { "7", "8", "9" }, Rows("listViewDAQDownloadData"));
+            // a line that is not a number ends the paste, told, with the values before it
+            Host.OnGui(f => Clipboard.SetText("5\nx\n"));
+            Host.Click("buttonPasteFPGADataFromClipboard");
+            Assert.Equal("Loaded 1 Values", Host.Text("labelDataToFPGA"));
+            Assert.Equal(new[] { "5" }, Rows("listViewDAQDownloadData"));
+            Assert.Contains("OCTHost: Clipboard line 2 is not a number", Host.Dialogs);
         }
 
         [Fact]

@@ -44,16 +44,34 @@ namespace OCT.Tests
         public void ObjectFileKeepsObjectAndVersion()
         {
             string file = Path.GetTempFileName();
-            var settings = new SampleSettings { Name = "scan", Values = new float[] { 1.5f, -3f } };
+            var settings = new SampleSettings { Name = "scan 5 µm", Values = new float[] { 1.5f, -3f } };
             Assert.True(Utilities.WriteObjectToFile(file, settings, 7));
             var back = new SampleSettings();
             int version = 0;
             Assert.True(Utilities.ReadObjectFromFile(file, ref back, ref version));
             Assert.Equal(7, version);
-            Assert.Equal("scan", back.Name);
+            Assert.Equal("scan 5 µm", back.Name);
             Assert.Equal(new float[] { 1.5f, -3f }, back.Values);
             File.Delete(file);
             Assert.False(Utilities.ReadObjectFromFile(file, ref back, ref version));
+        }
+
+        [Fact]
+        public void TextSettersAndArrayHelpersKeepToWhatTheyCheck()
+        {
+            int Int = 5;
+            uint UInt = 5;
+            ushort Hex = 5;
+            Utilities.SetIntFromText(ref Int, "1,000");
+            Utilities.SetUInt32FromText(ref UInt, "1,000");
+            Utilities.SetHexFromText(ref Hex, "12345");
+            Assert.Equal(new[] { 5u, 5u, 5u }, new[] { (uint)Int, UInt, Hex });
+            Utilities.SetHexFromText(ref Hex, "0xFFFF");
+            Assert.Equal(0xFFFF, Hex);
+            Assert.False(Utilities.ByteArraysEqual(new byte[] { 1, 2 }, new byte[] { 1, 2, 3 }));
+            double[] Values = { 1, 5, 2, 9 };
+            Assert.Equal(9.0, Utilities.GetArrayMax(Values, 0, Values.Length));
+            Assert.Equal(1.0, Utilities.GetArrayMin(Values, 0, Values.Length));
         }
     }
 }

@@ -76,10 +76,10 @@ namespace System
             double dblMax = -999999999.0;
             
 
-            // Both indices must be below the array length or 0.0 is returned; EndIndex itself is
-            // excluded from the scan. With StartIndex equal to EndIndex the loop does not run and
-            // the sentinel -999999999.0 is returned.
-            if (dArray.Length > StartIndex && dArray.Length > EndIndex)
+            // StartIndex must be below the array length and EndIndex at most the length, or 0.0 is
+            // returned; EndIndex itself is excluded from the scan. With StartIndex equal to
+            // EndIndex the loop does not run and the sentinel -999999999.0 is returned.
+            if (dArray.Length > StartIndex && dArray.Length >= EndIndex)
             {
                 for (int i = StartIndex; i < EndIndex; i++)
                     if (dArray[i] > dblMax)
@@ -101,7 +101,7 @@ namespace System
             double dblMin = 999999999.0;
 
             // Same bounds rule as GetArrayMax; an empty range returns the sentinel 999999999.0.
-            if (dArray.Length > StartIndex && dArray.Length > EndIndex)
+            if (dArray.Length > StartIndex && dArray.Length >= EndIndex)
             {
                 for (int i = StartIndex; i < EndIndex; i++)
                     if (dArray[i] < dblMin)
@@ -783,11 +783,9 @@ namespace System
             if (b1 == b2)
                 return true;
 
-            if (b1 == null || b2 == null)
+            if (b1 == null || b2 == null || b1.Length != b2.Length)
                 return false;
 
-            // Only the shorter length is compared, so {1,2} and {1,2,3} count as equal;
-            // ArraysEqual also checks the lengths.
             for (int i = 0; i < Math.Min(b1.Length, b2.Length); i++)
                 if (b1[i] != b2[i])
                     return false;
@@ -884,10 +882,10 @@ namespace System
             try
             {
                 int x;
-                // AllowThousands accepts "1,000" but no sign, so "-5" is rejected; the
-                // InvariantCulture treats ',' as the group separator.
+                // Digits only, as the Convert calls that follow it take them: no sign, so "-5" is
+                // rejected, and no group separator, so "1,000" is too.
                 if (int.TryParse(str,
-                               System.Globalization.NumberStyles.AllowThousands,
+                               System.Globalization.NumberStyles.None,
                                System.Globalization.CultureInfo.InvariantCulture, out x))
                     return true;
                 else
@@ -948,7 +946,7 @@ namespace System
             try
             {
                 // Also accepts a "0x" prefix; values up to 8 hex digits pass, including ones above
-                // 0xFFFF that SetHexFromText cannot store in a UInt16.
+                // 0xFFFF, which SetHexFromText leaves out.
                 Convert.ToInt32(str, 16);
                 return true;
             }
@@ -962,17 +960,14 @@ namespace System
         {
             if (Utilities.IsInteger(str))	// check the user had put proper value in field
             {
-                // Validation allows thousands separators, but Convert.ToInt32 in the current
-                // culture may reject "1,000" and throw.
                 val = Convert.ToInt32(str);				
             }
         }
 
         public static void SetHexFromText(ref UInt16 val, string str)
         {
-            if (Utilities.IsHex(str))	// check the user had put proper value in field
+            if (Utilities.IsHex(str) && Convert.ToUInt32(str, 16) <= UInt16.MaxValue)	// check the user had put proper value in field
             {
-                // Input that passes IsHex but exceeds 0xFFFF throws an OverflowException here.
                 val = Convert.ToUInt16(str, 16);
             }
         }
@@ -1421,19 +1416,19 @@ namespace System
                 // now read the second line which should now be blank
                 s += tr.ReadLine();
                 // parse the version number
-                var encoding = new ASCIIEncoding();
-                // Byte count is taken from s.Length, which matches the encoded length only because
-                // ASCII writes one byte per character.
+                // UTF-8, as the XmlSerializer wrote it; the version text is ASCII, so s.Length is
+                // its byte count.
+                var encoding = new UTF8Encoding();
                 ms.Write(encoding.GetBytes(s), 0, s.Length);
                 ms.Seek(0, SeekOrigin.Begin);
                 Version = (int)x.Deserialize(ms);
 
                 // no parse the rest of the data with the xml deserializer
                 ms = new MemoryStream();
-                // The remainder after the two header lines is the object's XML; it is re-encoded
-                // as ASCII, so characters outside ASCII become '?' before deserialization.
+                // The remainder after the two header lines is the object's XML.
                 s = tr.ReadToEnd();
-                ms.Write(encoding.GetBytes(s), 0, s.Length);
+                byte[] ObjectBytes = encoding.GetBytes(s);
+                ms.Write(ObjectBytes, 0, ObjectBytes.Length);
                 ms.Seek(0, SeekOrigin.Begin);
                 TheObject = (T)xs.Deserialize(ms);
 
